@@ -70,7 +70,7 @@ namespace commun.facture
     }
 
 // Fichier RSS P 2008 SSR
-    public class OFmtRSF_P_SSR2008 : OFmtRSF_P2008 // Format P 2008 SSR
+    public class OFmtRSF_P_SSR2008 : RsfPLayout2008 // Format P 2008 SSR
     {
         public static int POS_DAT_ACT=35;
     }

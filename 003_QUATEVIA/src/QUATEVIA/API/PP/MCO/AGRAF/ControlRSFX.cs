@@ -1,8 +1,8 @@
 using System;
 using System.Text;
 
-using commun.ctrlRSF;
-using commun.ctrlliberteSSP;
+using Quatevia.Pmsi.Commun.Ini;
+//using commun.ctrlliberteSSP;
 
 using System.IO;
 using System.IO.Compression;
@@ -564,8 +564,8 @@ namespace QUATEVIA.API.PP.MCO.AGRAF
                 int nValRet = cTri.LanceTri(this.TemporyDir + "\\rsf.ssp", out uLCount, out uSizeMesures);
 
                 // Écrire résultat tri
-                IniFile FicIni = new commun.ctrlRSF.IniFile(@"C:\Documents and Settings\demo\Application Data\QUATEVIA\PREFACE\preface.ini");
-                FicIni.IniWriteValue("Param", "ValeruTriFic", nValRet.ToString());
+                IniFile FicIni = new IniFile(@"C:\Documents and Settings\demo\Application Data\QUATEVIA\PREFACE\preface.ini");
+                FicIni.Ecrit("Param", "ValeruTriFic", nValRet.ToString());
 
                 // An empty sort result is treated as an error.
                 if (uLCount == 0)
