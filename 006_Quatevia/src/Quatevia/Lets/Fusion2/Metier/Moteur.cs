@@ -12,7 +12,7 @@ namespace Quatevia.Lets.Fusion2.Metier
         #region Variables
         private static string _fichierConfigFusion2;
         private static string _fichierIniFusion2;
-        private static IniFile iniUI = new IniFile(FichierIniFusion2);
+        private static IniFile iniUI => new IniFile(FichierIniFusion2);
         private static bool _boolAfficheAideRapide;
         private static bool _boolReinitBase;
         private static bool _boolFusionOK;
