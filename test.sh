@@ -6,5 +6,5 @@ export MONO_IOMAP=all
 dotnet build tests/LamdaUI.Tests/LamdaUI.Tests.csproj -c Release
 dotnet build tests/Fusion2.Tests/Fusion2.Tests.csproj -c Release
 runner=~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe
-xvfb-run -a mono "$runner" tests/LamdaUI.Tests/bin/Release/net48/LamdaUI.Tests.dll \
-  tests/Fusion2.Tests/bin/Release/net48/Fusion2.Tests.dll -parallel none
+timeout 1200 xvfb-run -a mono "$runner" tests/LamdaUI.Tests/bin/Release/net48/LamdaUI.Tests.dll \
+  tests/Fusion2.Tests/bin/Release/net48/Fusion2.Tests.dll -parallel none -noshadow

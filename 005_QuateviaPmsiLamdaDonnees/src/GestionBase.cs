@@ -125,14 +125,13 @@ namespace Quatevia.Pmsi.Lamda.Donnees
 
                         string ligne = string.Empty;
                         // variables
-                        SQLiteParameter paramNum = new SQLiteParameter();
-                        SQLiteParameter paramLibelle = new SQLiteParameter();
-                        SQLiteParameter paramValeur = new SQLiteParameter();
-                        SQLiteParameter paramRemplissage = new SQLiteParameter();
+                        SQLiteParameter paramNum = new SQLiteParameter("@param1");
+                        SQLiteParameter paramLibelle = new SQLiteParameter("@param2");
+                        SQLiteParameter paramValeur = new SQLiteParameter("@param3");
+                        SQLiteParameter paramRemplissage = new SQLiteParameter("@param4");
 
-                        // Parameters are bound by position in the order they are added below:
-                        // numero, libelle, valeur, remplissage. Adding them in another order would
-                        // put each value in the wrong column.
+                        // Each parameter carries the name of its placeholder (@param1 to @param4:
+                        // numero, libelle, valeur, remplissage), which is how SQLite binds it.
                         myCmd.CommandText = "insert into " + nomTable + " (" + "numero, libelle, valeur, remplissage" + ") values (@param1, @param2, @param3, @param4)";
                         myCmd.Parameters.Add(paramNum);
                         myCmd.Parameters.Add(paramLibelle);
@@ -223,9 +222,9 @@ namespace Quatevia.Pmsi.Lamda.Donnees
                         char[] delimiter = textSepa.ToCharArray();
 
                         // variables
-                        SQLiteParameter paramFinessGeo = new SQLiteParameter(); // param1
-                        SQLiteParameter paramNumInternRsa = new SQLiteParameter(); // param2
-                        SQLiteParameter paramFinessGeo2 = new SQLiteParameter(); // param3
+                        SQLiteParameter paramFinessGeo = new SQLiteParameter("@param1"); // param1
+                        SQLiteParameter paramNumInternRsa = new SQLiteParameter("@param2"); // param2
+                        SQLiteParameter paramFinessGeo2 = new SQLiteParameter("@param3"); // param3
                         // variables
                         myCmd.CommandText = "insert into " + nomTable + " (" + "finess_geo, num_Rsa";
                         myCmd.CommandText += ") values (@param1, @param2" + ")";
@@ -235,7 +234,7 @@ namespace Quatevia.Pmsi.Lamda.Donnees
                        
                         myCmd.Parameters.Add(paramFinessGeo);
                         myCmd.Parameters.Add(paramNumInternRsa);
-                        // Three parameters are bound in order. The third one carries the same
+                        // Three parameters are bound by name. The third one carries the same
                         // finess_geo value as the first, because the statement uses the identifier
                         // in two places.
                         myCmd.Parameters.Add(paramFinessGeo2);
@@ -313,9 +312,9 @@ namespace Quatevia.Pmsi.Lamda.Donnees
                         char[] delimiter = textSepa.ToCharArray();
 
                         // variables
-                        SQLiteParameter paramFinessGeo = new SQLiteParameter(); // param1
-                        SQLiteParameter paramNumRsa = new SQLiteParameter(); // param2
-                        SQLiteParameter paramFinessGeo2 = new SQLiteParameter(); // param3
+                        SQLiteParameter paramFinessGeo = new SQLiteParameter("@param1"); // param1
+                        SQLiteParameter paramNumRsa = new SQLiteParameter("@param2"); // param2
+                        SQLiteParameter paramFinessGeo2 = new SQLiteParameter("@param3"); // param3
 
                         // variables
                         myCmd.CommandText = "insert into " + nomTable + " (" + "finess_geo, num_Rsa,code_ano,gravite_ano";
@@ -417,8 +416,8 @@ namespace Quatevia.Pmsi.Lamda.Donnees
                         char[] delimiter = textSepa.ToCharArray();
 
                         // variables
-                        SQLiteParameter paramFinessGeo = new SQLiteParameter(); // param1
-                        SQLiteParameter paramNumRsa = new SQLiteParameter(); // param2
+                        SQLiteParameter paramFinessGeo = new SQLiteParameter("@param1"); // param1
+                        SQLiteParameter paramNumRsa = new SQLiteParameter("@param2"); // param2
 
                         // variables
                         myCmd.CommandText = "insert into " + nomTable + " (" + "finess_geo, num_Rsa";
@@ -492,12 +491,12 @@ namespace Quatevia.Pmsi.Lamda.Donnees
                         string ligne = string.Empty;
 
                         // variables
-                        SQLiteParameter paramFinessGeo = new SQLiteParameter(); // param1
-                        SQLiteParameter paramNumRsa = new SQLiteParameter(); // param2
-                        SQLiteParameter paramNumErr = new SQLiteParameter(); // param3
-                        SQLiteParameter paramGrav = new SQLiteParameter(); // param4
-                        SQLiteParameter paramNbLibelle = new SQLiteParameter(); // param5
-                        SQLiteParameter paramLibelle = new SQLiteParameter(); // param6
+                        SQLiteParameter paramFinessGeo = new SQLiteParameter("@param1"); // param1
+                        SQLiteParameter paramNumRsa = new SQLiteParameter("@param2"); // param2
+                        SQLiteParameter paramNumErr = new SQLiteParameter("@param3"); // param3
+                        SQLiteParameter paramGrav = new SQLiteParameter("@param4"); // param4
+                        SQLiteParameter paramNbLibelle = new SQLiteParameter("@param5"); // param5
+                        SQLiteParameter paramLibelle = new SQLiteParameter("@param6"); // param6
 
                         // variables
                         myCmd.CommandText = "insert into " + nomTable + " (" + "finess_geo, num_Rsa, num_erreur,gravite,nb_libelle,libelle";
@@ -555,7 +554,7 @@ namespace Quatevia.Pmsi.Lamda.Donnees
                     // outside the transaction, after the commit.
                     myTrx.Commit();
                 }
-                myCmd1.CommandText = "update " + nomTable + " set libelle=replace(libelle, chr(13)||chr(10), length(chr(13)||chr(10)))";
+                myCmd1.CommandText = "update " + nomTable + " set libelle=replace(libelle, char(13)||char(10), length(char(13)||char(10)))";
 
                 myCmd1.ExecuteNonQuery();
             }
@@ -605,11 +604,11 @@ namespace Quatevia.Pmsi.Lamda.Donnees
                         string ligne = string.Empty;
 
                         // variables
-                        SQLiteParameter paramFinessGeo = new SQLiteParameter(); // param1
-                        SQLiteParameter paramNumFich = new SQLiteParameter(); // param2
-                        SQLiteParameter paramNumStat = new SQLiteParameter(); // param3
-                        SQLiteParameter paramLibelle = new SQLiteParameter(); // param4
-                        SQLiteParameter paramExtra = new SQLiteParameter(); // param5
+                        SQLiteParameter paramFinessGeo = new SQLiteParameter("@param1"); // param1
+                        SQLiteParameter paramNumFich = new SQLiteParameter("@param2"); // param2
+                        SQLiteParameter paramNumStat = new SQLiteParameter("@param3"); // param3
+                        SQLiteParameter paramLibelle = new SQLiteParameter("@param4"); // param4
+                        SQLiteParameter paramExtra = new SQLiteParameter("@param5"); // param5
 
                         // variables
                         myCmd.CommandText = "insert into " + nomTable + " (" + "finess_geo, num_fichier, num_statut,libelle,extra";
@@ -1761,10 +1760,10 @@ namespace Quatevia.Pmsi.Lamda.Donnees
 
 
                         // variables
-                        SQLiteParameter paramFinessGeo = new SQLiteParameter(); // param1
-                        SQLiteParameter paramNumFactureRsa = new SQLiteParameter(); // param2
-                        SQLiteParameter paramNbrNoEntree = new SQLiteParameter(); // param3
-                        SQLiteParameter paramListeNumRsa = new SQLiteParameter(); // param4
+                        SQLiteParameter paramFinessGeo = new SQLiteParameter("@param1"); // param1
+                        SQLiteParameter paramNumFactureRsa = new SQLiteParameter("@param2"); // param2
+                        SQLiteParameter paramNbrNoEntree = new SQLiteParameter("@param3"); // param3
+                        SQLiteParameter paramListeNumRsa = new SQLiteParameter("@param4"); // param4
 
                         myCmd.CommandText = "insert into " + nomTable + " (" + "finess_geo, num_facture_rsa, nb_no_entree, liste_num_rsa) values (" + "@param1, @param2, @param3, @param4)";
                         
@@ -1817,6 +1816,175 @@ namespace Quatevia.Pmsi.Lamda.Donnees
                     sr.Close();
                 }
             }            
+        }
+
+        /// <summary>
+        /// Forme appelée avec l'étiquette de la source (archive, interface, consolidée) : même import que
+        /// ImporterFichierSta(chemin, table).
+        /// </summary>
+        public static void ImporterFichierSta(string cheminFichierAImporter, string nomTable, string source)
+        {
+            ImporterFichierSta(cheminFichierAImporter, nomTable);
+        }
+
+        /// <summary>
+        /// Forme appelée avec l'étiquette de la source : même import que ImporterFichierLeg(chemin, table).
+        /// </summary>
+        public static void ImporterFichierLeg(string cheminFichierAImporter, string nomTable, string source)
+        {
+            ImporterFichierLeg(cheminFichierAImporter, nomTable);
+        }
+
+        /// <summary>
+        /// Forme appelée avec l'étiquette de la source : même import que
+        /// ImporterFichierRsaComp(chemin, table, tableSta).
+        /// </summary>
+        public static void ImporterFichierRsaComp(string cheminFichierAImporter, string nomTable, string nomTableSta, string source)
+        {
+            ImporterFichierRsaComp(cheminFichierAImporter, nomTable, nomTableSta);
+        }
+
+        /// <summary>
+        /// Forme appelée avec l'en-tête du fichier de comparaison : même import que
+        /// ImporterFichierFichComp(chemin, table).
+        /// </summary>
+        public static void ImporterFichierFichComp(string cheminFichierAImporter, string nomTable, string entete)
+        {
+            ImporterFichierFichComp(cheminFichierAImporter, nomTable);
+        }
+
+        /// <summary>
+        /// Fichier de comparaison consolidé (ident|suite|origine|ligne) : ses deux premiers champs sont
+        /// ceux du fichier archive/interface, il s'importe donc comme lui.
+        /// </summary>
+        public static void ImporterFichierFichCompConsolide(string cheminFichierAImporter, string nomTable, string entete)
+        {
+            ImporterFichierFichComp(cheminFichierAImporter, nomTable);
+        }
+
+        /// <summary>
+        /// Vide nomTable puis y charge le fichier RSS, une ligne par RUM : num_rss (positions 27 à 46,
+        /// lues comme FichiersComparaison) et la ligne entière.
+        /// </summary>
+        public static void ImporterFichierRss(string cheminFichierAImporter, string nomTable)
+        {
+            SQLiteConnection myConn = null;
+            SQLiteCommand myCmd1 = null;
+            StreamReader sr = null;
+            try
+            {
+                string connectionString = ParametrageComp.serveurSQLite + paramSQLite.ConnectionSQLite;
+                myConn = new SQLiteConnection(connectionString);
+                myConn.Open();
+
+                myCmd1 = myConn.CreateCommand();
+                myCmd1.CommandText = "delete from " + nomTable;
+                myCmd1.ExecuteNonQuery();
+
+                using (SQLiteTransaction myTrx = myConn.BeginTransaction())
+                {
+                    using (SQLiteCommand myCmd = myConn.CreateCommand())
+                    {
+                        sr = new StreamReader(cheminFichierAImporter, Encoding.Default);
+
+                        string ligne = string.Empty;
+                        SQLiteParameter paramNumRss = new SQLiteParameter("@param1"); // param1
+                        SQLiteParameter paramLigne = new SQLiteParameter("@param2"); // param2
+
+                        myCmd.CommandText = "insert into " + nomTable + " (num_rss, ligne) values (@param1, @param2)";
+                        myCmd.Parameters.Add(paramNumRss);
+                        myCmd.Parameters.Add(paramLigne);
+
+                        while ((ligne = sr.ReadLine()) != null)
+                        {
+                            paramNumRss.Value = ligne.Substring(27, 20);
+                            paramLigne.Value = ligne;
+                            myCmd.ExecuteNonQuery();
+                        }
+                    }
+                    myTrx.Commit();
+                }
+            }
+            catch
+            {
+                throw;
+            }
+            finally
+            {
+                if (sr != null)
+                {
+                    sr.Close();
+                }
+                if (myCmd1 != null) myCmd1.Dispose();
+                if (myConn != null) myConn.Close();
+            }
+        }
+
+        /// <summary>
+        /// Charge le fichier des UM préparé pour le tri (UM 4, LIBTYP 2, DATEDEBUT 8, NBLITS 3) dans la
+        /// table FichierUM, créée au besoin puis vidée, que FichierUM relit triée.
+        /// </summary>
+        public static void ImporterFichierUMpourTri(string cheminFichierAImporter)
+        {
+            SQLiteConnection myConn = null;
+            SQLiteCommand myCmd1 = null;
+            StreamReader sr = null;
+            string nomTable = paramSQLite.Tables.FichierUM;
+            try
+            {
+                string connectionString = ParametrageComp.serveurSQLite + paramSQLite.ConnectionSQLite;
+                myConn = new SQLiteConnection(connectionString);
+                myConn.Open();
+
+                myCmd1 = myConn.CreateCommand();
+                myCmd1.CommandText = "create table if not exists " + nomTable + " (UM varchar(4), LIBTYP varchar(2), DATEDEBUT varchar(8), NBLITS varchar(3))";
+                myCmd1.ExecuteNonQuery();
+                myCmd1.CommandText = "delete from " + nomTable;
+                myCmd1.ExecuteNonQuery();
+
+                using (SQLiteTransaction myTrx = myConn.BeginTransaction())
+                {
+                    using (SQLiteCommand myCmd = myConn.CreateCommand())
+                    {
+                        sr = new StreamReader(cheminFichierAImporter, Encoding.Default);
+
+                        string ligne = string.Empty;
+                        SQLiteParameter paramUM = new SQLiteParameter("@param1"); // param1
+                        SQLiteParameter paramLibTyp = new SQLiteParameter("@param2"); // param2
+                        SQLiteParameter paramDateDebut = new SQLiteParameter("@param3"); // param3
+                        SQLiteParameter paramNbLits = new SQLiteParameter("@param4"); // param4
+
+                        myCmd.CommandText = "insert into " + nomTable + " (UM, LIBTYP, DATEDEBUT, NBLITS) values (@param1, @param2, @param3, @param4)";
+                        myCmd.Parameters.Add(paramUM);
+                        myCmd.Parameters.Add(paramLibTyp);
+                        myCmd.Parameters.Add(paramDateDebut);
+                        myCmd.Parameters.Add(paramNbLits);
+
+                        while ((ligne = sr.ReadLine()) != null)
+                        {
+                            paramUM.Value = ligne.Substring(0, 4);
+                            paramLibTyp.Value = ligne.Substring(4, 2);
+                            paramDateDebut.Value = ligne.Substring(6, 8);
+                            paramNbLits.Value = ligne.Substring(14, 3);
+                            myCmd.ExecuteNonQuery();
+                        }
+                    }
+                    myTrx.Commit();
+                }
+            }
+            catch
+            {
+                throw;
+            }
+            finally
+            {
+                if (sr != null)
+                {
+                    sr.Close();
+                }
+                if (myCmd1 != null) myCmd1.Dispose();
+                if (myConn != null) myConn.Close();
+            }
         }
         #endregion
     }

@@ -57,8 +57,8 @@ namespace Quatevia.Pmsi.Lamda.Donnees
             // "sys" run together. For example "C:\\Travail\\" gives
             // "C:\\Travail\\sys\\bd\\Lamda.s3db".
             baseSQLite = RepTravail + repBaseSQLite + nomBaseSQLite;
-            connectionSQLite = BaseSQLite + "<options de connexion SQLite>";
-            cconnectionSQLiteNew = BaseSQLite + "<options de connexion SQLite (nouvelle)>";
+            connectionSQLite = BaseSQLite + ";New=False;Compress=True;Version=3;";
+            cconnectionSQLiteNew = BaseSQLite + ";New=True;Compress=True;Version=3;";
         }
 
         public const string nomBaseSQLite = "Lamda.s3db";
@@ -67,6 +67,59 @@ namespace Quatevia.Pmsi.Lamda.Donnees
         public const string actesNouveaux = "actesNouveaux";
         public const string actesModifies = "actesModifies";
         public const string actesComplet = "actesComplet";
+
+        // Tables des fichiers complémentaires : archive, interface, et leurs copies "Arc_" / "Ind_"
+        // (GestionBase.GenererTable...Comp) réduites aux établissements en "%OQN".
+        public const string CTableArchiveRum = "ArchiveRum";
+        public const string CTableInterfaceRum = "InterfaceRum";
+        public const string CTableArchiveRumSqliteComp = "ArchiveRumSqliteComp";
+        public const string CTableInterfaceRumSqliteComp = "InterfaceRumSqliteComp";
+        public const string CTableArchiveMed = "ArchiveMed";
+        public const string CTableInterfaceMed = "InterfaceMed";
+        public const string CTableArchiveMedSqliteComp = "ArchiveMedSqliteComp";
+        public const string CTableInterfaceMedSqliteComp = "InterfaceMedSqliteComp";
+        public const string CTableArchiveDmi = "ArchiveDmi";
+        public const string CTableInterfaceDmi = "InterfaceDmi";
+        public const string CTableArchiveDmiSqliteComp = "ArchiveDmiSqliteComp";
+        public const string CTableInterfaceDmiSqliteComp = "InterfaceDmiSqliteComp";
+        public const string CTableArchivePo = "ArchivePo";
+        public const string CTableInterfacePo = "InterfacePo";
+        public const string CTableArchivePoSqliteComp = "ArchivePoSqliteComp";
+        public const string CTableInterfacePoSqliteComp = "InterfacePoSqliteComp";
+        public const string CTableArchivePie = "ArchivePie";
+        public const string CTableInterfacePie = "InterfacePie";
+        public const string CTableArchivePieSqliteComp = "ArchivePieSqliteComp";
+        public const string CTableInterfacePieSqliteComp = "InterfacePieSqliteComp";
+        public const string CTableArchiveDiap = "ArchiveDiap";
+        public const string CTableInterfaceDiap = "InterfaceDiap";
+        public const string CTableArchiveDiapSqliteComp = "ArchiveDiapSqliteComp";
+        public const string CTableInterfaceDiapSqliteComp = "InterfaceDiapSqliteComp";
+        public const string CTableArchiveMedAtu = "ArchiveMedAtu";
+        public const string CTableInterfaceMedAtu = "InterfaceMedAtu";
+        public const string CTableArchiveMedAtuSqliteComp = "ArchiveMedAtuSqliteComp";
+        public const string CTableInterfaceMedAtuSqliteComp = "InterfaceMedAtuSqliteComp";
+        public const string CTableArchiveMedbThrombo = "ArchiveMedThrombo";
+        public const string CTableInterfaceMedbThrombo = "InterfaceMedThrombo";
+        public const string CTableArchiveMedThromboSqliteComp = "ArchiveMedThromboSqliteComp";
+        public const string CTableInterfaceMedThromboSqliteComp = "InterfaceMedThromboSqliteComp";
+        public const string CTableArchiveProthPIP = "ArchiveProthPIP";
+        public const string CTableInterfaceProthPIP = "InterfaceProthPIP";
+        public const string CTableArchiveProthPIPSqliteComp = "ArchiveProthPIPSqliteComp";
+        public const string CTableInterfaceProthPIPSqliteComp = "InterfaceProthPIPSqliteComp";
+        public const string CTableArchiveOrp = "ArchiveOrp";
+        public const string CTableInterfaceOrp = "InterfaceOrp";
+        public const string CTableArchiveOrpSqliteComp = "ArchiveOrpSqliteComp";
+        public const string CTableInterfaceOrpSqliteComp = "InterfaceOrpSqliteComp";
+        public const string CTableArchiveEnq = "ArchiveEnq";
+        public const string CTableInterfaceEnq = "InterfaceEnq";
+        public const string CTableArchiveEnqSqliteComp = "ArchiveEnqSqliteComp";
+        public const string CTableInterfaceEnqSqliteComp = "InterfaceEnqSqliteComp";
+        // Tables des listes noEntree/noLigne/montants (GestionBase.ImporterFichierNoEntreeNoLigneMontants),
+        // dans l'ordre des types Ambulatoire.CFichierVide* : archive initiale, complet, nouveaux, modifiés.
+        public const string CTableMedComp = Tables.NoEntreeNoLigneMontantsArchive;
+        public const string CTableOrpComp = Tables.NoEntreeNoLigneMontantsComplet;
+        public const string CTablePieComp = Tables.NoEntreeNoLigneMontantsNouveaux;
+        public const string CTableEnqComp = Tables.NoEntreeNoLigneMontantsModifies;
 
         /// <summary>
         /// Setting RepTravail does not rebuild the derived paths; callers must call
@@ -89,7 +142,7 @@ namespace Quatevia.Pmsi.Lamda.Donnees
             }
         }
 
-        private static string baseSQLite;
+        public static string baseSQLite;
 
         public static string BaseSQLite
         {
@@ -141,8 +194,8 @@ namespace Quatevia.Pmsi.Lamda.Donnees
             // On recalcule le nouveau cheminement
             BaseSQLite = RepTravail + repBaseSQLite + nomBaseSQLite;
             // Both connection strings derive from BaseSQLite, so it must be assigned first.
-            ConnectionSQLite = BaseSQLite + "<options de connexion SQLite>";
-            CconnectionSQLiteNew = BaseSQLite + "<options de connexion SQLite (nouvelle)>";
+            ConnectionSQLite = BaseSQLite + ";New=False;Compress=True;Version=3;";
+            CconnectionSQLiteNew = BaseSQLite + ";New=True;Compress=True;Version=3;";
 
             return BaseSQLite;
         }

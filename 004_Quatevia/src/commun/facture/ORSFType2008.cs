@@ -25,39 +25,39 @@ namespace commun.facture
             switch (sType.ToUpper()) // EPMSI_PART_C 2.12.0.Typage sensible à la casse ! Rendu insensible, mais ce n'était pas vraiment une priorité
             {
                 case "B1":
-                    this.sFmt = "0B1ORSF2009                     00010";
+                    this.FormatCode = "0B1ORSF2009                     00010";
                     // For example, "b1" gives the B1 header and a length of 136.
                     this.iLong = 136;
                     break;
                 case "B2":
-                    this.sFmt = "0B2ORSF2009                     00010";
+                    this.FormatCode = "0B2ORSF2009                     00010";
                     this.iLong = 110;
                     break;
                 case "B3":
-                    this.sFmt = "0B3ORSF2009                     00010";
+                    this.FormatCode = "0B3ORSF2009                     00010";
                     this.iLong = 110;
                     break;
                 case "B5":
-                    this.sFmt = "0B5ORSF2009                     00010";
+                    this.FormatCode = "0B5ORSF2009                     00010";
                     // B5, M0 and F0 all use the same length of 999.
                     this.iLong = 999;
                     break;
                 case "C0":
-                    this.sFmt = "0C0ORSF2009                     00010";
+                    this.FormatCode = "0C0ORSF2009                     00010";
                     this.iLong = 104;
                     break;
                 case "M0":
-                    this.sFmt = "0M0ORSF2009                     00010";
+                    this.FormatCode = "0M0ORSF2009                     00010";
                     this.iLong = 999;
                     break;
                 case "F0":
-                    this.sFmt = "0F0ORSF2009                     00010";
+                    this.FormatCode = "0F0ORSF2009                     00010";
                     this.iLong = 999;
                     break;
                 // An unknown code still gets a header, marked X0, with a length of 0, and no
                 // exception is thrown.
                 default:
-                    this.sFmt = "0X0ORSF2009                     00010";
+                    this.FormatCode = "0X0ORSF2009                     00010";
                     this.iLong = 0;
                     break;
             }
