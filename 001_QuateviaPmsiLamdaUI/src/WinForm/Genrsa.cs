@@ -2,14 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using Quatevia.Pmsi.Commun.FonctionsGenerales;
 using System.IO;
 using Quatevia.Pmsi.Lamda.Metier.Genrsa;
 using QUATEVIA.API.PP.COMMUN.MAGIC;
 using Quatevia.Pmsi.Utils.Outils;
 using System.Diagnostics;
 using Quatevia.Pmsi.Commun.Ini;
-using Quatevia.Pmsi.Commun.Fichiers;
 using Quatevia.Pmsi.Commun;
 using Quatevia.Pmsi.Lamda.Metier;
 using Quatevia.Pmsi.Lamda.Metier.Archive;
@@ -36,13 +34,13 @@ namespace Quatevia.Pmsi.Lamda.UI.WinForm
             this.CenterToParent();
             iniUI = new IniFile(Moteur.FichierConfigLamda);
             //Répertoire de travail FINESS
-            if (!System.IO.Directory.Exists(Rep.SvgLamdaGenrsa))
+            if (!System.IO.Directory.Exists(Directories.SvgLamdaGenrsa))
             {
-                System.IO.Directory.CreateDirectory(Rep.SvgLamdaGenrsa);
+                System.IO.Directory.CreateDirectory(Directories.SvgLamdaGenrsa);
             }
-            if (!System.IO.Directory.Exists(Rep.SvgGenrsaConsolidee))
+            if (!System.IO.Directory.Exists(Directories.SvgGenrsaConsolidee))
             {
-                System.IO.Directory.CreateDirectory(Rep.SvgGenrsaConsolidee);
+                System.IO.Directory.CreateDirectory(Directories.SvgGenrsaConsolidee);
             }
             lblFichierEntree.Text = AfficheInfoFichierEntree();
 
@@ -304,7 +302,7 @@ namespace Quatevia.Pmsi.Lamda.UI.WinForm
                         //Test si le dossier sélectionné n'est pas le dossier de travail du logciel
                         string DossierSelectionne = fbd.SelectedPath + "\\";
 
-                        if (DossierSelectionne.StartsWith(Rep.Demarrage))
+                        if (DossierSelectionne.StartsWith(Directories.Demarrage))
                         {
                             MessageBox.Show("Attention : le répertoire choisi doit être différent du répertoire du logiciel." + "\r\n\r\n" + "Utiliser un autre répertoire de destination.", titre, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         }
@@ -317,12 +315,12 @@ namespace Quatevia.Pmsi.Lamda.UI.WinForm
                         // check and the success message.
                         if (Moteur.ChangementNoFiness == true)
                         {
-                            FicExp = Moteur.ChaineRacineNomTraitementEnvoi + Rep.Extension;
+                            FicExp = Moteur.ChaineRacineNomTraitementEnvoi + Directories.Extension;
                             CheminExp = DossierSelectionne + FicExp;
                         }
                         else
                         {
-                            FicExp = Moteur.ChaineRacineNomTraitement + Rep.Extension;
+                            FicExp = Moteur.ChaineRacineNomTraitement + Directories.Extension;
                             CheminExp = DossierSelectionne + FicExp;
                         }
                         if (File.Exists(CheminExp))
@@ -376,14 +374,14 @@ namespace Quatevia.Pmsi.Lamda.UI.WinForm
             R = System.IO.Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath) + "\\HAD_GENRSA.exe";
             // The value passed to the tool is derived from the working folder by MagicSign_8; the
             // folder itself is also passed in plain form as the source directory.
-            FichierDest = MagicSign.MagicSign_8(Rep.SvgLamdaGenrsa);
+            FichierDest = MagicSign.MagicSign_8(Directories.SvgLamdaGenrsa);
 
             sAppPreface = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\QUATEVIA\\Lamda-GENRSA.ini";
             IniFile iniFileP = new IniFile(sAppPreface);
 
             // The command for the external tool is written to its own ini file under the user's
             // application data folder before it starts, so the tool can read it at launch.
-            iniFileP.Ecrit("INIT", "LAMDA_GENRSA_EXE_TO_RUN", FichierDest + " --srcdir=" + Rep.SvgLamdaGenrsa);
+            iniFileP.Ecrit("INIT", "LAMDA_GENRSA_EXE_TO_RUN", FichierDest + " --srcdir=" + Directories.SvgLamdaGenrsa);
 
             proc = new System.Diagnostics.ProcessStartInfo(R);
             System.Diagnostics.Process prGENRSA = new System.Diagnostics.Process();
@@ -683,7 +681,7 @@ namespace Quatevia.Pmsi.Lamda.UI.WinForm
                 // The default folder is built from AppData plus the GENRSA final folder, with a
                 // trailing backslash; the custom folder is read back from the ini file as the user
                 // stored it.
-                MoteurGenrsa.DossSauvGENRSA = Rep.AppData + Rep.DossierSauveGENRSAFin + "\\";
+                MoteurGenrsa.DossSauvGENRSA = Directories.AppData + Directories.DossierSauveGENRSAFin + "\\";
             }
             else
             {

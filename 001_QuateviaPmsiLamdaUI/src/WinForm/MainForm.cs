@@ -69,12 +69,12 @@ namespace Quatevia.Pmsi.Lamda.UI.WinForm
                 if (MyArgs.Length == 1)
                     Moteur.FichierConfigLamda = MyArgs[0] + @"\" + "LamdaUI.exe.config";
                 else
-                    Moteur.FichierConfigLamda = Rep.AppData + @"\LamdaUI.exe.config";
+                    Moteur.FichierConfigLamda = Directories.AppData + @"\LamdaUI.exe.config";
 
                 // If the settings cannot be read, the program ends before any window opens.
                 // Directories are recalculated only after the settings are read.
                 if (!Moteur.LireParametrageMoteur()) return;
-                Rep.RecalculeRepertoire();
+                Directories.RecalculeRepertoire();
                 // A failure to set up the working folder only shows a warning; the main window
                 // still opens.
                 if(!Moteur.InitialiseRepTravailSvg())
@@ -153,7 +153,7 @@ namespace Quatevia.Pmsi.Lamda.UI.WinForm
 
             // The presence of finess.envoi decides ChangementNoFiness. When the file exists, its
             // first line is converted and the flag is set; otherwise the flag is cleared.
-            string fichierFiness = Rep.Lamda + "\\finess.envoi";
+            string fichierFiness = Directories.Lamda + "\\finess.envoi";
             if (File.Exists(fichierFiness))
             {
 

@@ -252,7 +252,7 @@ namespace Quatevia.Pmsi.Lamda.UI.WinForm {
         // An empty path is accepted. A non-empty one must be exactly the fixed name in the Lamda
         // folder, because this run overwrites that file and points the INI entry back to it.
         if (!string.IsNullOrEmpty(fichierNew) &&
-            fichierNew != Rep.Lamda + @"FichierNouveau.xml") {
+            fichierNew != Directories.Lamda + @"\FichierNouveau.xml") {
           MessageBox.Show("Le fichier des actes nouveaux doit s'appeler \"FichierNouveau.xml\" !", "Avertissement",
             MessageBoxButtons.OK, MessageBoxIcon.Warning);
           return;
@@ -260,7 +260,7 @@ namespace Quatevia.Pmsi.Lamda.UI.WinForm {
         string fichierModif;
         fichierModif = tbActesModifies.Text;
         if (!string.IsNullOrEmpty(fichierModif) &&
-            fichierModif != Rep.Lamda + @"FichierModifie.xml") {
+            fichierModif != Directories.Lamda + @"\FichierModifie.xml") {
           MessageBox.Show("Le fichier des actes modifiés doit s'appeler \"FichierModifie.xml\" !", "Avertissement",
             MessageBoxButtons.OK, MessageBoxIcon.Warning);
           return;
@@ -309,18 +309,18 @@ namespace Quatevia.Pmsi.Lamda.UI.WinForm {
           try {
             // Old list files are deleted first because File.Copy without overwrite throws when the
             // target already exists.
-            string fichierNewSynth = Rep.Lamda + @"FichierNouveauListe.ascii";
+            string fichierNewSynth = Directories.Lamda + @"\FichierNouveauListe.ascii";
             if (File.Exists(fichierNewSynth)) {
               File.Delete(fichierNewSynth);
             }
 
-            string fichierModifSynth = Rep.Lamda + @"FichierModifieListe.ascii";
+            string fichierModifSynth = Directories.Lamda + @"\FichierModifieListe.ascii";
             if (File.Exists(fichierModifSynth)) {
               File.Delete(fichierModifSynth);
             }
 
-            string fichierNewLamda = Rep.Lamda + @"FichierNouveau.xml";
-            string fichierModifLamda = Rep.Lamda + @"FichierModifie.xml";
+            string fichierNewLamda = Directories.Lamda + @"\FichierNouveau.xml";
+            string fichierModifLamda = Directories.Lamda + @"\FichierModifie.xml";
 
             // Each output is copied only when the engine flagged it as non-empty. Otherwise the
             // previous working file and its INI entry stay as they were.
@@ -377,7 +377,7 @@ namespace Quatevia.Pmsi.Lamda.UI.WinForm {
             MessageBox.Show(strMessageFini, @"Avertissement",  MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
             string fichierRapport;
-            fichierRapport = Rep.Lamda + @"FichierRapportGenerationAuto.txt";
+            fichierRapport = Directories.Lamda + @"\FichierRapportGenerationAuto.txt";
             if (File.Exists(fichierRapport)) {
               File.Delete(fichierRapport);
             }
@@ -553,7 +553,7 @@ namespace Quatevia.Pmsi.Lamda.UI.WinForm {
               string strTemp = fbd.SelectedPath + @"\";
               // Choosing the installation folder only raises a warning; the export still goes
               // ahead.
-              if (strTemp.StartsWith(Rep.Demarrage)) {
+              if (strTemp.StartsWith(Directories.Demarrage)) {
                 MessageBox.Show(@"Attention, ne pas utiliser le répertoire d'installation LAMDA !",
                   libCaption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
               }
@@ -737,15 +737,15 @@ namespace Quatevia.Pmsi.Lamda.UI.WinForm {
 
     private void rapportSynthétiqueDeLaGénérationAutomatiqueDesFichiersToolStripMenuItem_Click(object sender, EventArgs e) {
       // These three items open fixed files in the Lamda folder that only automatic mode writes.
-      AfficheFichier(Rep.Lamda + @"FichierRapportGenerationAuto.txt");
+      AfficheFichier(Directories.Lamda + @"\FichierRapportGenerationAuto.txt");
     }
 
     private void listeActesEtConsultationsExternesNouveauxGénérésAutomatiquementToolStripMenuItem_Click(object sender, EventArgs e) {
-      AfficheFichier(Rep.Lamda + @"FichierNouveauListe.ascii");
+      AfficheFichier(Directories.Lamda + @"\FichierNouveauListe.ascii");
     }
 
     private void listeActesEtConsultationsExternesModifiésGénérésAutomatiquementToolStripMenuItem_Click(object sender, EventArgs e) {
-      AfficheFichier(Rep.Lamda + @"FichierModifieListe.ascii");
+      AfficheFichier(Directories.Lamda + @"\FichierModifieListe.ascii");
     }
 
     private void rapportFinalToolStripMenuItem_Click(object sender, EventArgs e) {

@@ -8,8 +8,7 @@ using App.Resources;
 using Quatevia.Pmsi.Lamda.Donnees;
 using Quatevia.Pmsi.Lamda.Metier;
 using Quatevia.Pmsi.Lamda.Metier.Preface;
-using MedicalDataProcessing;
-using RsfControlChecks;
+using Quatevia.Pmsi.Lamda.Metier.Preface.Traitement;
 
 namespace InvoiceModifications
 {
@@ -41,7 +40,7 @@ namespace InvoiceModifications
             {
                 // Nothing is opened before the checks run, so a refusal here has nothing to
                 // release.
-                if (!RsfControlSetup.RunChecks())
+                if (!ControleRSFModif.ApplyRules())
                 {
                     return false;
                 }
@@ -62,7 +61,7 @@ namespace InvoiceModifications
                 // record it.
                 Suivi.DateHeureDebut = DateTime.Now;
                 //j'initialise une ligne dans le fichier de suivi des temps de traitement 
-                Suivi.RenseigneInit(Convert.ToInt32(ProcessingEngine.ProcessingStep.TraitementGeneficFactModifGenere), NativeJitHook.DecryptResourceString(260740), NativeJitHook.DecryptResourceString(260808));
+                Suivi.RenseigneInit(Convert.ToInt32(Etapes.Preface.TraitementGeneficFactModifGenere), NativeJitHook.DecryptResourceString(260740), NativeJitHook.DecryptResourceString(260808));
 
                 sr = new StreamReader(MoteurPreface.FicFactModifEpure, Encoding.Default);
                 sw = new StreamWriter(MoteurPreface.FicFactModifGenere, false, Encoding.Default);
@@ -229,7 +228,7 @@ namespace InvoiceModifications
                     MoteurPreface.FicFactModifVide = false;
                 }
 
-                Suivi.Renseigne(Convert.ToInt32(ProcessingEngine.ProcessingStep.TraitementGeneficFactModifGenere), NativeJitHook.DecryptResourceString(261524), NativeJitHook.DecryptResourceString(261592));
+                Suivi.Renseigne(Convert.ToInt32(Etapes.Preface.TraitementGeneficFactModifGenere), NativeJitHook.DecryptResourceString(261524), NativeJitHook.DecryptResourceString(261592));
                 return true;
             }
             catch (Exception ex)

@@ -1,6 +1,5 @@
 namespace PmsiInvoiceExport
 {
-    using MedicalDataProcessing;
     using App.Resources;
     using Quatevia.Pmsi.Lamda.Donnees;
     using Quatevia.Pmsi.Lamda.Metier;
@@ -45,7 +44,7 @@ namespace PmsiInvoiceExport
                 dbConnection.Open();
                 dbCommand = dbConnection.CreateCommand();
                 Suivi.DateHeureDebut = DateTime.Now;
-                Suivi.RenseigneInit(Convert.ToInt32(ProcessingEngine.ProcessingStep.TraitementRecupRSFnew), NativeJitHook.DecryptResourceString(272036), NativeJitHook.DecryptResourceString(272082));
+                Suivi.RenseigneInit(Convert.ToInt32(Etapes.Preface.TraitementRecupRSFnew), NativeJitHook.DecryptResourceString(272036), NativeJitHook.DecryptResourceString(272082));
                 string commandText = NativeJitHook.DecryptResourceString(272096);
                 commandText = commandText + NativeJitHook.DecryptResourceString(272192);
                 commandText = commandText + NativeJitHook.DecryptResourceString(272306);
@@ -54,9 +53,9 @@ namespace PmsiInvoiceExport
                 commandText = commandText + NativeJitHook.DecryptResourceString(272756);
                 dbCommand.CommandText = commandText;
                 reader2 = dbCommand.ExecuteReader();
-                Suivi.Renseigne(Convert.ToInt32(ProcessingEngine.ProcessingStep.TraitementRecupRSFnew), NativeJitHook.DecryptResourceString(272878), NativeJitHook.DecryptResourceString(272924));
+                Suivi.Renseigne(Convert.ToInt32(Etapes.Preface.TraitementRecupRSFnew), NativeJitHook.DecryptResourceString(272878), NativeJitHook.DecryptResourceString(272924));
                 Suivi.DateHeureDebut = DateTime.Now;
-                Suivi.RenseigneInit(Convert.ToInt32(ProcessingEngine.ProcessingStep.TraitementGeneficFactNewGenere), NativeJitHook.DecryptResourceString(272938), NativeJitHook.DecryptResourceString(273002));
+                Suivi.RenseigneInit(Convert.ToInt32(Etapes.Preface.TraitementGeneficFactNewGenere), NativeJitHook.DecryptResourceString(272938), NativeJitHook.DecryptResourceString(273002));
                 reader = new StreamReader(MoteurPreface.FicFactNewEpure, Encoding.Default);
                 writer = new StreamWriter(MoteurPreface.FicFactNewGenere, false, Encoding.Default);
                 // One-based number of the line held in str2, kept in step with every ReadLine so
@@ -149,9 +148,9 @@ namespace PmsiInvoiceExport
                     }
                 }
                 reader2.Close();
-                Suivi.Renseigne(Convert.ToInt32(ProcessingEngine.ProcessingStep.TraitementGeneficFactNewGenere), NativeJitHook.DecryptResourceString(273544), NativeJitHook.DecryptResourceString(273608));
+                Suivi.Renseigne(Convert.ToInt32(Etapes.Preface.TraitementGeneficFactNewGenere), NativeJitHook.DecryptResourceString(273544), NativeJitHook.DecryptResourceString(273608));
                 Suivi.DateHeureDebut = DateTime.Now;
-                Suivi.RenseigneInit(Convert.ToInt32(ProcessingEngine.ProcessingStep.TraitementGeneFicListFactNewGenere), NativeJitHook.DecryptResourceString(273622), NativeJitHook.DecryptResourceString(273694));
+                Suivi.RenseigneInit(Convert.ToInt32(Etapes.Preface.TraitementGeneFicListFactNewGenere), NativeJitHook.DecryptResourceString(273622), NativeJitHook.DecryptResourceString(273694));
                 // The total is stored only on full success; any early return leaves the previous
                 // value in place.
                 MoteurPreface.ChaineMontantFactNouveaux = num;
@@ -179,7 +178,7 @@ namespace PmsiInvoiceExport
                     MoteurPreface.FicFactNewVide = false;
                     MoteurPreface.EntierNbFacturesNouvelles = num3;
                 }
-                Suivi.Renseigne(Convert.ToInt32(ProcessingEngine.ProcessingStep.TraitementGeneFicListFactNewGenere), NativeJitHook.DecryptResourceString(274546), NativeJitHook.DecryptResourceString(274618));
+                Suivi.Renseigne(Convert.ToInt32(Etapes.Preface.TraitementGeneFicListFactNewGenere), NativeJitHook.DecryptResourceString(274546), NativeJitHook.DecryptResourceString(274618));
                 return true;
             }
             catch (Exception exception)

@@ -4,8 +4,9 @@ using System.Windows.Forms;
 using System.Text;
 using System.Diagnostics;
 using System.Security.Cryptography;
+using System.IO.Compression;
 
-namespace Utilite
+namespace Quatevia.Pmsi.Lamda.Metier.Utilite
 {
     public class Util
     {
@@ -509,6 +510,66 @@ namespace Utilite
                 (temps % 3600 % 60 > 0 ? Convert.ToString(temps % 3600 % 60)
                     + (temps % 3600 % 60 > 1 ? " secondes" : " seconde") : " < 1 seconde");
             return retour;
+        }
+
+        /// <summary>
+        /// Archive le contenu du dossier (sous-dossiers compris) dans le fichier zip.
+        /// </summary>
+        /// <param name="dossier">Dossier à archiver</param>
+        /// <param name="ficZip">Fichier zip à créer (remplacé s'il existe ; il n'est pas repris dans l'archive s'il est dans le dossier)</param>
+        /// <param name="repDest">Répertoire de destination des sauvegardes, créé s'il n'existe pas</param>
+        /// <returns>Faux, après un message, si l'archivage n'a pas pu se faire</returns>
+        public static bool ArchiverDossier(string dossier, string ficZip, string repDest)
+        {
+            try
+            {
+                Directory.CreateDirectory(repDest);
+                string zip = Path.GetFullPath(ficZip);
+                Suppr(zip);
+                using (ZipArchive archive = ZipFile.Open(zip, ZipArchiveMode.Create))
+                {
+                    AjouterDossier(archive, new DirectoryInfo(dossier), string.Empty, zip);
+                }
+                return true;
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("Erreur lors de l'archivage du dossier " + dossier + " :" + Environment.NewLine + Environment.NewLine + ex.Message, "Archivage", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return false;
+            }
+        }
+
+        private static void AjouterDossier(ZipArchive archive, DirectoryInfo dossier, string prefixe, string zip)
+        {
+            foreach (FileInfo fichier in dossier.GetFiles())
+            {
+                if (Path.GetFullPath(fichier.FullName) == zip) continue;
+                archive.CreateEntryFromFile(fichier.FullName, prefixe + fichier.Name);
+            }
+            foreach (DirectoryInfo sousDossier in dossier.GetDirectories())
+            {
+                AjouterDossier(archive, sousDossier, prefixe + sousDossier.Name + "/", zip);
+            }
+        }
+
+        /// <summary>
+        /// Décompresse le fichier zip dans le répertoire de destination (les fichiers déjà présents sont remplacés).
+        /// </summary>
+        /// <param name="ficZip">Fichier zip</param>
+        /// <param name="repDest">Répertoire de destination</param>
+        public static void DezipperDossier(string ficZip, string repDest)
+        {
+            Directory.CreateDirectory(repDest);
+            using (ZipArchive archive = ZipFile.OpenRead(ficZip))
+            {
+                foreach (ZipArchiveEntry entree in archive.Entries)
+                {
+                    string cible = Path.Combine(repDest, entree.FullName.Replace('\\', '/').Replace('/', Path.DirectorySeparatorChar));
+                    if (entree.Name.Length == 0) { Directory.CreateDirectory(cible); continue; }
+                    Directory.CreateDirectory(Path.GetDirectoryName(cible));
+                    entree.ExtractToFile(cible, true);
+                }
+            }
         }
 
     } // Fin de la classe Util

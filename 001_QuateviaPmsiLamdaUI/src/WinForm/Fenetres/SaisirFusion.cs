@@ -53,11 +53,11 @@ namespace Quatevia.Pmsi.Lamda.UI.WinForm.Fenetres
             this.lblMess.Text = lblMess;
             try
             {
-                if (File.Exists(Fic.FicFusion))
+                if (File.Exists(FilePaths.FicFusion))
                 {
                     // The system ANSI code page is used both here and when saving, so the two must
                     // stay the same.
-                    leFic = new StreamReader(Fic.FicFusion, System.Text.Encoding.Default);
+                    leFic = new StreamReader(FilePaths.FicFusion, System.Text.Encoding.Default);
                     while ((maLigne = leFic.ReadLine()) != null)
                     {
                         // Empty lines are skipped and give no entry.
@@ -246,7 +246,7 @@ namespace Quatevia.Pmsi.Lamda.UI.WinForm.Fenetres
                     this.maTable.Sort();
                     // false overwrites the whole file. The Default encoding matches the one used
                     // when loading.
-                    using (leFic = new StreamWriter(Fic.FicFusion, false, System.Text.Encoding.Default))
+                    using (leFic = new StreamWriter(FilePaths.FicFusion, false, System.Text.Encoding.Default))
                     {
                         foreach (Etab unEtab in this.maTable)
                         {
@@ -259,17 +259,17 @@ namespace Quatevia.Pmsi.Lamda.UI.WinForm.Fenetres
                 else
                 {
                     // An empty list removes the file, so the next load starts empty.
-                    if (File.Exists(Fic.FicFusion))
+                    if (File.Exists(FilePaths.FicFusion))
                     {
                         //Suppression du fichier que l'utilisateur a décider de ne plus utiliser.
                         try
                         {
-                          File.Delete(Fic.FicFusion);
+                          File.Delete(FilePaths.FicFusion);
                         }
                         catch (Exception ex)
                         {
                             MessageBox.Show("Vous devez exécuter le traitement de fusion avant d'utiliser la base de données" + Environment.NewLine + Environment.NewLine
-                                            + "ni suppriemer le fichier en cours d'utilisation" + Environment.NewLine + Fic.FicFusion + "." + Environment.NewLine + Environment.NewLine
+                                            + "ni suppriemer le fichier en cours d'utilisation" + Environment.NewLine + FilePaths.FicFusion + "." + Environment.NewLine + Environment.NewLine
                                             + ex.Message, "Lamda", MessageBoxButtons.OK, MessageBoxIcon.Error);
                            // The return still runs the finally block. No confirmation is shown
                            // after a failed delete.
@@ -282,10 +282,10 @@ namespace Quatevia.Pmsi.Lamda.UI.WinForm.Fenetres
 
                 // The confirmation appears only when a file is left on disk. It does not appear
                 // after the file has been deleted.
-                if (File.Exists(Fic.FicFusion))
+                if (File.Exists(FilePaths.FicFusion))
                 {
                     MessageBox.Show("Le fichier permettant la fusion des bases livrées par les ES est disponible."
-                        + Environment.NewLine + Fic.FicFusion + "." + Environment.NewLine,
+                        + Environment.NewLine + FilePaths.FicFusion + "." + Environment.NewLine,
                         "Lamda", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
             }

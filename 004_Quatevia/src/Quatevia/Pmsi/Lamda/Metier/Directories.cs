@@ -193,6 +193,14 @@ namespace Quatevia.Pmsi.Lamda.Metier
             get { return Directories.wksPreface; }
             set { Directories.wksPreface = value; }
         }
+        /// <summary>
+        /// extension du fichier d'export (archive du panier ePOP)
+        /// </summary>
+        public const string Extension = ".zip";
+        /// <summary>
+        /// dossier de sauvegarde GENRSA par défaut, sous AppData (le même que celui de Moteur.VerifierSaisie)
+        /// </summary>
+        public const string DossierSauveGENRSAFin = @"epmsi\LAMDA\Archives";
         #endregion
 
         #region méthodes

@@ -17,8 +17,8 @@ namespace Quatevia.Pmsi.Lamda.Metier
             InitialisationMoteur = 1,
             GestionSignature = 2,
             /// <summary>
-            /// Steps 4 and 5 are followed by sub-steps numbered step × 100 + n, so 601–626 belong
-            /// to step 6 and 701–715 to step 7.
+            /// Steps 4 and 5 are followed by sub-steps numbered step × 100 + n, so 601–628 belong
+            /// to step 6 and 701–717 to step 7.
             /// </summary>
             PreTraitement = 3,
             TraitementAnonymisation = 4,
@@ -57,9 +57,11 @@ namespace Quatevia.Pmsi.Lamda.Metier
             RechercheDifferenceImportFichiersDiap = 623,
             RechercheDifferenceImportFichiersMedAtu = 624,
             RechercheDifferenceImportFichiersMedThrombo = 625,
-            RechercheDifferenceImportFichiersOrp = 626,
+            RechercheDifferenceImportFichiersProthesePIP = 626,
+            RechercheDifferenceImportFichiersOrp = 627,
+            RechercheDifferenceImportFichiersEnq = 628,
             /// <summary>
-            /// Codes are declared by step, not sorted by value: sub-steps 601–626 come before step
+            /// Codes are declared by step, not sorted by value: sub-steps 601–628 come before step
             /// 7, and each top-level step is followed by its own sub-steps.
             /// </summary>
             TablesIntermediaires = 7,
@@ -77,10 +79,18 @@ namespace Quatevia.Pmsi.Lamda.Metier
             TablesInterFichCompDIAP = 712,
             TablesInterFichCompMEDATU = 713,
             TablesInterFichCompMEDThrombo = 714,
-            TablesInterFichCompORP = 715,
+            TablesInterFichCompProthesePIP = 715,
+            TablesInterFichCompORP = 716,
+            TablesInterFichCompEnq = 717,
+            /// <summary>
+            /// Not steps: these two names are the RSS file and anonymised file tables that
+            /// CreerTablesIntermediaires compares.
+            /// </summary>
+            TablesInterRssFichier = 718,
+            TablesInterAnoFichier = 719,
             TablesExport = 8,
             /// <summary>
-            /// Codes 801–827 are sub-steps of TablesExport. The values are not in declaration order
+            /// Codes 801–833 are sub-steps of TablesExport. The values are not in declaration order
             /// by file type: Finalisation (818) sits between the DIAP and MEDAtu codes.
             /// </summary>
             TablesExportAfterRSSModifies = 801,
@@ -107,9 +117,15 @@ namespace Quatevia.Pmsi.Lamda.Metier
             TablesExportAfterMEDThromboNouveaux = 822,
             TablesExportAfterMEDThromboModifies = 823,
             TablesExportAfterMEDThromboSupprimes = 824,
-            TablesExportAfterORPNouveaux = 825,
-            TablesExportAfterORPModifies = 826,
-            TablesExportAfterORPSupprimes = 827,
+            TablesExportAfterProthesePIPNouveaux = 825,
+            TablesExportAfterProthesePIPModifies = 826,
+            TablesExportAfterProthesePIPSupprimes = 827,
+            TablesExportAfterORPNouveaux = 828,
+            TablesExportAfterORPModifies = 829,
+            TablesExportAfterORPSupprimes = 830,
+            TablesExportAfterEnqNouveaux = 831,
+            TablesExportAfterEnqModifies = 832,
+            TablesExportAfterEnqSupprimes = 833,
             TablesExportBefore = 9,
             TablesExportBeforeRSSModifies = 901,
             TablesExportBeforeRSSSupprimes = 902,
@@ -123,8 +139,8 @@ namespace Quatevia.Pmsi.Lamda.Metier
             TableExportLamdaModifRSSTarifModifies = 1007,
             TableExportLamdaModifRssTarifAnoModifies = 1008,
             /// <summary>
-            /// Sub-steps 1101–1114 are the "After" exports, 1115–1128 repeat the same file list as
-            /// "Before" exports in the same order, and 1129 follows them.
+            /// Sub-steps 1101–1116 are the "After" exports, 1117–1132 repeat the same file list as
+            /// "Before" exports in the same order, and 1133 follows them.
             /// </summary>
             GenerationFichiersExport = 11,
             GenerationFichiersExportRSAAfter = 1101,
@@ -140,22 +156,26 @@ namespace Quatevia.Pmsi.Lamda.Metier
             GenerationFichiersExportDIAPAfter = 1111,
             GenerationFichiersExportMEDAtuAfter = 1112,
             GenerationFichiersExportMEDThromboAfter = 1113,
-            GenerationFichiersExportORPAfter = 1114,
-            GenerationFichiersExportRSABefore = 1115,
-            GenerationFichiersExportANOBefore = 1116,
-            GenerationFichiersExportUMBefore = 1117,
-            GenerationFichiersExportSTABefore = 1118,
-            GenerationFichiersExportLEGBefore = 1119,
-            GenerationFichiersExportRSAIndexBefore = 1120,
-            GenerationFichiersExportMEDBefore = 1121,
-            GenerationFichiersExportDMIBefore = 1122,
-            GenerationFichiersExportPOBefore = 1123,
-            GenerationFichiersExportPIEBefore = 1124,
-            GenerationFichiersExportDIAPBefore = 1125,
-            GenerationFichiersExportMEDAtuBefore = 1126,
-            GenerationFichiersExportMEDThromboBefore = 1127,
-            GenerationFichiersExportORPBefore = 1128,
-            GenerationFichiersExportLamdaModif = 1129,
+            GenerationFichiersExportProthesePIPAfter = 1114,
+            GenerationFichiersExportORPAfter = 1115,
+            GenerationFichiersExportEnqAfter = 1116,
+            GenerationFichiersExportRSABefore = 1117,
+            GenerationFichiersExportANOBefore = 1118,
+            GenerationFichiersExportUMBefore = 1119,
+            GenerationFichiersExportSTABefore = 1120,
+            GenerationFichiersExportLEGBefore = 1121,
+            GenerationFichiersExportRSAIndexBefore = 1122,
+            GenerationFichiersExportMEDBefore = 1123,
+            GenerationFichiersExportDMIBefore = 1124,
+            GenerationFichiersExportPOBefore = 1125,
+            GenerationFichiersExportPIEBefore = 1126,
+            GenerationFichiersExportDIAPBefore = 1127,
+            GenerationFichiersExportMEDAtuBefore = 1128,
+            GenerationFichiersExportMEDThromboBefore = 1129,
+            GenerationFichiersExportProthesePIPBefore = 1130,
+            GenerationFichiersExportORPBefore = 1131,
+            GenerationFichiersExportEnqBefore = 1132,
+            GenerationFichiersExportLamdaModif = 1133,
             GenerationFichiersRapport = 12,
             SauvegardeExport = 13,
             GenerationExport = 14

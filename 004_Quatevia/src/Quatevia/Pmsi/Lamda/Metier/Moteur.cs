@@ -573,6 +573,21 @@ namespace Quatevia.Pmsi.Lamda.Metier
             get { return Moteur._fusionEtab; }
             set { Moteur._fusionEtab = value; }
         }
+        private static int _moisDerniereValidationRegion;
+        /// <summary>
+        /// Mois de la dernière validation régionale (-1 si la recherche a échoué).
+        /// </summary>
+        public static int MoisDerniereValidationRegion
+        {
+            get { return Moteur._moisDerniereValidationRegion; }
+            set { Moteur._moisDerniereValidationRegion = value; }
+        }
+
+        /// <summary>
+        /// Message affiché au démarrage quand InitialiseRepTravailSvg échoue.
+        /// </summary>
+        public static string lgl_mess_err_RepTravail = "Les répertoires de travail et de sauvegarde du LAMDA n'ont pas pu être créés." + Environment.NewLine + "Vérifiez RepTravail et RepSauvegarde dans le fichier LamdaUI.exe.config.";
+
         #region Constructeurs
 
         public Moteur()

@@ -911,5 +911,209 @@ namespace Quatevia.Pmsi.Lamda.Metier {
                 return ResourceManager.GetString("TraitementPreface", resourceCulture);
             }
         }
+        
+        internal static string DecoupeFicAnony {
+            get {
+                return ResourceManager.GetString("DecoupeFicAnony", resourceCulture);
+            }
+        }
+        
+        internal static string DifferenceImportFichiers {
+            get {
+                return ResourceManager.GetString("DifferenceImportFichiers", resourceCulture);
+            }
+        }
+        
+        internal static string EnteteArchiveComp {
+            get {
+                return ResourceManager.GetString("EnteteArchiveComp", resourceCulture);
+            }
+        }
+        
+        internal static string EnteteConsolideeComp {
+            get {
+                return ResourceManager.GetString("EnteteConsolideeComp", resourceCulture);
+            }
+        }
+        
+        internal static string EnteteInterfaceComp {
+            get {
+                return ResourceManager.GetString("EnteteInterfaceComp", resourceCulture);
+            }
+        }
+        
+        internal static string ErreurCreationConcat {
+            get {
+                return ResourceManager.GetString("ErreurCreationConcat", resourceCulture);
+            }
+        }
+        
+        internal static string ErreurTestConcat {
+            get {
+                return ResourceManager.GetString("ErreurTestConcat", resourceCulture);
+            }
+        }
+        
+        internal static string Etape3Cs {
+            get {
+                return ResourceManager.GetString("Etape3Cs", resourceCulture);
+            }
+        }
+        
+        internal static string LibTitleBox {
+            get {
+                return ResourceManager.GetString("LibTitleBox", resourceCulture);
+            }
+        }
+        
+        internal static string TitreFenetreDefaut {
+            get {
+                return ResourceManager.GetString("TitreFenetreDefaut", resourceCulture);
+            }
+        }
+        
+        internal static string TableFicCompDiapArc {
+            get {
+                return ResourceManager.GetString("TableFicCompDiapArc", resourceCulture);
+            }
+        }
+        
+        internal static string TableFicCompDiapInt {
+            get {
+                return ResourceManager.GetString("TableFicCompDiapInt", resourceCulture);
+            }
+        }
+        
+        internal static string TableFicCompDiapCon {
+            get {
+                return ResourceManager.GetString("TableFicCompDiapCon", resourceCulture);
+            }
+        }
+        
+        internal static string TableFicCompDmiArc {
+            get {
+                return ResourceManager.GetString("TableFicCompDmiArc", resourceCulture);
+            }
+        }
+        
+        internal static string TableFicCompDmiInt {
+            get {
+                return ResourceManager.GetString("TableFicCompDmiInt", resourceCulture);
+            }
+        }
+        
+        internal static string TableFicCompDmiCon {
+            get {
+                return ResourceManager.GetString("TableFicCompDmiCon", resourceCulture);
+            }
+        }
+        
+        internal static string TableFicCompMedArc {
+            get {
+                return ResourceManager.GetString("TableFicCompMedArc", resourceCulture);
+            }
+        }
+        
+        internal static string TableFicCompMedInt {
+            get {
+                return ResourceManager.GetString("TableFicCompMedInt", resourceCulture);
+            }
+        }
+        
+        internal static string TableFicCompMedCon {
+            get {
+                return ResourceManager.GetString("TableFicCompMedCon", resourceCulture);
+            }
+        }
+        
+        internal static string TableFicCompMedAtuArc {
+            get {
+                return ResourceManager.GetString("TableFicCompMedAtuArc", resourceCulture);
+            }
+        }
+        
+        internal static string TableFicCompMedAtuInt {
+            get {
+                return ResourceManager.GetString("TableFicCompMedAtuInt", resourceCulture);
+            }
+        }
+        
+        internal static string TableFicCompMedAtuCon {
+            get {
+                return ResourceManager.GetString("TableFicCompMedAtuCon", resourceCulture);
+            }
+        }
+        
+        internal static string TableFicCompMedThromboArc {
+            get {
+                return ResourceManager.GetString("TableFicCompMedThromboArc", resourceCulture);
+            }
+        }
+        
+        internal static string TableFicCompMedThromboInt {
+            get {
+                return ResourceManager.GetString("TableFicCompMedThromboInt", resourceCulture);
+            }
+        }
+        
+        internal static string TableFicCompMedThromboCon {
+            get {
+                return ResourceManager.GetString("TableFicCompMedThromboCon", resourceCulture);
+            }
+        }
+        
+        internal static string TableFicCompOrpArc {
+            get {
+                return ResourceManager.GetString("TableFicCompOrpArc", resourceCulture);
+            }
+        }
+        
+        internal static string TableFicCompOrpInt {
+            get {
+                return ResourceManager.GetString("TableFicCompOrpInt", resourceCulture);
+            }
+        }
+        
+        internal static string TableFicCompOrpCon {
+            get {
+                return ResourceManager.GetString("TableFicCompOrpCon", resourceCulture);
+            }
+        }
+        
+        internal static string TableFicCompPIEArc {
+            get {
+                return ResourceManager.GetString("TableFicCompPIEArc", resourceCulture);
+            }
+        }
+        
+        internal static string TableFicCompPIEInt {
+            get {
+                return ResourceManager.GetString("TableFicCompPIEInt", resourceCulture);
+            }
+        }
+        
+        internal static string TableFicCompPIECon {
+            get {
+                return ResourceManager.GetString("TableFicCompPIECon", resourceCulture);
+            }
+        }
+        
+        internal static string TableFicCompPorgArc {
+            get {
+                return ResourceManager.GetString("TableFicCompPorgArc", resourceCulture);
+            }
+        }
+        
+        internal static string TableFicCompPorgInt {
+            get {
+                return ResourceManager.GetString("TableFicCompPorgInt", resourceCulture);
+            }
+        }
+        
+        internal static string TableFicCompPorgCon {
+            get {
+                return ResourceManager.GetString("TableFicCompPorgCon", resourceCulture);
+            }
+        }
     }
 }

@@ -16,6 +16,10 @@ namespace Quatevia.Pmsi.Lamda.Metier
         public static ProgressBar ProgressBarMainForm { set { _progressBar = value; } }
         public static Label MsgLabel { set { _msgLabel = value; } }
         public static DateTime DateHeureDebut { get { return _DateHeureDebut; } set { _DateHeureDebut = value; } }
+        /// <summary>
+        /// Temps écoulé depuis DateHeureDebut.
+        /// </summary>
+        public static TimeSpan TempsEcoule { get { return DateTime.Now - _DateHeureDebut; } }
 
         public static void Init()
         {
@@ -32,9 +36,9 @@ namespace Quatevia.Pmsi.Lamda.Metier
         {
             int result = 0;
 
-            if (Moteur.BooleenTraitementGENRSA) result = Convert.ToInt32(MedicalDataProcessing.ProcessingEngine.ProcessingTask.GenerationExport);
-            if (Moteur.BooleenTraitementPREFACE) result = Convert.ToInt32(MedicalDataProcessing.ProcessingEngine.ProcessingStep.SauvegardeExport);
-            if (Moteur.BooleenTraitementFicActesComplet) result= Convert.ToInt32(MedicalDataProcessing.ProcessingEngine.ProcessingPhase.GenerationFichiers);
+            if (Moteur.BooleenTraitementGENRSA) result = Convert.ToInt32(Etapes.Genrsa.GenerationExport);
+            if (Moteur.BooleenTraitementPREFACE) result = Convert.ToInt32(Etapes.Preface.SauvegardeExport);
+            if (Moteur.BooleenTraitementFicActesComplet) result= Convert.ToInt32(Etapes.ActesFicComplet.GenerationFichiers);
 
             return result + 1;
         }

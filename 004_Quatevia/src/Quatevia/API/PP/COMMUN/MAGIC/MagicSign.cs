@@ -4,7 +4,7 @@ namespace QUATEVIA.API.PP.COMMUN.MAGIC
 {
 	public class MagicSign
 	{
-		public static string ComputeCrc32Hex(string DataToSign)
+		public static string MagicSign_8(string DataToSign)
 		{
 			string result;
 			try

@@ -26,7 +26,7 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa
             if (!nombreRssModifies()) return false;
             if (!nombreRssAnnuleRemplace()) return false;
             if (!nombreRssSupprimes()) return false;
-            if (!ComparisonReports.ComparisonReportGenerator.GenererRapportVerification()) return false;
+            if (!ComparisonReports.ComparisonReportGenerator.MajDonneesComparaisons()) return false;
             if (!EcrireRapportFinal()) return false;
             return true;
         }

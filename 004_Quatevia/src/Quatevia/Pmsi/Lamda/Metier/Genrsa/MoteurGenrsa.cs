@@ -11,15 +11,7 @@ using Quatevia.Pmsi.Lamda.Metier.Genrsa.Consolidation;
 using Quatevia.Pmsi.Lamda.Metier.Archive;
 using Quatevia.Pmsi.Lamda.Metier.Genrsa.Versionnalisation;
 using Quatevia.Pmsi.Lamda.Metier.Genrsa.Filtrage;
-using MedicalDataProcessing;
-using RsaExportSteps;
-using Validation;
-using DifferenceImport;
-using RssInterTablesUpdate;
-using TableImportChecks;
-using ExportSetup;
-using FileExports;
-using RsaPostExport;
+using Quatevia.Pmsi.Lamda.Metier.Genrsa.Differences.FichComp;
 
 namespace Quatevia.Pmsi.Lamda.Metier.Genrsa
 {
@@ -136,6 +128,12 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa
 
         static private String _fichierLogChainage;
         static private String _fichierErrChainage;
+        static private String _fichierAnoHospFiltre;
+        static private String _fichierHospPmsiFiltre;
+        static private String _fichierHospPmsiFiltreTrie;
+        static private String _fichierRSACree;
+        static private String _fichierANOCree;
+        static private String _chaineTempsCalcule;
 
         static private String _fichierLignesErreurRSSInterface;
         static private String _fichierLignesErreurAnoHospInterface;
@@ -2545,6 +2543,161 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa
                 _arretConsolid = value;
             }
         }
+        static public String FichierRSAB
+        {
+            get
+            {
+                return MoteurGenrsa._fichierRSAB;
+            }
+            set
+            {
+                MoteurGenrsa._fichierRSAB = value;
+            }
+        }
+        static public String FichierDifGenrsa
+        {
+            get
+            {
+                return MoteurGenrsa._fichierDifGenrsa;
+            }
+            set
+            {
+                MoteurGenrsa._fichierDifGenrsa = value;
+            }
+        }
+        static public String FichierLogGenrsa
+        {
+            get
+            {
+                return MoteurGenrsa._fichierLogGenrsa;
+            }
+            set
+            {
+                MoteurGenrsa._fichierLogGenrsa = value;
+            }
+        }
+        static public String FichierLogChainage
+        {
+            get
+            {
+                return MoteurGenrsa._fichierLogChainage;
+            }
+            set
+            {
+                MoteurGenrsa._fichierLogChainage = value;
+            }
+        }
+        static public String FichierErrChainage
+        {
+            get
+            {
+                return MoteurGenrsa._fichierErrChainage;
+            }
+            set
+            {
+                MoteurGenrsa._fichierErrChainage = value;
+            }
+        }
+        static public String FichierAnoHospInterfaceDedoublonne
+        {
+            get
+            {
+                return MoteurGenrsa._fichierAnoHospInterfaceDedoublonne;
+            }
+            set
+            {
+                MoteurGenrsa._fichierAnoHospInterfaceDedoublonne = value;
+            }
+        }
+        static public String FichierTraFinal
+        {
+            get
+            {
+                return MoteurGenrsa._fichierTraFinal;
+            }
+            set
+            {
+                MoteurGenrsa._fichierTraFinal = value;
+            }
+        }
+        static public String FichierAnoHospFiltre
+        {
+            get
+            {
+                return MoteurGenrsa._fichierAnoHospFiltre;
+            }
+            set
+            {
+                MoteurGenrsa._fichierAnoHospFiltre = value;
+            }
+        }
+        static public String FichierHospPmsiFiltre
+        {
+            get
+            {
+                return MoteurGenrsa._fichierHospPmsiFiltre;
+            }
+            set
+            {
+                MoteurGenrsa._fichierHospPmsiFiltre = value;
+            }
+        }
+        static public String FichierHospPmsiFiltreTrie
+        {
+            get
+            {
+                return MoteurGenrsa._fichierHospPmsiFiltreTrie;
+            }
+            set
+            {
+                MoteurGenrsa._fichierHospPmsiFiltreTrie = value;
+            }
+        }
+        static public String FichierRSACree
+        {
+            get
+            {
+                return MoteurGenrsa._fichierRSACree;
+            }
+            set
+            {
+                MoteurGenrsa._fichierRSACree = value;
+            }
+        }
+        static public String FichierANOCree
+        {
+            get
+            {
+                return MoteurGenrsa._fichierANOCree;
+            }
+            set
+            {
+                MoteurGenrsa._fichierANOCree = value;
+            }
+        }
+        static public String ChaineTempsCalcule
+        {
+            get
+            {
+                return MoteurGenrsa._chaineTempsCalcule;
+            }
+            set
+            {
+                MoteurGenrsa._chaineTempsCalcule = value;
+            }
+        }
+
+        /// <summary>
+        /// Nom du fichier de la base GENRSA, recopiée de SysGenrsa vers Directories.SysDir ; il
+        /// commence par le séparateur car aucun de ces deux dossiers n'en a en fin.
+        /// </summary>
+        static public String FichierBaseGenrsa
+        {
+            get
+            {
+                return @"\genrsa.mdb";
+            }
+        }
         #endregion
 
         /// <summary>
@@ -2575,8 +2728,8 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa
             Moteur.EntierTempsCalculeTotal = System.Environment.TickCount / 1000;
             CalculTemps = System.Environment.TickCount / 1000;
 
-            Suivi.Renseigne(Convert.ToInt32(ProcessingEngine.ProcessingTask.GestionFichiersEntree), Resource.GestionFichiersEntree, "Début gestion fichiers MCO !");
-            Suivi.Renseigne(Convert.ToInt32(ProcessingEngine.ProcessingTask.InitialisationMoteur), Resource.InitialisationMoteurGenrsa, "Début initialisation moteur !");
+            Suivi.Renseigne(Convert.ToInt32(Etapes.Genrsa.GestionFichiersEntree), Resource.GestionFichiersEntree, "Début gestion fichiers MCO !");
+            Suivi.Renseigne(Convert.ToInt32(Etapes.Genrsa.InitialisationMoteur), Resource.InitialisationMoteurGenrsa, "Début initialisation moteur !");
 
             // The start time is reset after each logged step, so every Suivi.Renseigne call
             // measures only the step that precedes it.
@@ -2585,7 +2738,7 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa
             if (!GestionSignatureGENRSA())
                 return false;
 
-            Suivi.Renseigne(Convert.ToInt32(ProcessingEngine.ProcessingTask.GestionSignature), Resource.GestionSignatureGenrsa, "Fin gestion signature !");
+            Suivi.Renseigne(Convert.ToInt32(Etapes.Genrsa.GestionSignature), Resource.GestionSignatureGenrsa, "Fin gestion signature !");
 
             // The search for the previous consolidated save must run after the signature step,
             // because GestionSignatureGENRSA publishes the archive signature and the search folder
@@ -2623,11 +2776,11 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa
 
             // This progress line is written only if the renaming, copying and filtering all
             // succeeded.
-            Suivi.Renseigne(Convert.ToInt32(ProcessingEngine.ProcessingTask.PreTraitement), Resource.PreTraitementGenrsa, "Fin preTraitement !");
+            Suivi.Renseigne(Convert.ToInt32(Etapes.Genrsa.PreTraitement), Resource.PreTraitementGenrsa, "Fin preTraitement !");
 
             // The export runs before the difference search, which compares its output with the
             // previous consolidation.
-            if (!RsaExportRunner.ExecuteExport())
+            if (!Anonymisation.EtapeTraitement.Traitement())
                 return false;
 
             //3.6 Recherche des différences
@@ -2646,7 +2799,7 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa
 
             if (String.IsNullOrEmpty(MoteurGenrsa.FichierSignatureArchiveEpmsi))
             {
-                if (!GestionSignature.RecupererSignature("Echec récupération signature !"))
+                if (!GestionSignature.RecupererSignature("epmsi"))
                     return false;
             }
             else
@@ -2732,17 +2885,17 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa
             if (!FichiersComparaison.Generer())
                 return false;
 
-            // The integrity check comes right after generation, so no import starts from a missing
-            // or corrupt comparison file.
-            if (!FileIntegrityChecker.AllFilesValid())
+            // The complementary files' comparison files come right after, so no import starts from
+            // a missing comparison file.
+            if (!FichiersComparaisonFichComp.Generer())
                 return false;
 
-            Suivi.Renseigne(Convert.ToInt32(ProcessingEngine.ProcessingTask.RechercheDifferenceGenerationFichiers), Resource.GenerationFichiersComparaison, "Fin generation fichiers comparaison !");
+            Suivi.Renseigne(Convert.ToInt32(Etapes.Genrsa.RechercheDifferenceGenerationFichiers), Resource.GenerationFichiersComparaison, "Fin generation fichiers comparaison !");
 
             if (!ImportFichiers.Importer())
                 return false;
 
-            if (!ComparisonImporter.ImportDifferenceFiles())
+            if (!ImportFichiersFichComp.Importer())
                 return false;
 
             //A.6	Création des tables consolidées provisoires
@@ -2755,10 +2908,10 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa
                 return false;
 
 
-            if (!RssTablesUpdater.RunUpdate())
+            if (!CreerTablesIntermediaires.CreationTablesIntermedaires())
                 return false;
 
-            if (!TableImporter.ImportAllTables())
+            if (!CreerTablesIntermediairesFichComp.CreationTablesIntermedairesFichComp())
                 return false;
 
             if (!ReExportEtRapport())
@@ -2780,10 +2933,10 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa
         /// </summary>
         static public Boolean ReExportEtRapport()
         {
-            if (!TableExportSetup.ValidateExportPrerequisites())
+            if (!CreerTablesExport.CreationTablesExport())
                 return false;
 
-            if (!ExportJob.RunAllExports())
+            if (!Export.CreerFichiersExport.Generer())
                 return false;
 
             //le fichier de consolidation est créé après la comparaison
@@ -2800,7 +2953,7 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa
 
             // The consolidated save is made before the home save, so a failure here leaves the
             // home folder without this run's files.
-            if (!Sauvegarde.CreerSauvegarde("Erreur sauvegarde its consolidées !", RepGenrsa.SauvInConsolidee, RepGenrsa.SauvOutConsolidee, false, true))
+            if (!Sauvegarde.CreerSauvegarde("GENRSA", RepGenrsa.SauvInConsolidee, RepGenrsa.SauvOutConsolidee, false, true))
                 return false;
 
             // The timer is reset so the report-generation progress entry covers only the home save
@@ -2808,13 +2961,13 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa
             Suivi.DateHeureDebut = DateTime.Now;
 
             //Sauvegarde de toutes les UM dans le repertoire home explorer
-            if (!Sauvegarde.CreerSauvegarde("Erreur sauvegarde fichier LAMDA dans le home!", RepGenrsa.SauvIn, RepGenrsa.SauvOut, false, false))
+            if (!Sauvegarde.CreerSauvegarde("GENRSA", RepGenrsa.SauvIn, RepGenrsa.SauvOut, false, false))
                 return false;
 
-            if (!RsaPostProcessor.ProcessAndExport())
+            if (!Export.GestionExport.CreerExportGenrsa())
                 return false;
 
-            Suivi.Renseigne(Convert.ToInt32(ProcessingEngine.ProcessingTask.GenerationFichiersRapport), Resource.GenerationRapports, "Fin génération rapports !");
+            Suivi.Renseigne(Convert.ToInt32(Etapes.Genrsa.GenerationFichiersRapport), Resource.GenerationRapports, "Fin génération rapports !");
 
             // This flag is read but never set in this file, so the warning depends on whatever an
             // earlier step left in it.
@@ -2940,7 +3093,7 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa
         /// </summary>
         static public Boolean GenererFichierSignature()
         {
-            if (!GestionSignature.RecupererFichierSignature("Echec récupération signature !"))
+            if (!GestionSignature.RecupererFichierSignature("epmsi"))
                 return false;
 
             return true;
@@ -3054,6 +3207,12 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa
             _fichierAnoHospInterfaceDedoublonne = string.Empty;
             _fichierLogChainage = string.Empty;
             _fichierErrChainage = string.Empty;
+            _fichierAnoHospFiltre = string.Empty;
+            _fichierHospPmsiFiltre = string.Empty;
+            _fichierHospPmsiFiltreTrie = string.Empty;
+            _fichierRSACree = string.Empty;
+            _fichierANOCree = string.Empty;
+            _chaineTempsCalcule = string.Empty;
             _fichierLignesErreurRSSInterface = string.Empty;
             _fichierLignesErreurAnoHospInterface = string.Empty;
             _fichierRSAB = string.Empty;

@@ -316,64 +316,63 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa
         static RepGenrsa()
         {
             //Génrsa
-            repInstallGenrsa = Directories.Demarrage + @"\genrsa";
+            repInstallGenrsa = Directories.Demarrage + @"\genrsa\";
             // The case of every folder name is written out in full here. Per the class note, the
             // first-letter case change is not applied before version 5.4, so the install folder
             // stays "genrsa" while the work folder is "GENRSA".
-            repTravailGenrsa = Directories.Lamda + @"\GENRSA";
-            // This is the only path here that ends with a trailing backslash. Code that appends a
-            // segment starting with "\" to it gets a doubled separator, for example
-            // "...\GENRSA\\file".
+            repTravailGenrsa = Directories.Lamda + @"\GENRSA\";
+            // Every folder here ends with a backslash, so a file name is appended to it directly;
+            // SysGenrsa alone has none, the base file name brings its own.
             sauvegardeGenrsa = Directories.SvgLamda + @"\GENRSA\";
             // This path is built from SvgGenrsaConsolidee, not from SvgLamda. The consolidated
             // backup can therefore sit under a different root from sauvegardeGenrsa.
-            sauvegardeGenrsaConsolidee = Directories.SvgGenrsaConsolidee + @"\GENRSA\CONSOLIDEE";
+            sauvegardeGenrsaConsolidee = Directories.SvgGenrsaConsolidee + @"\GENRSA\CONSOLIDEE\";
             // Order matters here. sysGenrsa, fmtGenrsa, refGenrsa, docGenrsa and the three table
             // folders read the RepInstallGenrsa property, so repInstallGenrsa must be assigned
             // above them. If it were moved below, they would be built on null and end up as
             // relative paths such as "\system".
-            sysGenrsa = RepInstallGenrsa + @"\system";
-            fmtGenrsa = RepInstallGenrsa + @"\format";
-            refGenrsa = RepInstallGenrsa + @"\reference";
-            docGenrsa = RepInstallGenrsa + @"\DocGenrsa";
+            sysGenrsa = RepInstallGenrsa + @"system";
+            fmtGenrsa = RepInstallGenrsa + @"format\";
+            refGenrsa = RepInstallGenrsa + @"reference\";
+            docGenrsa = RepInstallGenrsa + @"DocGenrsa\";
             // Every path from here to rapportGenrsa reads RepTravailGenrsa, so it depends on
             // repTravailGenrsa being assigned earlier in this constructor.
-            logGenrsa = RepTravailGenrsa + @"\log";
-            wksGenrsa = RepTravailGenrsa + @"\wks";
-            renomGenrsa = RepTravailGenrsa + @"\renom";
-            wksRsaGenrsa = RepTravailGenrsa + @"\RSA";
-            wksTriGenrsa = RepTravailGenrsa + @"\WKS_TRI";
+            logGenrsa = RepTravailGenrsa + @"log\";
+            wksGenrsa = RepTravailGenrsa + @"wks\";
+            renomGenrsa = RepTravailGenrsa + @"renom\";
+            wksRsaGenrsa = RepTravailGenrsa + @"RSA\";
+            wksTriGenrsa = RepTravailGenrsa + @"WKS_TRI\";
             // This path nests one level deeper than the others because it reads WksGenrsa, which
             // must already be set. If the work folder is Lamda\GENRSA, this gives
             // Lamda\GENRSA\wks\WKS_TEMP.
-            wksTemp = WksGenrsa + @"\WKS_TEMP";
+            wksTemp = WksGenrsa + @"WKS_TEMP\";
             // The IN/OUT pairs below, covering ENTREE, CONSOLIDEE, CONSOLIDEE_PREC and ARCHIVAGE,
             // are all siblings directly under the work folder. Renaming one side without the other
             // breaks the pairing that the names follow.
-            sauvIn = RepTravailGenrsa + @"\IN";
-            sauvOut = RepTravailGenrsa + @"\OUT";
-            sauvInArchive = RepTravailGenrsa + @"\IN_ARCHIVAGE";
-            sauvOutArchive = RepTravailGenrsa + @"\OUT_ARCHIVAGE";
-            sauvInEntree = RepTravailGenrsa + @"\IN_ENTREE";
-            sauvOutEntree = RepTravailGenrsa + @"\OUT_ENTREE";
-            sauvInConsolidee = RepTravailGenrsa + @"\IN_CONSOLIDEE";
-            sauvOutConsolidee = RepTravailGenrsa + @"\OUT_CONSOLIDEE";
-            sauvInConsolideePrec = RepTravailGenrsa + @"\IN_CONSOLIDEE_PREC";
-            sauvOutConsolideePrec = RepTravailGenrsa + @"\OUT_CONSOLIDEE_PREC";
+            sauvIn = RepTravailGenrsa + @"IN\";
+            sauvOut = RepTravailGenrsa + @"OUT\";
+            sauvInArchive = RepTravailGenrsa + @"IN_ARCHIVAGE\";
+            sauvOutArchive = RepTravailGenrsa + @"OUT_ARCHIVAGE\";
+            sauvInEntree = RepTravailGenrsa + @"IN_ENTREE\";
+            sauvOutEntree = RepTravailGenrsa + @"OUT_ENTREE\";
+            sauvInConsolidee = RepTravailGenrsa + @"IN_CONSOLIDEE\";
+            sauvOutConsolidee = RepTravailGenrsa + @"OUT_CONSOLIDEE\";
+            sauvInConsolideePrec = RepTravailGenrsa + @"IN_CONSOLIDEE_PREC\";
+            sauvOutConsolideePrec = RepTravailGenrsa + @"OUT_CONSOLIDEE_PREC\";
             // EXPORTER and EXPORT are two separate folders. They differ only by a suffix, so the
             // two properties must not be swapped.
-            exporterGenrsa = RepTravailGenrsa + @"\EXPORTER";
-            exportGenrsa = RepTravailGenrsa + @"\EXPORT";
-            rapportGenrsa = RepTravailGenrsa + @"\RAPPORT";
+            exporterGenrsa = RepTravailGenrsa + @"EXPORTER\";
+            exportGenrsa = RepTravailGenrsa + @"EXPORT\";
+            rapportGenrsa = RepTravailGenrsa + @"RAPPORT\";
 
             //Table Genrsa
 
-            tables = RepInstallGenrsa + @"\Tables";
+            tables = RepInstallGenrsa + @"Tables\";
             // These table folders sit directly under the install folder, beside Tables rather than
             // inside it. For an install folder of X\genrsa, this gives X\genrsa\1010C and
             // X\genrsa\1111.
-            tables1010c = RepInstallGenrsa + @"\1010C";
-            tables1111 = RepInstallGenrsa + @"\1111";
+            tables1010c = RepInstallGenrsa + @"1010C\";
+            tables1111 = RepInstallGenrsa + @"1111\";
         }
     }
 }

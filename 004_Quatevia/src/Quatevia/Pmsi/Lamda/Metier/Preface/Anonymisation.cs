@@ -259,7 +259,7 @@ namespace Quatevia.Pmsi.Lamda.Metier.Preface
         {
             try
             {
-                if (!RsfaPrefaceTools.PrefaceFileProcessor.ProcessPrefaceFile(RepPreface.RepTravailPreface + "P_INTER.RSA", MoteurPreface.FicRSFAFinal))
+                if (!Traitement.ReindexationFacture.ReindexerRSFAPreface(RepPreface.RepTravailPreface + "P_INTER.RSA", MoteurPreface.FicRSFAFinal))
                     return false;
                 return true;
             }

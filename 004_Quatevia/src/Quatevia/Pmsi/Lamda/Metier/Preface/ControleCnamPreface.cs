@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using ControlIntegrite;
 
 namespace Quatevia.Pmsi.Lamda.Metier.Preface
 {

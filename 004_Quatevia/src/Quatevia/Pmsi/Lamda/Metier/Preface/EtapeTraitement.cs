@@ -202,7 +202,7 @@ namespace Quatevia.Pmsi.Lamda.Metier.Preface
                     {
                         // The record type comes from the first character only.
                         Rsfa.Typage(sLigne.Substring(0, 1));
-                        if (Rsfa.sFmt == "01")
+                        if (Rsfa.FormatCode == "01")
                         //Calcul âge
                         {
                             Dat1 = sLigne.Substring(Rsfa.iPosDat1, 8);
@@ -214,13 +214,13 @@ namespace Quatevia.Pmsi.Lamda.Metier.Preface
                             //code applicatif : antériorité des événements
                             srwCalcul.WriteLine(CalculAge(Dat1, Dat2));
                         }
-                        else if (Rsfa.sFmt == "02" || Rsfa.sFmt == "03" || Rsfa.sFmt == "04" || Rsfa.sFmt == "05" || Rsfa.sFmt == "06")
+                        else if (Rsfa.FormatCode == "02" || Rsfa.FormatCode == "03" || Rsfa.FormatCode == "04" || Rsfa.FormatCode == "05" || Rsfa.FormatCode == "06")
                         {
                             Dat2 = sLigne.Substring(Rsfa.iPosDat1, 8);
                             // Calcul délai
                             srwCalcul.WriteLine(NbJoursEntre2Dates(Dat1, Dat2));
                         }
-                        else if (Rsfa.sFmt == "10")
+                        else if (Rsfa.FormatCode == "10")
                         {
                             Dat2 = sLigne.Substring(Rsfa.iPosDat1, 8);
                             Dat3 = sLigne.Substring(Rsfa.iPosDat2, 8);

@@ -1,8 +1,6 @@
 #region Using Directives
 
-using Etape1Cs;
 using Quatevia.ePOP3;
-using Quatevia.Utils.Pmsi;
 using System;
 using System.IO;
 using System.Text;
@@ -19,10 +17,6 @@ using Quatevia.Pmsi.Lamda.Metier.Genrsa;
 using Quatevia.Pmsi.Lamda.Metier.Genrsa.Versionnalisation;
 using Quatevia.Pmsi.Commun;
 using Quatevia.Pmsi.Lamda.Metier.StandardActes;
-using ControlIntegrite.MIntegrite;
-using MedicalDataProcessing;
-using PrefaceInitialization;
-using RsfaExport;
 using PmsiInvoiceExport;
 
 #endregion
@@ -1153,21 +1147,21 @@ namespace Quatevia.Pmsi.Lamda.Metier.Preface
             //Heure de début
             Suivi.DateHeureDebut = DateTime.Now;
             //PgStSuivi
-            Suivi.RenseigneInit(Convert.ToInt32(ProcessingEngine.ProcessingStep.InitialisationMoteur), Resource.InitialisationMoteurPreface, Configurateur.ConfigTraitementPrefaceTXT);   //RenseigneInit
+            Suivi.RenseigneInit(Convert.ToInt32(Etapes.Preface.InitialisationMoteur), Resource.InitialisationMoteurPreface, Configurateur.ConfigTraitementPrefaceTXT);   //RenseigneInit
             //Controles avant appel du moteur
-            if (!PrefaceStartup.TryRunPreface())
+            if (!Routines.InitialiserMoteurPREFACE())
             {
                 //Annulation du traitement
                 return false;
             }
             //PgStSuivi
-            Suivi.Renseigne(Convert.ToInt32(ProcessingEngine.ProcessingStep.InitialisationMoteur), Resource.InitialisationMoteurPreface, Configurateur.ConfigTraitementPrefaceOK);   //RENSEIGNE
+            Suivi.Renseigne(Convert.ToInt32(Etapes.Preface.InitialisationMoteur), Resource.InitialisationMoteurPreface, Configurateur.ConfigTraitementPrefaceOK);   //RENSEIGNE
             #endregion Initialisation
 
             #region Gestion de la signature
             Suivi.DateHeureDebut = DateTime.Now;
             //PgStSuivi
-            Suivi.RenseigneInit(Convert.ToInt32(ProcessingEngine.ProcessingStep.GestionSignature), Resource.GestionSignaturePreface, Configurateur.ConfigSignatureContexteTXT);  //RenseigneInit
+            Suivi.RenseigneInit(Convert.ToInt32(Etapes.Preface.GestionSignature), Resource.GestionSignaturePreface, Configurateur.ConfigSignatureContexteTXT);  //RenseigneInit
 
             //Verif signature
             if (!GestionSignaturePREFACE())
@@ -1183,7 +1177,7 @@ namespace Quatevia.Pmsi.Lamda.Metier.Preface
                 }
             }
             //PgStSuivi
-            Suivi.Renseigne(Convert.ToInt32(ProcessingEngine.ProcessingStep.GestionSignature), Resource.GestionSignaturePreface, Configurateur.ConfigSignatureContexteOK);   //RENSEIGNE
+            Suivi.Renseigne(Convert.ToInt32(Etapes.Preface.GestionSignature), Resource.GestionSignaturePreface, Configurateur.ConfigSignatureContexteOK);   //RENSEIGNE
             #endregion Gestion de la signature
 
             #region Traitement des factures
@@ -1204,24 +1198,30 @@ namespace Quatevia.Pmsi.Lamda.Metier.Preface
             #region Export des factures
             //PgStSuivi
             Suivi.DateHeureDebut = DateTime.Now;
-            Suivi.RenseigneInit(Convert.ToInt32(ProcessingEngine.ProcessingStep.SauvegardeExportRecopieFichierSauv), Resource.SauvegardeExportPreface, Configurateur.ConfigSauvegardeExportRecopieSauvegardeTXT);   //DEBUTPOURCENT
+            Suivi.RenseigneInit(Convert.ToInt32(Etapes.Preface.SauvegardeExportRecopieFichierSauv), Resource.SauvegardeExportPreface, Configurateur.ConfigSauvegardeExportRecopieSauvegardeTXT);   //DEBUTPOURCENT
 
             // The output files are backed up before the export archive is created, and each
             // failure stops the run.
-            if (!RsfaProcessor.BackupFiles())
+            if (!EtapeTraitement.RecopieFichiersPourSauvegarde())
             {
                 return false;
             }
 
             //PgStSuivi
-            Suivi.Renseigne(Convert.ToInt32(ProcessingEngine.ProcessingStep.SauvegardeExportRecopieFichierSauv), Resource.SauvegardeExportPreface, Configurateur.ConfigSauvegardeExportRecopieSauvegardeOK);   //FINPOURCENT
+            Suivi.Renseigne(Convert.ToInt32(Etapes.Preface.SauvegardeExportRecopieFichierSauv), Resource.SauvegardeExportPreface, Configurateur.ConfigSauvegardeExportRecopieSauvegardeOK);   //FINPOURCENT
 
             if (!Sauvegarde.CreerSauvegarde(Configurateur.ConfigSauvegardeExportNom, RepPreface.SauvIn, RepPreface.SauvOut, false, false))
             {
                 return false;
             }
 
-            Suivi.Renseigne(Convert.ToInt32(ProcessingEngine.ProcessingStep.SauvegardeExport), Resource.SauvegardeExportPreface, Configurateur.ConfigSauvegardeExportOK);   //RENSEIGNE
+            // L'archive d'export (Epop.Export.Creer) renseigne FichierExport, comme pour GENRSA.
+            if (!Export.GestionExport.CreerExportPreface())
+            {
+                return false;
+            }
+
+            Suivi.Renseigne(Convert.ToInt32(Etapes.Preface.SauvegardeExport), Resource.SauvegardeExportPreface, Configurateur.ConfigSauvegardeExportOK);   //RENSEIGNE
             #endregion Export des factures
 
             return true;
@@ -1238,21 +1238,21 @@ namespace Quatevia.Pmsi.Lamda.Metier.Preface
             //Heure de début
             Suivi.DateHeureDebut = DateTime.Now;
             //PgStSuivi
-            Suivi.RenseigneInit(Convert.ToInt32(ProcessingEngine.ProcessingStep.InitialisationMoteur), Resource.InitialisationMoteurPreface, Configurateur.ConfigTraitementPrefaceTXT);   //RenseigneInit
+            Suivi.RenseigneInit(Convert.ToInt32(Etapes.Preface.InitialisationMoteur), Resource.InitialisationMoteurPreface, Configurateur.ConfigTraitementPrefaceTXT);   //RenseigneInit
             //Controles avant appel du moteur
-            if (!PrefaceStartup.TryRunPreface())
+            if (!Routines.InitialiserMoteurPREFACE())
             {
                 //Annulation du traitement
                 return false;
             }
             //PgStSuivi
-            Suivi.Renseigne(Convert.ToInt32(ProcessingEngine.ProcessingStep.InitialisationMoteur), Resource.InitialisationMoteurPreface, Configurateur.ConfigTraitementPrefaceOK);   //RENSEIGNE
+            Suivi.Renseigne(Convert.ToInt32(Etapes.Preface.InitialisationMoteur), Resource.InitialisationMoteurPreface, Configurateur.ConfigTraitementPrefaceOK);   //RENSEIGNE
             #endregion Initialisation
 
             #region Gestion de la signature
             Suivi.DateHeureDebut = DateTime.Now;
             //PgStSuivi
-            Suivi.RenseigneInit(Convert.ToInt32(ProcessingEngine.ProcessingStep.GestionSignature), Resource.GestionSignaturePreface, Configurateur.ConfigSignatureContexteTXT);  //RenseigneInit
+            Suivi.RenseigneInit(Convert.ToInt32(Etapes.Preface.GestionSignature), Resource.GestionSignaturePreface, Configurateur.ConfigSignatureContexteTXT);  //RenseigneInit
 
             //Verif signature
             if (!GestionSignaturePREFACE())
@@ -1268,7 +1268,7 @@ namespace Quatevia.Pmsi.Lamda.Metier.Preface
                 }
             }
             //PgStSuivi
-            Suivi.Renseigne(Convert.ToInt32(ProcessingEngine.ProcessingStep.GestionSignature), Resource.GestionSignaturePreface, Configurateur.ConfigSignatureContexteOK);   //RENSEIGNE
+            Suivi.Renseigne(Convert.ToInt32(Etapes.Preface.GestionSignature), Resource.GestionSignaturePreface, Configurateur.ConfigSignatureContexteOK);   //RENSEIGNE
             #endregion Gestion de la signature
 
             #region Traitement des factures
@@ -1355,7 +1355,7 @@ namespace Quatevia.Pmsi.Lamda.Metier.Preface
                 //Heure de début
                 Suivi.DateHeureDebut = DateTime.Now;
                 //PgStSuivi
-                Suivi.RenseigneInit(Convert.ToInt32(ProcessingEngine.ProcessingStep.PreTraitementRSFArchiveOriginal), Resource.PreTraitementPreface, Configurateur.ConfigPretraitementArchiveOriginaleTXT);   //RenseigneInit
+                Suivi.RenseigneInit(Convert.ToInt32(Etapes.Preface.PreTraitementRSFArchiveOriginal), Resource.PreTraitementPreface, Configurateur.ConfigPretraitementArchiveOriginaleTXT);   //RenseigneInit
                 // The archive list is always imported first. The complete, new and modified lists
                 // follow only when their flags are set, and each one stops the step on failure.
                 if (!RecupererNoEntreeNoLigneMontants(FicRSFArchiveOriginal))
@@ -1363,19 +1363,19 @@ namespace Quatevia.Pmsi.Lamda.Metier.Preface
                     return false;
                 }
                 //PgStSuivi
-                Suivi.Renseigne(Convert.ToInt32(ProcessingEngine.ProcessingStep.PreTraitementRSFArchiveOriginal), Resource.PreTraitementPreface, Configurateur.ConfigPretraitementArchiveOriginaleOK);   //RENSEIGNE
+                Suivi.Renseigne(Convert.ToInt32(Etapes.Preface.PreTraitementRSFArchiveOriginal), Resource.PreTraitementPreface, Configurateur.ConfigPretraitementArchiveOriginaleOK);   //RENSEIGNE
 
                 if (Moteur.BooleenTraitementFicActesComplet)
                 {
                     Suivi.DateHeureDebut = DateTime.Now;
                     //PgStSuivi
-                    Suivi.RenseigneInit(Convert.ToInt32(ProcessingEngine.ProcessingStep.PreTraitementFicActesComplet), Resource.PreTraitementPreface, Configurateur.ConfigPretraitementFicActesCompletTXT);   //RenseigneInit
+                    Suivi.RenseigneInit(Convert.ToInt32(Etapes.Preface.PreTraitementFicActesComplet), Resource.PreTraitementPreface, Configurateur.ConfigPretraitementFicActesCompletTXT);   //RenseigneInit
                     if (!RecupererNoEntreeNoLigneMontants(FicFactCompletInterface))
                     {
                         return false;
                     }
                     //PgStSuivi
-                    Suivi.Renseigne(Convert.ToInt32(ProcessingEngine.ProcessingStep.PreTraitementFicActesComplet), Resource.PreTraitementPreface, Configurateur.ConfigPretraitementFicActesCompletOK);   //RENSEIGNE
+                    Suivi.Renseigne(Convert.ToInt32(Etapes.Preface.PreTraitementFicActesComplet), Resource.PreTraitementPreface, Configurateur.ConfigPretraitementFicActesCompletOK);   //RENSEIGNE
                 }
                 // The new and modified invoice lists are imported only for a PREFACE run. Each is
                 // further gated by its own presence flag, so a missing category is skipped, not
@@ -1386,7 +1386,7 @@ namespace Quatevia.Pmsi.Lamda.Metier.Preface
                     {
                         Suivi.DateHeureDebut = DateTime.Now;
                         //PgStSuivi
-                        Suivi.RenseigneInit(Convert.ToInt32(ProcessingEngine.ProcessingStep.PreTraitementFacturesNouvelles), Resource.PreTraitementPreface, Configurateur.ConfigPretraitementFactrueNouvellesTXT);   //RenseigneInit
+                        Suivi.RenseigneInit(Convert.ToInt32(Etapes.Preface.PreTraitementFacturesNouvelles), Resource.PreTraitementPreface, Configurateur.ConfigPretraitementFactrueNouvellesTXT);   //RenseigneInit
 
                         if (!RecupererNoEntreeNoLigneMontants(FicFactNewInterface))
                         {
@@ -1394,21 +1394,21 @@ namespace Quatevia.Pmsi.Lamda.Metier.Preface
                         }
 
                         //PgStSuivi
-                        Suivi.Renseigne(Convert.ToInt32(ProcessingEngine.ProcessingStep.PreTraitementFacturesNouvelles), Resource.PreTraitementPreface, Configurateur.ConfigPretraitementFactrueNouvellesOK);   //RENSEIGNE
+                        Suivi.Renseigne(Convert.ToInt32(Etapes.Preface.PreTraitementFacturesNouvelles), Resource.PreTraitementPreface, Configurateur.ConfigPretraitementFactrueNouvellesOK);   //RENSEIGNE
                     }
 
                     if (BoleenPresenceFacturesModifiees)
                     {
                         Suivi.DateHeureDebut = DateTime.Now;
                         //PgStSuivi
-                        Suivi.RenseigneInit(Convert.ToInt32(ProcessingEngine.ProcessingStep.PreTraitementFacturesModifiees), Resource.PreTraitementPreface, Configurateur.ConfigPretraitementFactrueModifieesTXT);   //RenseigneInit
+                        Suivi.RenseigneInit(Convert.ToInt32(Etapes.Preface.PreTraitementFacturesModifiees), Resource.PreTraitementPreface, Configurateur.ConfigPretraitementFactrueModifieesTXT);   //RenseigneInit
 
                         if (!RecupererNoEntreeNoLigneMontants(FicFactModifInterface))
                         {
                             return false;
                         }
                         //PgStSuivi
-                        Suivi.Renseigne(Convert.ToInt32(ProcessingEngine.ProcessingStep.PreTraitementFacturesModifiees), Resource.PreTraitementPreface, Configurateur.ConfigPretraitementFactrueModifieesOK);  //RENSEIGNE
+                        Suivi.Renseigne(Convert.ToInt32(Etapes.Preface.PreTraitementFacturesModifiees), Resource.PreTraitementPreface, Configurateur.ConfigPretraitementFactrueModifieesOK);  //RENSEIGNE
                     }
                 }
 
@@ -1493,7 +1493,7 @@ namespace Quatevia.Pmsi.Lamda.Metier.Preface
 
             if (BoleenPresenceFacturesModifiees)
             {
-                if (!InvoiceModifications.InvoiceModificationJob.ProcessModifiedInvoices())
+                if (!InvoiceModifications.InvoiceModificationJob.GenerateModifiedInvoiceFile())
                 {
                     FicFactModifRsfaOK = false;
                     return false;
@@ -1502,7 +1502,7 @@ namespace Quatevia.Pmsi.Lamda.Metier.Preface
 
             //PgStSuivi
             Suivi.DateHeureDebut = DateTime.Now;
-            Suivi.RenseigneInit(Convert.ToInt32(ProcessingEngine.ProcessingStep.TraitementConcatFichiers), Resource.Etape3Cs, Configurateur.ConfigTraitemenFichiersDATIMATIH);   //RenseigneInit
+            Suivi.RenseigneInit(Convert.ToInt32(Etapes.Preface.TraitementConcatFichiers), Resource.Etape3Cs, Configurateur.ConfigTraitemenFichiersDATIMATIH);   //RenseigneInit
             #region fichier de sortie PREFACE
             StreamReader flReaderNew = null;
             StreamReader flReaderModif = null;
@@ -1579,7 +1579,7 @@ namespace Quatevia.Pmsi.Lamda.Metier.Preface
             catch (Exception ex)
             {
                 // After an exception the message is shown but the method does not return here.
-                // Execution goes on to the progress report and to GenerateFinalRsfa with whatever
+                // Execution goes on to the progress report and to EtapeTraitement.Traitement with whatever
                 // was written to the merged file so far.
                 string newMsg = Resource.ErreurCreationConcat;
                 newMsg += Resource.ErreurTestConcat;
@@ -1601,11 +1601,11 @@ namespace Quatevia.Pmsi.Lamda.Metier.Preface
                     flWriterModif.Close();
                 }
             }
-            Suivi.Renseigne(Convert.ToInt32(ProcessingEngine.ProcessingStep.TraitementConcatFichiers), Resource.Etape3Cs, Configurateur.ConfigTraitemenFichiersQUATEVIA);   //RENSEIGNE
+            Suivi.Renseigne(Convert.ToInt32(Etapes.Preface.TraitementConcatFichiers), Resource.Etape3Cs, Configurateur.ConfigTraitemenFichiersQUATEVIA);   //RENSEIGNE
             #endregion
             // BooleenTraitementOK is true only once the final RSFA has been generated after the
             // merge. On any earlier return the flag keeps its previous value.
-            if (!RsfaProcessor.GenerateFinalRsfa())
+            if (!EtapeTraitement.Traitement())
             {
                 BooleenTraitementOK = false;
                 return false;
@@ -1655,6 +1655,15 @@ namespace Quatevia.Pmsi.Lamda.Metier.Preface
             }
 
             return true;
+        }
+
+        /// <summary>
+        /// Stand-in for the hidden-string decoder (its table is not in the repository): decodes
+        /// nothing and returns a placeholder built from the hidden value, never the real text.
+        /// </summary>
+        public static string e(string chaineMasquee)
+        {
+            return "[chaine masquee " + chaineMasquee + "]";
         }
         #endregion Methods
     }

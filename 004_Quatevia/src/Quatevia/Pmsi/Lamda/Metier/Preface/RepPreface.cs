@@ -11,15 +11,15 @@ namespace Quatevia.Pmsi.Lamda.Metier.Preface
         #region Methodes Statiques
 
         /// <summary>
-        /// Every prefix from Directories is concatenated directly with the folder name. Each one
-        /// must therefore end with a backslash, and each folder here keeps its own trailing
-        /// backslash for the next concatenation.
+        /// Demarrage ends with a backslash; Lamda and SvgLamda do not, so a separator is put
+        /// before the folder name. Each folder here keeps its own trailing backslash for the next
+        /// concatenation.
         /// </summary>
         private static string repInstallPreface = Directories.Demarrage + @"Demarrage\";
 
-        private static string repTravailPreface = Directories.Lamda + @"Preface\";
+        private static string repTravailPreface = Directories.Lamda + @"\Preface\";
 
-        private static string sauvegardePreface = Directories.SvgLamda + @"Preface\";
+        private static string sauvegardePreface = Directories.SvgLamda + @"\Preface\";
 
         /// <summary>
         /// Static fields initialise in textual order, so this reads repTravailPreface only after it

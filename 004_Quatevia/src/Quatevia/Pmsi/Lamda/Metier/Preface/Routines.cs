@@ -1,4 +1,5 @@
 using Quatevia.Pmsi.Commun;
+using Quatevia.Pmsi.Lamda.Commun;
 using Quatevia.Pmsi.Utils;
 using System;
 using System.IO;

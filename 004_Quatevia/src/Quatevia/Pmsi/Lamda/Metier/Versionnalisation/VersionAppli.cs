@@ -9,8 +9,17 @@ using Quatevia.Pmsi.Utils;
 
 namespace Quatevia.Pmsi.Lamda.Metier.Versionnalisation
 {
-    public class VersionAppli
+    public class VersionningAppli
     {
+        /// <summary>
+        /// Calcul de la signature de l'application : empreinte (ControlIntegrite.CalculVersion) de
+        /// l'exécutable du programme.
+        /// </summary>
+        public static string CalculSignature()
+        {
+            return UtilPOP.ControlIntegrite.CalculVersion(new string[] { Application.ExecutablePath });
+        }
+
         public static bool VerificationSignature()
         {
             // The application is accepted only if the signature attribute read from the SysDir XML

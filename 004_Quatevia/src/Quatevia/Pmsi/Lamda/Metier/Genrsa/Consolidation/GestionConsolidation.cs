@@ -427,7 +427,7 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa.Consolidation
             }
             catch (Exception ex)
             {
-                string message = string.Format(ResMCO.ERR_CONSOLIDATION_RECUPERATION_SAUVEGARDE_GLOBAL, ex.Message);
+                string message = string.Format(ResMCO.ERR_CONSOLIDATION_RECUPERATION_SAUVEGARDE_GLOBAL, Environment.NewLine, ex.Message);
                 MessageBox.Show(message, ResMCO.TITLE_CONTROL_EPMSI, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return false;
             }

@@ -4,7 +4,6 @@ using Quatevia.Pmsi.Commun;
 using Quatevia.Pmsi.Exceptions;
 using Quatevia.Pmsi.Lamda.Donnees;
 using Quatevia.Pmsi.Utils;
-using GestionArchivePOP;
 using System;
 using System.Data.SQLite;
 using System.Runtime.CompilerServices;

@@ -3,7 +3,6 @@ using System.Data.SQLite;
 using System.Windows.Forms;
 using Quatevia.Pmsi.Lamda.Donnees;
 using Quatevia.Pmsi.Lamda.Metier;
-using Quatevia.Pmsi.Lamda.Metier.Etapes;
 
 namespace Quatevia.Pmsi.Lamda.Metier.Genrsa.Differences
 {

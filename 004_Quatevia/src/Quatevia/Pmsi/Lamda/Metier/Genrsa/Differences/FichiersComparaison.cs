@@ -4,7 +4,6 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa.Differences
     using System.Windows.Forms;
     using System.IO;
     using System.Text;
-    using LineComparison;
     using App.Resources;
 
     public class FichiersComparaison
@@ -98,13 +97,13 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa.Differences
  
         public static bool GenererFicRsaComparaison()
         {
-            if (!FileLineHasher.ConvertLinesFile(MoteurGenrsa.FichierRSAArchive, FicGenrsa.RsaFiles.FicRsaArchiveComp))
+            if (!DecoupFichiers.DecoupeFichierRsa(MoteurGenrsa.FichierRSAArchive, FicGenrsa.RsaFiles.FicRsaArchiveComp))
             {
                     return false;
             }
             
             
-            if (!FileLineHasher.ConvertLinesFile(MoteurGenrsa.FichierRSAInterfaceAnonymise, FicGenrsa.RsaFiles.FicRsaInterfaceComp))
+            if (!DecoupFichiers.DecoupeFichierRsa(MoteurGenrsa.FichierRSAInterfaceAnonymise, FicGenrsa.RsaFiles.FicRsaInterfaceComp))
             {
                 return false;
             }
@@ -113,7 +112,7 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa.Differences
             // valid; otherwise the step is skipped and still counts as success.
             if (Moteur.BooleenSignatureSauvConsolideeCorrecte && Moteur.BooleenSauvConsolideeExiste)
             {
-                if (!FileLineHasher.ConvertLinesFile(MoteurGenrsa.FichierRSAConsolideePrec, FicGenrsa.RsaFiles.FicRsaConsolideePrecComp))
+                if (!DecoupFichiers.DecoupeFichierRsa(MoteurGenrsa.FichierRSAConsolideePrec, FicGenrsa.RsaFiles.FicRsaConsolideePrecComp))
                 {
                     return false;
                 }
@@ -126,19 +125,19 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa.Differences
 
             // The archived and current files must both convert; failure on either stops further
             // files from being produced.
-            if (!FileLineHasher.ConvertRecordFile(MoteurGenrsa.FichierAnoArchive, FicGenrsa.AnonymisationFiles.ArchiveComp))
+            if (!DecoupFichiers.DecoupeFichierAno(MoteurGenrsa.FichierAnoArchive, FicGenrsa.AnonymisationFiles.ArchiveComp))
             {
                     return false;
             }
 
-            if (!FileLineHasher.ConvertRecordFile(MoteurGenrsa.FichierAnoInterface, FicGenrsa.AnonymisationFiles.InterfaceComp))
+            if (!DecoupFichiers.DecoupeFichierAno(MoteurGenrsa.FichierAnoInterface, FicGenrsa.AnonymisationFiles.InterfaceComp))
             {
                 return false;
             }
 
             if (Moteur.BooleenSignatureSauvConsolideeCorrecte && Moteur.BooleenSauvConsolideeExiste)
             {
-                if (!FileLineHasher.ConvertRecordFile(MoteurGenrsa.FichierAnoConsolideePrec, FicGenrsa.AnonymisationFiles.ConsolideePrecComp))
+                if (!DecoupFichiers.DecoupeFichierAno(MoteurGenrsa.FichierAnoConsolideePrec, FicGenrsa.AnonymisationFiles.ConsolideePrecComp))
                 {
                         return false;
                 }

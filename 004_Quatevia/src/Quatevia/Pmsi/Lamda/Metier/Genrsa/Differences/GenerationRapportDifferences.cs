@@ -59,7 +59,7 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa.Differences
             try
             {
                 string connectionString = "Data Source=" + 
-                                           paramSQLite.baseSQLite + 
+                                           paramSQLite.BaseSQLite + 
                                            ";New=False;Compress=True;Version=3;";
                 connexion = new SQLiteConnection(connectionString);
                 connexion.Open();
@@ -135,7 +135,7 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa.Differences
             try
             {
                 string connectionString = "Data Source=" + 
-                                            paramSQLite.baseSQLite + 
+                                            paramSQLite.BaseSQLite + 
                                             ";New=False;Compress=True;Version=3;";
                 connexion = new SQLiteConnection(connectionString);
                 connexion.Open();
@@ -228,7 +228,7 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa.Differences
             try
             {
                 string connectionString = "Data Source=" + 
-                                            paramSQLite.baseSQLite + ";New=False;Compress=True;Version=3;";
+                                            paramSQLite.BaseSQLite + ";New=False;Compress=True;Version=3;";
                 connexion = new SQLiteConnection(connectionString);
                 connexion.Open();
                 SQLiteCmd = connexion.CreateCommand();
@@ -276,7 +276,7 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa.Differences
             try
             {
                 string connectionString = "Data Source=" + 
-                            paramSQLite.baseSQLite + 
+                            paramSQLite.BaseSQLite + 
                             ";New=False;Compress=True;Version=3;";
                 connexion = new SQLiteConnection(connectionString);
                 connexion.Open();

@@ -20,18 +20,18 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa.Differences
                 // progress tracking, import, then report the step as finished with an empty text.
                 // The start time is set before RenseigneInit, so each step's timing begins there.
                 Suivi.DateHeureDebut = System.DateTime.Now;
-                Suivi.RenseigneInit(((int)MedicalDataProcessing.ProcessingEngine.ProcessingTask.RechercheDifferenceImportFichiersTraArchive), Resource.ImportTraArchive, Constantes.IMPORT_TRA_ARCHIVE);
+                Suivi.RenseigneInit(((int)Etapes.Genrsa.RechercheDifferenceImportFichiersTraArchive), Resource.ImportTraArchive, Constantes.IMPORT_TRA_ARCHIVE);
                 // The TRA imports take no archive/interface tag, unlike the STA, RSA, ANO and LEG
                 // imports further down.
                 Donnees.GestionBase.ImporterFichierTra(MoteurGenrsa.FichierTraArchive, Constantes.GENRSA);
                 // This call is reached only if the import above did not throw, so a step is
                 // reported as finished only after its data is in the database.
-                Suivi.Renseigne(((int)MedicalDataProcessing.ProcessingEngine.ProcessingTask.RechercheDifferenceImportFichiersTraArchive), Resource.ImportTraArchive, "");
+                Suivi.Renseigne(((int)Etapes.Genrsa.RechercheDifferenceImportFichiersTraArchive), Resource.ImportTraArchive, "");
 
                 Suivi.DateHeureDebut = System.DateTime.Now;
-                Suivi.RenseigneInit(((int)MedicalDataProcessing.ProcessingEngine.ProcessingTask.RechercheDifferenceImportFichiersTraInterface), Resource.ImportTraInterface, Constantes.IMPORT_TRA_INTERFACE);
+                Suivi.RenseigneInit(((int)Etapes.Genrsa.RechercheDifferenceImportFichiersTraInterface), Resource.ImportTraInterface, Constantes.IMPORT_TRA_INTERFACE);
                 Donnees.GestionBase.ImporterFichierTra(MoteurGenrsa.FichierTraInterface, Constantes.GENRSA);
-                Suivi.Renseigne(((int)MedicalDataProcessing.ProcessingEngine.ProcessingTask.RechercheDifferenceImportFichiersTraInterface), Resource.ImportTraInterface, "");
+                Suivi.Renseigne(((int)Etapes.Genrsa.RechercheDifferenceImportFichiersTraInterface), Resource.ImportTraInterface, "");
 
                 // The previous consolidated extracts are imported only when the saved consolidated
                 // backup both exists and has a correct signature. The same double test guards
@@ -40,126 +40,126 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa.Differences
                 if (Moteur.BooleenSignatureSauvConsolideeCorrecte && Moteur.BooleenSauvConsolideeExiste)
                 {
                     Suivi.DateHeureDebut = System.DateTime.Now;
-                    Suivi.RenseigneInit(((int)MedicalDataProcessing.ProcessingEngine.ProcessingTask.RechercheDifferenceImportFichiersTraConsolideePrec), Resource.ImportTraConsolideePrec, Constantes.IMPORT_TRA_CONSOLIDEE_PREC);
+                    Suivi.RenseigneInit(((int)Etapes.Genrsa.RechercheDifferenceImportFichiersTraConsolideePrec), Resource.ImportTraConsolideePrec, Constantes.IMPORT_TRA_CONSOLIDEE_PREC);
 
                     Donnees.GestionBase.ImporterFichierTra(MoteurGenrsa.FichierTraConsolideePrec, Constantes.GENRSA);
-                    Suivi.Renseigne(((int)MedicalDataProcessing.ProcessingEngine.ProcessingTask.RechercheDifferenceImportFichiersTraConsolideePrec), Resource.ImportTraConsolideePrec, "");
+                    Suivi.Renseigne(((int)Etapes.Genrsa.RechercheDifferenceImportFichiersTraConsolideePrec), Resource.ImportTraConsolideePrec, "");
                 }
 
                 Suivi.DateHeureDebut = System.DateTime.Now;
-                Suivi.RenseigneInit(((int)MedicalDataProcessing.ProcessingEngine.ProcessingTask.RechercheDifferenceImportFichiersStaInterface), Resource.ImportStaInterface, Constantes.IMPORT_TRA_STA_INTERFACE);
+                Suivi.RenseigneInit(((int)Etapes.Genrsa.RechercheDifferenceImportFichiersStaInterface), Resource.ImportStaInterface, Constantes.IMPORT_TRA_STA_INTERFACE);
                 // STA imports are tagged with STA_INTERFACE, STA_ARCHIVE or STA_CONSOLIDEE_PREC.
                 // For these steps the interface extract is imported before the archive, the
                 // reverse of the other file kinds.
                 Donnees.GestionBase.ImporterFichierSta(MoteurGenrsa.FichierStaInterface, Constantes.GENRSA, Constantes.STA_INTERFACE);
-                Suivi.Renseigne(((int)MedicalDataProcessing.ProcessingEngine.ProcessingTask.RechercheDifferenceImportFichiersStaInterface), Resource.ImportStaInterface, "");
+                Suivi.Renseigne(((int)Etapes.Genrsa.RechercheDifferenceImportFichiersStaInterface), Resource.ImportStaInterface, "");
 
                 Suivi.DateHeureDebut = System.DateTime.Now;
 
                 // The progress label constant for the STA steps is named IMPORT_TRA_STA_..., not
                 // IMPORT_STA_...; it is used as it stands.
-                Suivi.RenseigneInit(((int)MedicalDataProcessing.ProcessingEngine.ProcessingTask.RechercheDifferenceImportFichiersStaArchive), Resource.ImportStaArchive, Constantes.IMPORT_TRA_STA_ARCHIVE);
+                Suivi.RenseigneInit(((int)Etapes.Genrsa.RechercheDifferenceImportFichiersStaArchive), Resource.ImportStaArchive, Constantes.IMPORT_TRA_STA_ARCHIVE);
                 Donnees.GestionBase.ImporterFichierSta(MoteurGenrsa.FichierStaArchive, Constantes.GENRSA, Constantes.STA_ARCHIVE);
-                Suivi.Renseigne(((int)MedicalDataProcessing.ProcessingEngine.ProcessingTask.RechercheDifferenceImportFichiersStaArchive), Resource.ImportStaArchive, "");
+                Suivi.Renseigne(((int)Etapes.Genrsa.RechercheDifferenceImportFichiersStaArchive), Resource.ImportStaArchive, "");
 
                 if (Moteur.BooleenSignatureSauvConsolideeCorrecte && Moteur.BooleenSauvConsolideeExiste)
                 {
                     Suivi.DateHeureDebut = System.DateTime.Now;
-                    Suivi.RenseigneInit(((int)MedicalDataProcessing.ProcessingEngine.ProcessingTask.RechercheDifferenceImportFichiersStaConsolideePrec), Resource.ImportStaConsolideePrec, Constantes.IMPORT_TRA_STA_CONSOLIDEE_PREC);
+                    Suivi.RenseigneInit(((int)Etapes.Genrsa.RechercheDifferenceImportFichiersStaConsolideePrec), Resource.ImportStaConsolideePrec, Constantes.IMPORT_TRA_STA_CONSOLIDEE_PREC);
 
                     Donnees.GestionBase.ImporterFichierSta(MoteurGenrsa.FichierStaConsolideePrec, Constantes.GENRSA, Constantes.STA_CONSOLIDEE_PREC);
-                    Suivi.Renseigne(((int)MedicalDataProcessing.ProcessingEngine.ProcessingTask.RechercheDifferenceImportFichiersStaConsolideePrec), Resource.ImportStaConsolideePrec, "");
+                    Suivi.Renseigne(((int)Etapes.Genrsa.RechercheDifferenceImportFichiersStaConsolideePrec), Resource.ImportStaConsolideePrec, "");
                 }
 
                 Suivi.DateHeureDebut = System.DateTime.Now;
-                Suivi.RenseigneInit(((int)MedicalDataProcessing.ProcessingEngine.ProcessingTask.RechercheDifferenceImportFichiersRsaArchive), Resource.ImportRsaArchive, Constantes.IMPORT_RSA_ARCHIVE);
+                Suivi.RenseigneInit(((int)Etapes.Genrsa.RechercheDifferenceImportFichiersRsaArchive), Resource.ImportRsaArchive, Constantes.IMPORT_RSA_ARCHIVE);
                 // RSA and ANO read their file paths from FicGenrsa rather than MoteurGenrsa, and
                 // use the "Comp" variants of the files.
                 Donnees.GestionBase.ImporterFichierRsaComp(FicGenrsa.RsaFiles.FicRsaArchiveComp, Constantes.GENRSA, Constantes.RSA, Constantes.ARCHIVE);
-                Suivi.Renseigne(((int)MedicalDataProcessing.ProcessingEngine.ProcessingTask.RechercheDifferenceImportFichiersRsaArchive), Resource.ImportRsaArchive, "");
+                Suivi.Renseigne(((int)Etapes.Genrsa.RechercheDifferenceImportFichiersRsaArchive), Resource.ImportRsaArchive, "");
 
                 Suivi.DateHeureDebut = System.DateTime.Now;
-                Suivi.RenseigneInit(((int)MedicalDataProcessing.ProcessingEngine.ProcessingTask.RechercheDifferenceImportFichiersRsaInterface), Resource.ImportRsaInterface, Constantes.IMPORT_RSA_INTERFACE);
+                Suivi.RenseigneInit(((int)Etapes.Genrsa.RechercheDifferenceImportFichiersRsaInterface), Resource.ImportRsaInterface, Constantes.IMPORT_RSA_INTERFACE);
 
                 Donnees.GestionBase.ImporterFichierRsaComp(FicGenrsa.RsaFiles.FicRsaInterfaceComp, Constantes.GENRSA, Constantes.RSA, Constantes.INTERFACE);
-                Suivi.Renseigne(((int)MedicalDataProcessing.ProcessingEngine.ProcessingTask.RechercheDifferenceImportFichiersRsaInterface), Resource.ImportRsaInterface, "");
+                Suivi.Renseigne(((int)Etapes.Genrsa.RechercheDifferenceImportFichiersRsaInterface), Resource.ImportRsaInterface, "");
 
                 if (Moteur.BooleenSignatureSauvConsolideeCorrecte && Moteur.BooleenSauvConsolideeExiste)
                 {
                     Suivi.DateHeureDebut = System.DateTime.Now;
-                    Suivi.RenseigneInit(((int)MedicalDataProcessing.ProcessingEngine.ProcessingTask.RechercheDifferenceImportFichiersRsaConsolideePrec), Resource.ImportRsaConsolideePrec, Constantes.IMPORT_RSA_CONSOLIDEE_PREC);
+                    Suivi.RenseigneInit(((int)Etapes.Genrsa.RechercheDifferenceImportFichiersRsaConsolideePrec), Resource.ImportRsaConsolideePrec, Constantes.IMPORT_RSA_CONSOLIDEE_PREC);
 
                     Donnees.GestionBase.ImporterFichierRsaComp(FicGenrsa.RsaFiles.FicRsaConsolideePrecComp, Constantes.GENRSA, Constantes.RSA, Constantes.CONSOLIDEE_PREC);
-                    Suivi.Renseigne(((int)MedicalDataProcessing.ProcessingEngine.ProcessingTask.RechercheDifferenceImportFichiersRsaConsolideePrec), Resource.ImportRsaConsolideePrec, "");
+                    Suivi.Renseigne(((int)Etapes.Genrsa.RechercheDifferenceImportFichiersRsaConsolideePrec), Resource.ImportRsaConsolideePrec, "");
                 }
 
                 Suivi.DateHeureDebut = System.DateTime.Now;
-                Suivi.RenseigneInit(((int)MedicalDataProcessing.ProcessingEngine.ProcessingTask.RechercheDifferenceImportFichiersAnoArchive), Resource.ImportAnoArchive, Constantes.IMPORT_ANO_ARCHIVE);
+                Suivi.RenseigneInit(((int)Etapes.Genrsa.RechercheDifferenceImportFichiersAnoArchive), Resource.ImportAnoArchive, Constantes.IMPORT_ANO_ARCHIVE);
 
                 // The archive ANO import passes Constantes.ANO as its last argument. The interface
                 // and previous consolidated steps pass INTERFACE and CONSOLIDEE_PREC, so the tags
                 // differ from the RSA pattern.
                 Donnees.GestionBase.ImporterFichierAnoComp(FicGenrsa.AnonymisationFiles.ArchiveComp, Constantes.GENRSA, Constantes.ANO);
-                Suivi.Renseigne(((int)MedicalDataProcessing.ProcessingEngine.ProcessingTask.RechercheDifferenceImportFichiersAnoArchive), Resource.ImportAnoArchive, "");
+                Suivi.Renseigne(((int)Etapes.Genrsa.RechercheDifferenceImportFichiersAnoArchive), Resource.ImportAnoArchive, "");
 
                 Suivi.DateHeureDebut = System.DateTime.Now;
-                Suivi.RenseigneInit(((int)MedicalDataProcessing.ProcessingEngine.ProcessingTask.RechercheDifferenceImportFichiersAnoInterface), Resource.ImportAnoInterface, Constantes.IMPORT_ANO_INTERFACE);
+                Suivi.RenseigneInit(((int)Etapes.Genrsa.RechercheDifferenceImportFichiersAnoInterface), Resource.ImportAnoInterface, Constantes.IMPORT_ANO_INTERFACE);
 
                 Donnees.GestionBase.ImporterFichierAnoComp(FicGenrsa.AnonymisationFiles.InterfaceComp, Constantes.GENRSA, Constantes.INTERFACE);
-                Suivi.Renseigne(((int)MedicalDataProcessing.ProcessingEngine.ProcessingTask.RechercheDifferenceImportFichiersAnoInterface), Resource.ImportAnoInterface, "");
+                Suivi.Renseigne(((int)Etapes.Genrsa.RechercheDifferenceImportFichiersAnoInterface), Resource.ImportAnoInterface, "");
 
                 if (Moteur.BooleenSignatureSauvConsolideeCorrecte && Moteur.BooleenSauvConsolideeExiste)
                 {
                     Suivi.DateHeureDebut = System.DateTime.Now;
-                    Suivi.RenseigneInit(((int)MedicalDataProcessing.ProcessingEngine.ProcessingTask.RechercheDifferenceImportFichiersAnoConsolideePrec), Resource.ImportAnoConsolideePrec, Constantes.IMPORT_ANO_CONSOLIDEE_PREC);
+                    Suivi.RenseigneInit(((int)Etapes.Genrsa.RechercheDifferenceImportFichiersAnoConsolideePrec), Resource.ImportAnoConsolideePrec, Constantes.IMPORT_ANO_CONSOLIDEE_PREC);
 
                     Donnees.GestionBase.ImporterFichierAnoComp(FicGenrsa.AnonymisationFiles.ConsolideePrecComp, Constantes.GENRSA, Constantes.CONSOLIDEE_PREC);
-                    Suivi.Renseigne(((int)MedicalDataProcessing.ProcessingEngine.ProcessingTask.RechercheDifferenceImportFichiersAnoConsolideePrec), Resource.ImportAnoConsolideePrec, "");
+                    Suivi.Renseigne(((int)Etapes.Genrsa.RechercheDifferenceImportFichiersAnoConsolideePrec), Resource.ImportAnoConsolideePrec, "");
                 }
 
                 Suivi.DateHeureDebut = System.DateTime.Now;
-                Suivi.RenseigneInit(((int)MedicalDataProcessing.ProcessingEngine.ProcessingTask.RechercheDifferenceImportFichiersLegArchive), Resource.ImportLegArchive, Constantes.IMPORT_LEG_ARCHIVE);
+                Suivi.RenseigneInit(((int)Etapes.Genrsa.RechercheDifferenceImportFichiersLegArchive), Resource.ImportLegArchive, Constantes.IMPORT_LEG_ARCHIVE);
 
                 Donnees.GestionBase.ImporterFichierLeg(MoteurGenrsa.FichierLegArchive, Constantes.GENRSA, Constantes.ARCHIVE);
-                Suivi.Renseigne(((int)MedicalDataProcessing.ProcessingEngine.ProcessingTask.RechercheDifferenceImportFichiersLegArchive), Resource.ImportLegArchive, "");
+                Suivi.Renseigne(((int)Etapes.Genrsa.RechercheDifferenceImportFichiersLegArchive), Resource.ImportLegArchive, "");
 
                 Suivi.DateHeureDebut = System.DateTime.Now;
-                Suivi.RenseigneInit(((int)MedicalDataProcessing.ProcessingEngine.ProcessingTask.RechercheDifferenceImportFichiersLegInterface), Resource.ImportLegInterface, Constantes.IMPORT_LEG_INTERFACE);
+                Suivi.RenseigneInit(((int)Etapes.Genrsa.RechercheDifferenceImportFichiersLegInterface), Resource.ImportLegInterface, Constantes.IMPORT_LEG_INTERFACE);
 
                 Donnees.GestionBase.ImporterFichierLeg(MoteurGenrsa.FichierLegInterface, Constantes.GENRSA, Constantes.INTERFACE);
-                Suivi.Renseigne(((int)MedicalDataProcessing.ProcessingEngine.ProcessingTask.RechercheDifferenceImportFichiersLegInterface), Resource.ImportLegInterface, "");
+                Suivi.Renseigne(((int)Etapes.Genrsa.RechercheDifferenceImportFichiersLegInterface), Resource.ImportLegInterface, "");
 
                 if (Moteur.BooleenSignatureSauvConsolideeCorrecte && Moteur.BooleenSauvConsolideeExiste)
                 {
                     Suivi.DateHeureDebut = System.DateTime.Now;
-                    Suivi.RenseigneInit(((int)MedicalDataProcessing.ProcessingEngine.ProcessingTask.RechercheDifferenceImportFichiersLegConsolideePrec), Resource.ImportLegConsolideePrec, Constantes.IMPORT_LEG_CONSOLIDEE_PREC);
+                    Suivi.RenseigneInit(((int)Etapes.Genrsa.RechercheDifferenceImportFichiersLegConsolideePrec), Resource.ImportLegConsolideePrec, Constantes.IMPORT_LEG_CONSOLIDEE_PREC);
 
                     Donnees.GestionBase.ImporterFichierLeg(MoteurGenrsa.FichierLegConsolideePrec, Constantes.GENRSA, Constantes.CONSOLIDEE_PREC);
-                    Suivi.Renseigne(((int)MedicalDataProcessing.ProcessingEngine.ProcessingTask.RechercheDifferenceImportFichiersLegConsolideePrec), Resource.ImportLegConsolideePrec, "");
+                    Suivi.Renseigne(((int)Etapes.Genrsa.RechercheDifferenceImportFichiersLegConsolideePrec), Resource.ImportLegConsolideePrec, "");
                 }
 
                 Suivi.DateHeureDebut = System.DateTime.Now;
-                Suivi.RenseigneInit(((int)MedicalDataProcessing.ProcessingEngine.ProcessingTask.RechercheDifferenceImportFichiersRssArchive), Resource.ImportRssArchive, Constantes.IMPORT_RSS_ARCHIVE);
+                Suivi.RenseigneInit(((int)Etapes.Genrsa.RechercheDifferenceImportFichiersRssArchive), Resource.ImportRssArchive, Constantes.IMPORT_RSS_ARCHIVE);
 
                 // The archive side uses the filtered RSS file, while the interface side on the
                 // next step uses the plain FichierRSS. The RSS imports also take no
                 // archive/interface tag.
                 Donnees.GestionBase.ImporterFichierRss(MoteurGenrsa.FichierRSSFiltreArchive, Constantes.GENRSA);
-                Suivi.Renseigne(((int)MedicalDataProcessing.ProcessingEngine.ProcessingTask.RechercheDifferenceImportFichiersRssArchive), Resource.ImportRssArchive, "");
+                Suivi.Renseigne(((int)Etapes.Genrsa.RechercheDifferenceImportFichiersRssArchive), Resource.ImportRssArchive, "");
 
                 Suivi.DateHeureDebut = System.DateTime.Now;
-                Suivi.RenseigneInit(((int)MedicalDataProcessing.ProcessingEngine.ProcessingTask.RechercheDifferenceImportFichiersRssInterface), Resource.ImportRssInterface, Constantes.IMPORT_RSS_INTERFACE);
+                Suivi.RenseigneInit(((int)Etapes.Genrsa.RechercheDifferenceImportFichiersRssInterface), Resource.ImportRssInterface, Constantes.IMPORT_RSS_INTERFACE);
 
                 Donnees.GestionBase.ImporterFichierRss(MoteurGenrsa.FichierRSS, Constantes.GENRSA);
-                Suivi.Renseigne(((int)MedicalDataProcessing.ProcessingEngine.ProcessingTask.RechercheDifferenceImportFichiersRssInterface), Resource.ImportRssInterface, "");
+                Suivi.Renseigne(((int)Etapes.Genrsa.RechercheDifferenceImportFichiersRssInterface), Resource.ImportRssInterface, "");
 
                 if (Moteur.BooleenSignatureSauvConsolideeCorrecte && Moteur.BooleenSauvConsolideeExiste)
                 {
                     Suivi.DateHeureDebut = System.DateTime.Now;
-                    Suivi.RenseigneInit(((int)MedicalDataProcessing.ProcessingEngine.ProcessingTask.RechercheDifferenceImportFichiersRssConsolideePrec), Resource.ImportRssConsolideePrec, Constantes.IMPORT_RSS_CONSOLIDEE_PREC);
+                    Suivi.RenseigneInit(((int)Etapes.Genrsa.RechercheDifferenceImportFichiersRssConsolideePrec), Resource.ImportRssConsolideePrec, Constantes.IMPORT_RSS_CONSOLIDEE_PREC);
 
                     Donnees.GestionBase.ImporterFichierRss(MoteurGenrsa.FichierRSSConsolideePrec, Constantes.GENRSA);
-                    Suivi.Renseigne(((int)MedicalDataProcessing.ProcessingEngine.ProcessingTask.RechercheDifferenceImportFichiersRssConsolideePrec), Resource.ImportRssConsolideePrec, "");
+                    Suivi.Renseigne(((int)Etapes.Genrsa.RechercheDifferenceImportFichiersRssConsolideePrec), Resource.ImportRssConsolideePrec, "");
                 }
             }
             catch (System.Exception ex)

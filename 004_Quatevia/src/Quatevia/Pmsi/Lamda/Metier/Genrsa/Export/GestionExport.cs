@@ -30,7 +30,7 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa.Export
                     }
                     // File.Copy without overwrite throws if the target already exists, so a second
                     // run into the same input save folder ends in the warning below.
-                    File.Copy(Rep.Lamda + x2e4SAFyXo7xT4t2H1.x18ZyIKtY(58330), RepGenrsa.SauvIn + x2e4SAFyXo7xT4t2H1.x18ZyIKtY(58330));
+                    File.Copy(Directories.Lamda + x2e4SAFyXo7xT4t2H1.x18ZyIKtY(58330), RepGenrsa.SauvIn + x2e4SAFyXo7xT4t2H1.x18ZyIKtY(58330));
                 }
 
                 string[] fichiers;

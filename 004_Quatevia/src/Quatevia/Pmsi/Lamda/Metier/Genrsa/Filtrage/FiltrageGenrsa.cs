@@ -25,7 +25,7 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa.Filtrage
             {
                 System.IO.FileInfo rssFileInfo = new System.IO.FileInfo(MoteurGenrsa.FichierRSS);
 
-                Any2ansiLo.any2ansi(rssFileInfo.FullName, MoteurGenrsa.FichierRSSFiltre, MoteurGenrsa.FichierLignesErreurRSSInterface, true, bl_IdMoucheOn, bl_IdLgMax, ref NbCarOver, ref NbErreurs, ref NbLignesLues);
+                Any2ansiLo.any2ansi(rssFileInfo.FullName, MoteurGenrsa.FichierRSSFiltre, MoteurGenrsa.FichierLignesErreurRSSInterface, true, bl_IdMoucheOn, bl_IdLgMax, out NbCarOver, out NbErreurs, out NbLignesLues);
 
                 //Filtre sur FMT 116 et 117
                 NbLignesLues += FiltreFmt116117(MoteurGenrsa.FichierRSSFiltre, MoteurGenrsa.FichierLignesErreurRSSInterface);

@@ -156,12 +156,12 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa.Tri
         RoutinesLogEtapeTraitement.TriRsaMod(MoteurGenrsa.FichierLogChainage);
         RoutinesLogEtapeTraitement.TriRsaMod(MoteurGenrsa.FichierErrChainage);
 
-        CreaSspRsab(FicGenrsa.Rsa.FicSspTriRsab, FicGenrsa.Rsa.FicRsab, FicGenrsa.Rsa.FicRsabTrie, MoteurGenrsa.FichierErrChainage);
+        CreaSspRsab(FicGenrsa.RsaFiles.FicSspTriRsab, FicGenrsa.RsaFiles.FicRsab, FicGenrsa.RsaFiles.FicRsabTrie, MoteurGenrsa.FichierErrChainage);
 
         RoutinesLogEtapeTraitement.EcriDoubParf(MoteurGenrsa.FichierErrChainage);
 
         ulong nbLigTT, nbLigDbl;
-        LanceTri(FicGenrsa.Rsa.FicSspTriRsab, out nbLigTT, out nbLigDbl);
+        LanceTri(FicGenrsa.RsaFiles.FicSspTriRsab, out nbLigTT, out nbLigDbl);
 
         // Controle d'erreur lors du tri
         if (nbLigDbl == 0)
@@ -197,7 +197,7 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa.Tri
         // Key of 20 characters starting at offset 25, the same key CreaSspAno1 and CreaSspAno2
         // use; the sort log goes to a dedicated file rather than the chaining error file.
         Utilitaires.CreaSsp(25, 20, FicGenrsa.AnoHosp.FicSspTriAnoHosp, MoteurGenrsa.FichierAnoHospFiltre,
-          FicGenrsa.AnoHosp.Trie, FicGenrsa.Ano.AnoHospLogTri);
+          FicGenrsa.AnoHosp.Trie, FicGenrsa.AnonymisationFiles.AnoHospLogTri);
 
         ulong nbLigLues, nbLigDblonnees;
         // Return code and both counters are ignored; this method returns true whenever no
@@ -232,7 +232,7 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa.Tri
         // à partir des doublons non parfaits.
 
         CreaSspPmsi1(FicGenrsa.AnoHosp.FicSspTriAnoHosp,
-          FicGenrsa.Ano.AnoPmsi, FicGenrsa.Ano.AnoPmsiSrt1, MoteurGenrsa.FichierErrChainage);
+          FicGenrsa.AnonymisationFiles.AnoPmsiFile, FicGenrsa.AnonymisationFiles.AnoPmsiSortedFirstFile, MoteurGenrsa.FichierErrChainage);
 
         RoutinesLogEtapeTraitement.EcriDoubParf(MoteurGenrsa.FichierErrChainage);
 
@@ -248,8 +248,8 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa.Tri
 
         string fichierSsp = RepGenrsa.RepTravailGenrsa + @"fich2.ssp";
 
-        CreaSspPmsi2(fichierSsp, FicGenrsa.Ano.AnoPmsiSrt1, 
-                                 FicGenrsa.Ano.AnoPmsiSrt, MoteurGenrsa.FichierErrChainage);
+        CreaSspPmsi2(fichierSsp, FicGenrsa.AnonymisationFiles.AnoPmsiSortedFirstFile, 
+                                 FicGenrsa.AnonymisationFiles.AnoPmsiSortedFile, MoteurGenrsa.FichierErrChainage);
 
         RoutinesLogEtapeTraitement.EcriDoubCleRss(MoteurGenrsa.FichierErrChainage);
 

@@ -29,7 +29,7 @@ namespace Quatevia.Pmsi.Lamda.Metier.Preface.Export
                     {
                         // File.Copy without overwrite throws if ENTREEA.TXT is already in SauvIn,
                         // and the catch then reports the export as failed.
-                        File.Copy(Rep.Lamda + @"ENTREEA.TXT", RepPreface.SauvIn + @"ENTREEA.TXT");
+                        File.Copy(Directories.Lamda + @"\ENTREEA.TXT", RepPreface.SauvIn + @"ENTREEA.TXT");
                     }
                 }
                 // Nom de traitement + Reqtype + Typerun + typesortie + jjmmaa-hhmm.rsfa
@@ -41,7 +41,7 @@ namespace Quatevia.Pmsi.Lamda.Metier.Preface.Export
                 string nomfichier1 = RepPreface.ExporterPreface + Moteur.ChaineRacineNomTraitement + MoteurPreface.e(Constantes.cRacineNomFichierANOACE);
                 File.Copy(MoteurPreface.FicAnoAce, nomfichier1);
 
-                Export exportObj = new Export();
+                Epop.Export exportObj = new Epop.Export();
                 if (!exportObj.Creer(MoteurPreface.e(Constantes.cChaineTypeExportPreface)))
                 {
                     return false;

@@ -6,7 +6,6 @@ using System.IO;
 using System.Data.SQLite;
 using System.Windows.Forms;
 using Quatevia.Pmsi.Lamda.Donnees;
-using Quatevia.Outils.ZipLib;
 
 namespace Quatevia.Pmsi.Lamda.Metier.Preface.Traitement
 {

@@ -791,10 +791,7 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa.Differences.FichComp
                 VirSQLiteCommand.CommandText = VarRequete;
                 VirSQLiteCommand.ExecuteNonQuery();
 
-                // Unlike the other methods, this index has a fixed name, targets the key columns
-                // instead of ID, and has no IF NOT EXISTS. A second run on the same database
-                // raises an error here, which the catch turns into a false result.
-                VirSQLiteCommand.CommandText = " CREATE INDEX IDPO_INDEX_NOUVEAUX_ACTESCHCLES ON NOUVEAUX_ACTESCHCLES(CLE5,CLF5,NAS5,NOMBRERUM5)";
+                VirSQLiteCommand.CommandText = "CREATE INDEX IF NOT EXISTS IDX_" + BaseSQLite.TABLE_NOUVEAUX_ACTES + " ON " + BaseSQLite.TABLE_NOUVEAUX_ACTES + "(ID)";
                 VirSQLiteCommand.ExecuteNonQuery();
 
                 return true;
