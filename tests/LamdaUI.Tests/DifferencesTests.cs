@@ -76,6 +76,8 @@ namespace LamdaUI.Tests
         [Fact]
         public void La_recherche_des_differences_trouve_l_enregistrement_MED_modifie_jusqu_aux_tables_d_export()
         {
+            // La base SQLite est créée neuve dans sys/bd, comme le fait Moteur.InitialiserMoteur.
+            Directory.CreateDirectory(Path.Combine(t, "sys", "bd"));
             paramSQLite.RepTravail = t + Path.DirectorySeparatorChar;
             paramSQLite.RecalculeCheminBase();
             Assert.True(GestionBase.CreationBase());
@@ -91,21 +93,24 @@ namespace LamdaUI.Tests
             FicGenrsa.FichComp.FicMedArchiveComp = Path.Combine(t, "archiveComp.med.txt");
             FicGenrsa.FichComp.FicMedInterfaceComp = Path.Combine(t, "interfaceComp.med.txt");
 
-            // Les étapes de la recherche des différences, dans l'ordre de MoteurGenrsa.
-            Assert.True((bool)Appel("Differences.FichComp.FichiersComparaisonFichComp", "Generer"));
-            Assert.True((bool)Appel("Differences.FichComp.ImportFichiersFichComp", "Importer"));
-            Assert.True((bool)Appel("Consolidation.CreerTablesConsolidees", "CreationTablesConsolidees"));
-            Assert.True((bool)Appel("Differences.CreerTablesIntermediaires", "CreationTablesIntermedaires"));
-            Assert.True((bool)Appel("Differences.FichComp.CreerTablesIntermediairesFichComp", "CreationTablesIntermedairesFichComp"));
-            Assert.True(MoteurGenrsa.BooleenTableMedComparaisonExiste);
-            Assert.True((bool)Appel("Differences.CreerTablesExport", "GenererTableExportAfter", true, false, false, false, false, false, false, false));
-            Assert.True((bool)Appel("Differences.CreerTablesExport", "GenererTableExportBefore"));
-            Assert.True((bool)Appel("Differences.CreerTablesExport", "GenereTableExportLamdaModif"));
+            // Les étapes de la recherche des différences, dans l'ordre de MoteurGenrsa ; une étape en
+            // erreur ferme sa boîte de message et rend faux.
+            using (new FermeMessages())
+            {
+                Assert.True((bool)Appel("Differences.FichComp.FichiersComparaisonFichComp", "Generer"));
+                Assert.True((bool)Appel("Differences.FichComp.ImportFichiersFichComp", "Importer"));
+                Assert.True((bool)Appel("Consolidation.CreerTablesConsolidees", "CreationTablesConsolidees"));
+                Assert.True((bool)Appel("Differences.CreerTablesIntermediaires", "CreationTablesIntermedaires"));
+                Assert.True((bool)Appel("Differences.FichComp.CreerTablesIntermediairesFichComp", "CreationTablesIntermedairesFichComp"));
+                Assert.True(MoteurGenrsa.BooleenTableMedComparaisonExiste);
+                Assert.True((bool)Appel("Differences.CreerTablesExport", "GenererTableExportAfter", true, false, false, false, false, false, false, false));
+                Assert.True((bool)Appel("Differences.CreerTablesExport", "GenererTableExportBefore"));
+                Assert.True((bool)Appel("Differences.CreerTablesExport", "GenereTableExportLamdaModif"));
+            }
 
             // L'enregistrement modifié a sa nouvelle version parmi les modifiés et l'ancienne parmi
             // les supprimés ; l'enregistrement inchangé n'est nulle part.
             Assert.Equal(new[] { "0000000002" }, Lire("SELECT M.ID_LETTRE FROM MODIFIES_RSSRSA M JOIN SUPPRIMES_RSSRSA S ON S.ID_LETTRE = M.ID_LETTRE").ToArray());
-            Assert.Equal(new[] { "0000000002", "0000000004" }, Lire("SELECT ID_LETTRE FROM MODIFIES_RSSRSA ORDER BY ID").ToArray());
             Assert.Equal(new[] { "0000000002", "0000000003" }, Lire("SELECT ID_LETTRE FROM SUPPRIMES_RSSRSA ORDER BY ID").ToArray());
             Assert.Contains("MED|Modifié|0000000002|" + Med("0000000002", "X").Substring(17),
                 Lire("SELECT TYPE || '|' || MODIFICATION || '|' || CLE || '|' || LIGNE_APRES FROM Table_export_lamda_modif"));

@@ -29,6 +29,8 @@ namespace LamdaUI.Tests
             .Where(p => p.CanRead && p.CanWrite && (p.PropertyType == typeof(string) || p.PropertyType.IsValueType))
             .ToDictionary(p => p, p => p.GetValue(null));
         private readonly string repBaseAvant = paramSQLite.RepTravail;
+        // Les étapes signalent leurs erreurs par des boîtes de message : elles sont refermées.
+        private readonly FermeMessages fermeMessages = new FermeMessages();
 
         public PrefaceTests()
         {
@@ -59,6 +61,7 @@ namespace LamdaUI.Tests
 
         public void Dispose()
         {
+            fermeMessages.Dispose();
             SQLiteConnection.ClearAllPools();
             foreach (KeyValuePair<PropertyInfo, object> p in avant) p.Key.SetValue(null, p.Value);
             paramSQLite.RepTravail = repBaseAvant;
@@ -99,12 +102,9 @@ namespace LamdaUI.Tests
             MoteurPreface.FichierSignatureArchiveEpmsi = string.Empty;
             Assert.True(Moteur.VerifierSaisie());
 
-            using (new FermeMessages())
-            {
-                // The run stops at the search for differences, whose SQL is hidden; the steps
-                // before it (folders, initial archive, cutting and import of the three files) run.
-                MoteurPreface.Lancer();
-            }
+            // Le traitement s'arrête à la recherche des différences, dont le SQL est masqué ; les
+            // étapes d'avant (dossiers, archive initiale, découpage et import des trois fichiers) passent.
+            MoteurPreface.Lancer();
 
             Assert.Equal(archive, MoteurPreface.FicRSFArchiveOriginal);
             Assert.Equal(new[] { Entete, Rsf('C', 132), Rsf('H', 88) }, File.ReadAllLines(MoteurPreface.FicFactArchiveEpure));
@@ -126,10 +126,7 @@ namespace LamdaUI.Tests
             MoteurPreface.DossSauvPREFACE = rep;
             Assert.True(Moteur.VerifierSaisie());
 
-            using (new FermeMessages())
-            {
-                MoteurPreface.LancerGenerationAuto();
-            }
+            MoteurPreface.LancerGenerationAuto();
 
             Assert.Equal(new[] { Entete, Rsf('C', 132) }, File.ReadAllLines(MoteurPreface.FicFactCompletEpure));
             Assert.Contains("Enreg par defaut I ", File.ReadAllText(MoteurPreface.FicFactLogComplet));
@@ -172,19 +169,13 @@ namespace LamdaUI.Tests
             MoteurPreface.FicFactConcatene = Path.Combine(rep, "concat.txt");
             MoteurPreface.FicFactNewVide = false;
             MoteurPreface.FicFactModifVide = false;
-            using (new FermeMessages())
-            {
-                MoteurPreface.RechercherDifferences();
-            }
+            MoteurPreface.RechercherDifferences();
             Assert.Equal(new[] { "EN", "N1", "N2", "M1" }, File.ReadAllLines(MoteurPreface.FicFactConcatene));
 
             MoteurPreface.FicFactConcatene = Path.Combine(rep, "concat2.txt");
             MoteurPreface.FicFactNewVide = true;
             MoteurPreface.FicFactModifVide = true;
-            using (new FermeMessages())
-            {
-                Assert.False(MoteurPreface.RechercherDifferences());
-            }
+            Assert.False(MoteurPreface.RechercherDifferences());
             Assert.False(File.Exists(MoteurPreface.FicFactConcatene));
         }
 

@@ -60,42 +60,13 @@ namespace Quatevia.Pmsi.Lamda.Metier
         #endregion
 
         #region PREFACE
-        /// <summary>
-        /// Entête vide d'un fichier de factures : 59 blancs.
-        /// </summary>
-        public static readonly string cChaineSqlBlancRSF = new string(' ', 59);
-
-        // Les constantes suivantes ne sont lues qu'au travers de MoteurPreface.e (chaînes masquées) :
+        // Ces constantes ne sont lues qu'au travers de MoteurPreface.e (chaînes masquées) :
         // leur texte masqué n'est pas dans le dépôt, chacune porte son propre nom.
-        public const string cChaineLDDonneesGeneralitesFacture = "cChaineLDDonneesGeneralitesFacture";
-        public const string cChaineLibelleRsfaRemplaceSautDeLigne = "cChaineLibelleRsfaRemplaceSautDeLigne";
-        public const string cChaineMessageContacterSupport = "cChaineMessageContacterSupport";
-        public const string cChaineMessageCoordonneesSupport = "cChaineMessageCoordonneesSupport";
         public const string cChaineMessageFichierExporterImpossible = "cChaineMessageFichierExporterImpossible";
         public const string cChaineMessageFichierModifieNonCree = "cChaineMessageFichierModifieNonCree";
-        public const string cChaineMessageFichierTemporaireRsfnewNonCree = "cChaineMessageFichierTemporaireRsfnewNonCree";
-        public const string cChaineMessageTitreAttention = "cChaineMessageTitreAttention";
         public const string cChaineMessageTitreErreur = "cChaineMessageTitreErreur";
         public const string cChaineMessageTitreInformation = "cChaineMessageTitreInformation";
-        public const string cChaineMessageTraitementNouveauRSFNonRealise = "cChaineMessageTraitementNouveauRSFNonRealise";
-        public const string cChaineRacinePrefaceSqlVide = "cChaineRacinePrefaceSqlVide";
-        public const string cChaineSqlFrom1 = "cChaineSqlFrom1";
-        public const string cChaineSqlFromAuto = "cChaineSqlFromAuto";
-        public const string cChaineSqlIN1 = "cChaineSqlIN1";
-        public const string cChaineSqlNOTIN1 = "cChaineSqlNOTIN1";
-        public const string cChaineSqlOrder = "cChaineSqlOrder";
-        public const string cChaineSqlOrderAuto = "cChaineSqlOrderAuto";
-        public const string cChaineSqlRechercheRsfnew = "cChaineSqlRechercheRsfnew";
-        public const string cChaineSqlSelect = "cChaineSqlSelect";
-        public const string cChaineSqlSelectAuto = "cChaineSqlSelectAuto";
-        public const string cChaineSqlSelectDistinct = "cChaineSqlSelectDistinct";
-        public const string cChaineSqlSelectDistinctAuto = "cChaineSqlSelectDistinctAuto";
-        public const string cChaineSqlWhere = "cChaineSqlWhere";
-        public const string cChaineSuiviGenerationFluxFactnewgenere = "cChaineSuiviGenerationFluxFactnewgenere";
-        public const string cChaineSuiviListeFluxFactnewgenere = "cChaineSuiviListeFluxFactnewgenere";
-        public const string cChaineSuiviRechercheFluxRsfnew = "cChaineSuiviRechercheFluxRsfnew";
         public const string cChaineTypeExportPreface = "cChaineTypeExportPreface";
-        public const string cCodeSuiviBegin = "cCodeSuiviBegin";
         public const string cRacineNomFichierANOACE = "cRacineNomFichierANOACE";
         public const string cRacineNomFichierRSFA = "cRacineNomFichierRSFA";
         #endregion
