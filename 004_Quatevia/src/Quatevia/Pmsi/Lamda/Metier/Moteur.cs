@@ -745,7 +745,7 @@ namespace Quatevia.Pmsi.Lamda.Metier
             // Modif V2.5.23.0
             ChaineRacineNomTraitement = ChaineNoFiness + "_" + ChaineAnnee + "_" + ChainePeriode + "_";
             // Base Sqlite
-            Quatevia.Pmsi.Lamda.Donnees.paramSQLite.RepTravail = Directories.Lamda;
+            Quatevia.Pmsi.Lamda.Donnees.paramSQLite.RepTravail = Directories.Lamda + @"\";
             // The path has to be recomputed after paramSQLite.RepTravail is set to
             // Directories.Lamda, otherwise the base location would still follow the previous
             // working folder.
@@ -758,9 +758,9 @@ namespace Quatevia.Pmsi.Lamda.Metier
             }
 
             // Création du répertoire de Base afin de ranger la base sqlite
-            if (!Directory.Exists(Directories.BdDir))
+            if (!Directory.Exists(Quatevia.Pmsi.Lamda.Donnees.paramSQLite.RepTravail + Quatevia.Pmsi.Lamda.Donnees.paramSQLite.repBaseSQLite))
             {
-                Directory.CreateDirectory(Directories.BdDir);
+                Directory.CreateDirectory(Quatevia.Pmsi.Lamda.Donnees.paramSQLite.RepTravail + Quatevia.Pmsi.Lamda.Donnees.paramSQLite.repBaseSQLite);
             }
 
             // Creation de la base
@@ -800,8 +800,9 @@ namespace Quatevia.Pmsi.Lamda.Metier
             try
             {
                 Quatevia.Pmsi.Commun.Ini.IniFile configIni = new IniFile(FichierConfigLamda);
-                // Values are copied from the "lamda" section of the configuration file; the
-                // "moteur" section is read by LireParametrageMoteur instead.
+                // Values are copied from the "lamda" section of the configuration file and from
+                // the [GENRSA] and [INTERFACE] keys that the forms write; the "moteur" section is
+                // read by LireParametrageMoteur instead.
                 ChaineIntitulePeriode = configIni.Lit("lamda", "IntitulePeriode");
                 ChaineAnnee = configIni.Lit("lamda", "Annee");
                 ChainePeriode = configIni.Lit("lamda", "Periode");
@@ -810,26 +811,24 @@ namespace Quatevia.Pmsi.Lamda.Metier
                 ChaineNoFiness = configIni.Lit("lamda", "finess");
 
                 // Signature de l'archive GENRSA
-                Quatevia.Pmsi.Lamda.Metier.Genrsa.MoteurGenrsa.FichierSignatureArchiveEpmsi = configIni.Lit("genrsa", "FichierSignatureArchiveEpmsi");
+                Quatevia.Pmsi.Lamda.Metier.Genrsa.MoteurGenrsa.FichierSignatureArchiveEpmsi = configIni.Lit("GENRSA", "FichierSignature");
 
                 //Savoir si le rep par defaut doit etre utilisé
                 bool booleanUtilitaire = true;
                 // The value read from the INI is parsed leniently: when the text is not "true" or
                 // "false" in any casing, TryParse sets the flag to false, whatever its initial
                 // value.
-                bool.TryParse(configIni.Lit("lamda","UtilisationRepDefaut").ToString(), out booleanUtilitaire);
+                bool.TryParse(configIni.Lit("GENRSA", "UtilisationRepDefaut").ToString(), out booleanUtilitaire);
                 UtilisationRepDefaut = booleanUtilitaire;
 
                 // Preface
-                Quatevia.Pmsi.Lamda.Metier.Preface.MoteurPreface.FicFactNewInterface = configIni.Lit("preface", "FicFactNewInterface");
-                Quatevia.Pmsi.Lamda.Metier.Preface.MoteurPreface.FicFactModifInterface = configIni.Lit("preface", "FicFactModifInterface");
-                // The key in the file is "FicFactComplet", not "FicFactCompletInterface", although
-                // the property carries the longer name.
-                Quatevia.Pmsi.Lamda.Metier.Preface.MoteurPreface.FicFactCompletInterface = configIni.Lit("preface", "FicFactComplet");
-                Quatevia.Pmsi.Lamda.Metier.Preface.MoteurPreface.DossSauvPREFACE = configIni.Lit("preface", "DossSauvPREFACE");
+                Quatevia.Pmsi.Lamda.Metier.Preface.MoteurPreface.FicFactNewInterface = configIni.Lit("INTERFACE", "ActesNouveaux");
+                Quatevia.Pmsi.Lamda.Metier.Preface.MoteurPreface.FicFactModifInterface = configIni.Lit("INTERFACE", "ActesModifies");
+                Quatevia.Pmsi.Lamda.Metier.Preface.MoteurPreface.FicFactCompletInterface = configIni.Lit("INTERFACE", "FichierComplet");
+                Quatevia.Pmsi.Lamda.Metier.Preface.MoteurPreface.DossSauvPREFACE = configIni.Lit("INTERFACE", "DossierSauvegarde");
 
                 // On lit le fichier de paramétrage
-                Quatevia.Pmsi.Lamda.Metier.Preface.MoteurPreface.FichierSignatureArchiveEpmsi = configIni.Lit("preface", "FichierSignatureArchiveEpmsi");
+                Quatevia.Pmsi.Lamda.Metier.Preface.MoteurPreface.FichierSignatureArchiveEpmsi = configIni.Lit("INTERFACE", "FichierSignature");
 
 
                 // Returns true once every key has been read; an exception from the INI reader ends

@@ -17,7 +17,7 @@ namespace Quatevia.Pmsi.Lamda.Metier.Versionnalisation
         /// </summary>
         public static string CalculSignature()
         {
-            return UtilPOP.ControlIntegrite.CalculVersion(new string[] { Application.ExecutablePath });
+            return UtilPOP.ControlIntegrite.CalculVersion(new string[] { typeof(VersionningAppli).Assembly.Location });
         }
 
         public static bool VerificationSignature()
