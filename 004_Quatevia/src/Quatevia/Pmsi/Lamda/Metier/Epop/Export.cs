@@ -396,9 +396,7 @@ namespace Quatevia.Pmsi.Lamda.Metier.Epop
             ArrayList listeFoFicFusion = new ArrayList();
             ArrayList listeSortieEntree = new ArrayList();
 
-            // No separator is added, so this is a sibling folder named "...TempoSignature", and
-            // files copied to repTempo + name sit beside it, not inside it.
-            string repTempo = RepGenrsa.WksGenrsa + @"\TempoSignature";
+            string repTempo = RepGenrsa.WksGenrsa + @"\TempoSignature\";
             StreamWriter sw = null;
             StreamReader sr = null;
             string ligneLue;
@@ -600,7 +598,7 @@ namespace Quatevia.Pmsi.Lamda.Metier.Epop
         {
             ArrayList listeFoFicFusion = new ArrayList();
 
-            string repTempo = RepGenrsa.WksGenrsa + @"\TempoSignature";
+            string repTempo = RepGenrsa.WksGenrsa + @"\TempoSignature\";
             StreamWriter sw = null;
             StreamReader sr = null;
 
@@ -667,7 +665,7 @@ namespace Quatevia.Pmsi.Lamda.Metier.Epop
         {
             ArrayList listeFoFicFusion = new ArrayList();
 
-            string repTempo = RepPreface.WksPreface + @"\TempoSignature";
+            string repTempo = RepPreface.WksPreface + @"\TempoSignature\";
             StreamWriter sw = null;
 
             try
