@@ -23,8 +23,8 @@ namespace Quatevia.Pmsi.Lamda.Donnees
         #region méthodes publiques
 
         /// <summary>
-        /// Creates the parametrage table and inserts the ChaineRechCMA row. It returns true only
-        /// when every step succeeds. Any failure, including a parametrage table that already
+        /// Creates the parametrage table and the tables of SchemaBase, and inserts the ChaineRechCMA
+        /// row. It returns true only when every step succeeds. Any failure, including a parametrage table that already
         /// exists, is shown in a message box and gives false instead of an exception.
         /// </summary>
         public static bool CreationBase()
@@ -48,6 +48,10 @@ namespace Quatevia.Pmsi.Lamda.Donnees
                 sql_cmd.CommandText = "create table " + nomTable + " " +
                   "(Nom varchar(50), Valeur varchar(50))";
      
+                sql_cmd.ExecuteNonQuery();
+
+                // Tables que les imports remplissent et que les étapes des traitements relisent.
+                sql_cmd.CommandText = SchemaBase.Tables;
                 sql_cmd.ExecuteNonQuery();
 
                 // The insert runs in its own transaction after the table is created. If it fails,

@@ -26,7 +26,7 @@ namespace LamdaUI.Tests
         {
             Directory.CreateDirectory(t);
             // Les réglages partagés (statiques) sont remis en l'état à la fin de chaque test.
-            foreach (Type type in new[] { typeof(MoteurGenrsa), typeof(Moteur), typeof(Directories), typeof(FicGenrsa.FichComp), typeof(paramSQLite) })
+            foreach (Type type in new[] { typeof(MoteurGenrsa), typeof(Moteur), typeof(Directories), typeof(FicGenrsa.FichComp), typeof(FicGenrsa.RsaFiles), typeof(FicGenrsa.AnonymisationFiles), typeof(paramSQLite) })
                 foreach (PropertyInfo p in type.GetProperties(BindingFlags.Public | BindingFlags.Static).Where(p => p.CanRead && p.CanWrite))
                     etat.Add(new KeyValuePair<PropertyInfo, object>(p, p.GetValue(null)));
         }
@@ -115,6 +115,44 @@ namespace LamdaUI.Tests
             Assert.Contains("MED|Modifié|0000000002|" + Med("0000000002", "X").Substring(17),
                 Lire("SELECT TYPE || '|' || MODIFICATION || '|' || CLE || '|' || LIGNE_APRES FROM Table_export_lamda_modif"));
             Assert.Empty(Lire("SELECT CLE FROM Table_export_apres WHERE CLE = '0000000001'"));
+        }
+
+        [Fact]
+        public void L_import_en_base_charge_chaque_fichier_de_sejours_dans_la_table_de_sa_source()
+        {
+            Directory.CreateDirectory(Path.Combine(t, "sys", "bd"));
+            paramSQLite.RepTravail = t + Path.DirectorySeparatorChar;
+            paramSQLite.RecalculeCheminBase();
+            Assert.True(GestionBase.CreationBase());
+            Suivi.ProgressBarMainForm = new ProgressBar();
+            Suivi.MsgLabel = new Label();
+            Moteur.BooleenSauvConsolideeExiste = false;
+            // Archive (A) et interface (I) ; les fichiers de comparaison RSA et ANO sont vides.
+            MoteurGenrsa.FichierTraArchive = Ecrire("a.tra", "A000000001".PadRight(30) + "1".PadLeft(10).PadRight(30));
+            MoteurGenrsa.FichierTraInterface = Ecrire("i.tra", "I000000001".PadRight(30) + "1".PadLeft(10).PadRight(30));
+            MoteurGenrsa.FichierStaArchive = Ecrire("a.sta", "75000001A".PadRight(52, '0'));
+            MoteurGenrsa.FichierStaInterface = Ecrire("i.sta", "75000001I".PadRight(52, '0'));
+            MoteurGenrsa.FichierLegArchive = Ecrire("a.leg", "75000001A;1;E1;2;0");
+            MoteurGenrsa.FichierLegInterface = Ecrire("i.leg", "75000001I;1;E1;2;0");
+            MoteurGenrsa.FichierRSSFiltreArchive = Ecrire("a.rss", new string('0', 27) + "A".PadRight(20));
+            MoteurGenrsa.FichierRSS = Ecrire("i.rss", new string('0', 27) + "I".PadRight(20));
+            FicGenrsa.RsaFiles.FicRsaArchiveComp = Ecrire("a.rsa");
+            FicGenrsa.RsaFiles.FicRsaInterfaceComp = Ecrire("i.rsa");
+            FicGenrsa.AnonymisationFiles.ArchiveComp = Ecrire("a.ano");
+            FicGenrsa.AnonymisationFiles.InterfaceComp = Ecrire("i.ano");
+
+            using (new FermeMessages())
+                Assert.True((bool)Appel("Differences.ImportFichiers", "Importer"));
+
+            // Chaque source a sa table : l'import de l'interface n'efface pas celui de l'archive.
+            foreach (string source in new[] { "Archive", "Interface" })
+            {
+                string s = source.Substring(0, 1);
+                Assert.Equal(new[] { s + "000000001" }, Lire("SELECT numero FROM Tra" + source).ToArray());
+                Assert.Equal(new[] { "75000001" + s }, Lire("SELECT finess_geo FROM Sta" + source).ToArray());
+                Assert.Equal(new[] { "75000001" + s }, Lire("SELECT finess_geo FROM Leg" + source).ToArray());
+                Assert.Equal(new[] { s.PadRight(20) }, Lire("SELECT num_rss FROM Rss" + source).ToArray());
+            }
         }
 
         [Fact]

@@ -66,8 +66,8 @@ namespace LamdaUI.Tests
         [Fact]
         public void CreationBase_cree_la_base_et_ImporterFichierTra_charge_sa_table()
         {
+            // La table TRA de l'archive fait partie de la base que CreationBase crée.
             Assert.True(GestionBase.CreationBase());
-            Lire("create table TraArchive (numero, libelle, valeur, remplissage)");
 
             GestionBase.ImporterFichierTra(Ecrire(Tra("0000000001", "SEJOURS", "12"), Tra("0000000002", "RUM", "-3")), paramSQLite.Tables.TraArchive);
 
@@ -81,7 +81,6 @@ namespace LamdaUI.Tests
         public void ImporterFichierTra_en_erreur_laisse_la_table_vide()
         {
             GestionBase.CreationBase();
-            Lire("create table TraArchive (numero, libelle, valeur, remplissage)");
             GestionBase.ImporterFichierTra(Ecrire(Tra("0000000001", "SEJOURS", "12")), "TraArchive");
 
             // Une ligne trop courte arrête l'import : les lignes déjà lues sont annulées et la

@@ -15,11 +15,8 @@ namespace Quatevia.Pmsi.Lamda.Metier
 
         #region Import des fichiers GENRSA
         /// <summary>
-        /// Type de traitement, source des données et type de fichier passés aux imports de GestionBase.
+        /// Source des données passée aux imports de GestionBase.
         /// </summary>
-        public const string GENRSA = "GENRSA";
-        public const string RSA = "Rsa";
-        public const string ANO = "Ano";
         public const string ARCHIVE = "Archive";
         public const string INTERFACE = "Interface";
         public const string CONSOLIDEE_PREC = "ConsolideePrec";

@@ -21,16 +21,16 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa.Differences
                 // The start time is set before RenseigneInit, so each step's timing begins there.
                 Suivi.DateHeureDebut = System.DateTime.Now;
                 Suivi.RenseigneInit(((int)Etapes.Genrsa.RechercheDifferenceImportFichiersTraArchive), Resource.ImportTraArchive, Constantes.IMPORT_TRA_ARCHIVE);
-                // The TRA imports take no archive/interface tag, unlike the STA, RSA, ANO and LEG
+                // The TRA imports take no archive/interface tag, unlike the STA, RSA and LEG
                 // imports further down.
-                Donnees.GestionBase.ImporterFichierTra(MoteurGenrsa.FichierTraArchive, Constantes.GENRSA);
+                Donnees.GestionBase.ImporterFichierTra(MoteurGenrsa.FichierTraArchive, CstGenrsa.TablesGenrsa.Rss.TraArchive);
                 // This call is reached only if the import above did not throw, so a step is
                 // reported as finished only after its data is in the database.
                 Suivi.Renseigne(((int)Etapes.Genrsa.RechercheDifferenceImportFichiersTraArchive), Resource.ImportTraArchive, "");
 
                 Suivi.DateHeureDebut = System.DateTime.Now;
                 Suivi.RenseigneInit(((int)Etapes.Genrsa.RechercheDifferenceImportFichiersTraInterface), Resource.ImportTraInterface, Constantes.IMPORT_TRA_INTERFACE);
-                Donnees.GestionBase.ImporterFichierTra(MoteurGenrsa.FichierTraInterface, Constantes.GENRSA);
+                Donnees.GestionBase.ImporterFichierTra(MoteurGenrsa.FichierTraInterface, CstGenrsa.TablesGenrsa.Rss.TraInterface);
                 Suivi.Renseigne(((int)Etapes.Genrsa.RechercheDifferenceImportFichiersTraInterface), Resource.ImportTraInterface, "");
 
                 // The previous consolidated extracts are imported only when the saved consolidated
@@ -42,7 +42,7 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa.Differences
                     Suivi.DateHeureDebut = System.DateTime.Now;
                     Suivi.RenseigneInit(((int)Etapes.Genrsa.RechercheDifferenceImportFichiersTraConsolideePrec), Resource.ImportTraConsolideePrec, Constantes.IMPORT_TRA_CONSOLIDEE_PREC);
 
-                    Donnees.GestionBase.ImporterFichierTra(MoteurGenrsa.FichierTraConsolideePrec, Constantes.GENRSA);
+                    Donnees.GestionBase.ImporterFichierTra(MoteurGenrsa.FichierTraConsolideePrec, CstGenrsa.TablesGenrsa.Rss.TraConsolideePrec);
                     Suivi.Renseigne(((int)Etapes.Genrsa.RechercheDifferenceImportFichiersTraConsolideePrec), Resource.ImportTraConsolideePrec, "");
                 }
 
@@ -51,7 +51,7 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa.Differences
                 // STA imports are tagged with STA_INTERFACE, STA_ARCHIVE or STA_CONSOLIDEE_PREC.
                 // For these steps the interface extract is imported before the archive, the
                 // reverse of the other file kinds.
-                Donnees.GestionBase.ImporterFichierSta(MoteurGenrsa.FichierStaInterface, Constantes.GENRSA, Constantes.STA_INTERFACE);
+                Donnees.GestionBase.ImporterFichierSta(MoteurGenrsa.FichierStaInterface, CstGenrsa.TablesGenrsa.Rss.StaInterface, Constantes.STA_INTERFACE);
                 Suivi.Renseigne(((int)Etapes.Genrsa.RechercheDifferenceImportFichiersStaInterface), Resource.ImportStaInterface, "");
 
                 Suivi.DateHeureDebut = System.DateTime.Now;
@@ -59,7 +59,7 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa.Differences
                 // The progress label constant for the STA steps is named IMPORT_TRA_STA_..., not
                 // IMPORT_STA_...; it is used as it stands.
                 Suivi.RenseigneInit(((int)Etapes.Genrsa.RechercheDifferenceImportFichiersStaArchive), Resource.ImportStaArchive, Constantes.IMPORT_TRA_STA_ARCHIVE);
-                Donnees.GestionBase.ImporterFichierSta(MoteurGenrsa.FichierStaArchive, Constantes.GENRSA, Constantes.STA_ARCHIVE);
+                Donnees.GestionBase.ImporterFichierSta(MoteurGenrsa.FichierStaArchive, CstGenrsa.TablesGenrsa.Rss.StaArchive, Constantes.STA_ARCHIVE);
                 Suivi.Renseigne(((int)Etapes.Genrsa.RechercheDifferenceImportFichiersStaArchive), Resource.ImportStaArchive, "");
 
                 if (Moteur.BooleenSignatureSauvConsolideeCorrecte && Moteur.BooleenSauvConsolideeExiste)
@@ -67,7 +67,7 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa.Differences
                     Suivi.DateHeureDebut = System.DateTime.Now;
                     Suivi.RenseigneInit(((int)Etapes.Genrsa.RechercheDifferenceImportFichiersStaConsolideePrec), Resource.ImportStaConsolideePrec, Constantes.IMPORT_TRA_STA_CONSOLIDEE_PREC);
 
-                    Donnees.GestionBase.ImporterFichierSta(MoteurGenrsa.FichierStaConsolideePrec, Constantes.GENRSA, Constantes.STA_CONSOLIDEE_PREC);
+                    Donnees.GestionBase.ImporterFichierSta(MoteurGenrsa.FichierStaConsolideePrec, CstGenrsa.TablesGenrsa.Rss.StaConsolideePrec, Constantes.STA_CONSOLIDEE_PREC);
                     Suivi.Renseigne(((int)Etapes.Genrsa.RechercheDifferenceImportFichiersStaConsolideePrec), Resource.ImportStaConsolideePrec, "");
                 }
 
@@ -75,13 +75,13 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa.Differences
                 Suivi.RenseigneInit(((int)Etapes.Genrsa.RechercheDifferenceImportFichiersRsaArchive), Resource.ImportRsaArchive, Constantes.IMPORT_RSA_ARCHIVE);
                 // RSA and ANO read their file paths from FicGenrsa rather than MoteurGenrsa, and
                 // use the "Comp" variants of the files.
-                Donnees.GestionBase.ImporterFichierRsaComp(FicGenrsa.RsaFiles.FicRsaArchiveComp, Constantes.GENRSA, Constantes.RSA, Constantes.ARCHIVE);
+                Donnees.GestionBase.ImporterFichierRsaComp(FicGenrsa.RsaFiles.FicRsaArchiveComp, CstGenrsa.TablesGenrsa.Rss.RsaArchiveComp, CstGenrsa.TablesGenrsa.Rss.StaArchive, Constantes.ARCHIVE);
                 Suivi.Renseigne(((int)Etapes.Genrsa.RechercheDifferenceImportFichiersRsaArchive), Resource.ImportRsaArchive, "");
 
                 Suivi.DateHeureDebut = System.DateTime.Now;
                 Suivi.RenseigneInit(((int)Etapes.Genrsa.RechercheDifferenceImportFichiersRsaInterface), Resource.ImportRsaInterface, Constantes.IMPORT_RSA_INTERFACE);
 
-                Donnees.GestionBase.ImporterFichierRsaComp(FicGenrsa.RsaFiles.FicRsaInterfaceComp, Constantes.GENRSA, Constantes.RSA, Constantes.INTERFACE);
+                Donnees.GestionBase.ImporterFichierRsaComp(FicGenrsa.RsaFiles.FicRsaInterfaceComp, CstGenrsa.TablesGenrsa.Rss.RsaInterfaceComp, CstGenrsa.TablesGenrsa.Rss.StaInterface, Constantes.INTERFACE);
                 Suivi.Renseigne(((int)Etapes.Genrsa.RechercheDifferenceImportFichiersRsaInterface), Resource.ImportRsaInterface, "");
 
                 if (Moteur.BooleenSignatureSauvConsolideeCorrecte && Moteur.BooleenSauvConsolideeExiste)
@@ -89,23 +89,22 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa.Differences
                     Suivi.DateHeureDebut = System.DateTime.Now;
                     Suivi.RenseigneInit(((int)Etapes.Genrsa.RechercheDifferenceImportFichiersRsaConsolideePrec), Resource.ImportRsaConsolideePrec, Constantes.IMPORT_RSA_CONSOLIDEE_PREC);
 
-                    Donnees.GestionBase.ImporterFichierRsaComp(FicGenrsa.RsaFiles.FicRsaConsolideePrecComp, Constantes.GENRSA, Constantes.RSA, Constantes.CONSOLIDEE_PREC);
+                    Donnees.GestionBase.ImporterFichierRsaComp(FicGenrsa.RsaFiles.FicRsaConsolideePrecComp, CstGenrsa.TablesGenrsa.Rss.RsaConsolideePrecComp, CstGenrsa.TablesGenrsa.Rss.StaConsolideePrec, Constantes.CONSOLIDEE_PREC);
                     Suivi.Renseigne(((int)Etapes.Genrsa.RechercheDifferenceImportFichiersRsaConsolideePrec), Resource.ImportRsaConsolideePrec, "");
                 }
 
                 Suivi.DateHeureDebut = System.DateTime.Now;
                 Suivi.RenseigneInit(((int)Etapes.Genrsa.RechercheDifferenceImportFichiersAnoArchive), Resource.ImportAnoArchive, Constantes.IMPORT_ANO_ARCHIVE);
 
-                // The archive ANO import passes Constantes.ANO as its last argument. The interface
-                // and previous consolidated steps pass INTERFACE and CONSOLIDEE_PREC, so the tags
-                // differ from the RSA pattern.
-                Donnees.GestionBase.ImporterFichierAnoComp(FicGenrsa.AnonymisationFiles.ArchiveComp, Constantes.GENRSA, Constantes.ANO);
+                // Each ANO import reads the TRA table of the same source, as each RSA import reads
+                // its STA table.
+                Donnees.GestionBase.ImporterFichierAnoComp(FicGenrsa.AnonymisationFiles.ArchiveComp, CstGenrsa.TablesGenrsa.Ano.ArchiveComp, CstGenrsa.TablesGenrsa.Rss.TraArchive);
                 Suivi.Renseigne(((int)Etapes.Genrsa.RechercheDifferenceImportFichiersAnoArchive), Resource.ImportAnoArchive, "");
 
                 Suivi.DateHeureDebut = System.DateTime.Now;
                 Suivi.RenseigneInit(((int)Etapes.Genrsa.RechercheDifferenceImportFichiersAnoInterface), Resource.ImportAnoInterface, Constantes.IMPORT_ANO_INTERFACE);
 
-                Donnees.GestionBase.ImporterFichierAnoComp(FicGenrsa.AnonymisationFiles.InterfaceComp, Constantes.GENRSA, Constantes.INTERFACE);
+                Donnees.GestionBase.ImporterFichierAnoComp(FicGenrsa.AnonymisationFiles.InterfaceComp, CstGenrsa.TablesGenrsa.Ano.InterfaceComp, CstGenrsa.TablesGenrsa.Rss.TraInterface);
                 Suivi.Renseigne(((int)Etapes.Genrsa.RechercheDifferenceImportFichiersAnoInterface), Resource.ImportAnoInterface, "");
 
                 if (Moteur.BooleenSignatureSauvConsolideeCorrecte && Moteur.BooleenSauvConsolideeExiste)
@@ -113,20 +112,20 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa.Differences
                     Suivi.DateHeureDebut = System.DateTime.Now;
                     Suivi.RenseigneInit(((int)Etapes.Genrsa.RechercheDifferenceImportFichiersAnoConsolideePrec), Resource.ImportAnoConsolideePrec, Constantes.IMPORT_ANO_CONSOLIDEE_PREC);
 
-                    Donnees.GestionBase.ImporterFichierAnoComp(FicGenrsa.AnonymisationFiles.ConsolideePrecComp, Constantes.GENRSA, Constantes.CONSOLIDEE_PREC);
+                    Donnees.GestionBase.ImporterFichierAnoComp(FicGenrsa.AnonymisationFiles.ConsolideePrecComp, CstGenrsa.TablesGenrsa.Ano.ConsolideePrecComp, CstGenrsa.TablesGenrsa.Rss.TraConsolideePrec);
                     Suivi.Renseigne(((int)Etapes.Genrsa.RechercheDifferenceImportFichiersAnoConsolideePrec), Resource.ImportAnoConsolideePrec, "");
                 }
 
                 Suivi.DateHeureDebut = System.DateTime.Now;
                 Suivi.RenseigneInit(((int)Etapes.Genrsa.RechercheDifferenceImportFichiersLegArchive), Resource.ImportLegArchive, Constantes.IMPORT_LEG_ARCHIVE);
 
-                Donnees.GestionBase.ImporterFichierLeg(MoteurGenrsa.FichierLegArchive, Constantes.GENRSA, Constantes.ARCHIVE);
+                Donnees.GestionBase.ImporterFichierLeg(MoteurGenrsa.FichierLegArchive, CstGenrsa.TablesGenrsa.Rss.LegArchive, Constantes.ARCHIVE);
                 Suivi.Renseigne(((int)Etapes.Genrsa.RechercheDifferenceImportFichiersLegArchive), Resource.ImportLegArchive, "");
 
                 Suivi.DateHeureDebut = System.DateTime.Now;
                 Suivi.RenseigneInit(((int)Etapes.Genrsa.RechercheDifferenceImportFichiersLegInterface), Resource.ImportLegInterface, Constantes.IMPORT_LEG_INTERFACE);
 
-                Donnees.GestionBase.ImporterFichierLeg(MoteurGenrsa.FichierLegInterface, Constantes.GENRSA, Constantes.INTERFACE);
+                Donnees.GestionBase.ImporterFichierLeg(MoteurGenrsa.FichierLegInterface, CstGenrsa.TablesGenrsa.Rss.LegInterface, Constantes.INTERFACE);
                 Suivi.Renseigne(((int)Etapes.Genrsa.RechercheDifferenceImportFichiersLegInterface), Resource.ImportLegInterface, "");
 
                 if (Moteur.BooleenSignatureSauvConsolideeCorrecte && Moteur.BooleenSauvConsolideeExiste)
@@ -134,7 +133,7 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa.Differences
                     Suivi.DateHeureDebut = System.DateTime.Now;
                     Suivi.RenseigneInit(((int)Etapes.Genrsa.RechercheDifferenceImportFichiersLegConsolideePrec), Resource.ImportLegConsolideePrec, Constantes.IMPORT_LEG_CONSOLIDEE_PREC);
 
-                    Donnees.GestionBase.ImporterFichierLeg(MoteurGenrsa.FichierLegConsolideePrec, Constantes.GENRSA, Constantes.CONSOLIDEE_PREC);
+                    Donnees.GestionBase.ImporterFichierLeg(MoteurGenrsa.FichierLegConsolideePrec, CstGenrsa.TablesGenrsa.Rss.LegConsolideePrec, Constantes.CONSOLIDEE_PREC);
                     Suivi.Renseigne(((int)Etapes.Genrsa.RechercheDifferenceImportFichiersLegConsolideePrec), Resource.ImportLegConsolideePrec, "");
                 }
 
@@ -144,13 +143,13 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa.Differences
                 // The archive side uses the filtered RSS file, while the interface side on the
                 // next step uses the plain FichierRSS. The RSS imports also take no
                 // archive/interface tag.
-                Donnees.GestionBase.ImporterFichierRss(MoteurGenrsa.FichierRSSFiltreArchive, Constantes.GENRSA);
+                Donnees.GestionBase.ImporterFichierRss(MoteurGenrsa.FichierRSSFiltreArchive, CstGenrsa.TablesGenrsa.Rss.RssArchive);
                 Suivi.Renseigne(((int)Etapes.Genrsa.RechercheDifferenceImportFichiersRssArchive), Resource.ImportRssArchive, "");
 
                 Suivi.DateHeureDebut = System.DateTime.Now;
                 Suivi.RenseigneInit(((int)Etapes.Genrsa.RechercheDifferenceImportFichiersRssInterface), Resource.ImportRssInterface, Constantes.IMPORT_RSS_INTERFACE);
 
-                Donnees.GestionBase.ImporterFichierRss(MoteurGenrsa.FichierRSS, Constantes.GENRSA);
+                Donnees.GestionBase.ImporterFichierRss(MoteurGenrsa.FichierRSS, CstGenrsa.TablesGenrsa.Rss.RssInterface);
                 Suivi.Renseigne(((int)Etapes.Genrsa.RechercheDifferenceImportFichiersRssInterface), Resource.ImportRssInterface, "");
 
                 if (Moteur.BooleenSignatureSauvConsolideeCorrecte && Moteur.BooleenSauvConsolideeExiste)
@@ -158,7 +157,7 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa.Differences
                     Suivi.DateHeureDebut = System.DateTime.Now;
                     Suivi.RenseigneInit(((int)Etapes.Genrsa.RechercheDifferenceImportFichiersRssConsolideePrec), Resource.ImportRssConsolideePrec, Constantes.IMPORT_RSS_CONSOLIDEE_PREC);
 
-                    Donnees.GestionBase.ImporterFichierRss(MoteurGenrsa.FichierRSSConsolideePrec, Constantes.GENRSA);
+                    Donnees.GestionBase.ImporterFichierRss(MoteurGenrsa.FichierRSSConsolideePrec, CstGenrsa.TablesGenrsa.Rss.RssConsolideePrec);
                     Suivi.Renseigne(((int)Etapes.Genrsa.RechercheDifferenceImportFichiersRssConsolideePrec), Resource.ImportRssConsolideePrec, "");
                 }
             }
