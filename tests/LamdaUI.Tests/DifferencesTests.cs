@@ -95,7 +95,7 @@ namespace LamdaUI.Tests
 
             // Les étapes de la recherche des différences, dans l'ordre de MoteurGenrsa ; une étape en
             // erreur ferme sa boîte de message et rend faux.
-            using (new FermeMessages())
+            using (new DialoguesFermes())
             {
                 Assert.True((bool)Appel("Differences.FichComp.FichiersComparaisonFichComp", "Generer"));
                 Assert.True((bool)Appel("Differences.FichComp.ImportFichiersFichComp", "Importer"));
@@ -141,7 +141,7 @@ namespace LamdaUI.Tests
             FicGenrsa.AnonymisationFiles.ArchiveComp = Ecrire("a.ano");
             FicGenrsa.AnonymisationFiles.InterfaceComp = Ecrire("i.ano");
 
-            using (new FermeMessages())
+            using (new DialoguesFermes())
                 Assert.True((bool)Appel("Differences.ImportFichiers", "Importer"));
 
             // Chaque source a sa table : l'import de l'interface n'efface pas celui de l'archive.
@@ -201,32 +201,11 @@ namespace LamdaUI.Tests
         public void Une_ligne_RSA_trop_courte_fait_echouer_tout_le_fichier()
         {
             string sortie = Path.Combine(t, "court.comp");
-            using (new FermeMessages())
+            using (new DialoguesFermes())
             {
                 Assert.False((bool)Appel("Differences.DecoupFichiers", "DecoupeFichierRsa", Ecrire("court.rsa", new string('0', 150)), sortie));
             }
             Assert.Empty(File.ReadAllLines(sortie));
-        }
-
-        /// <summary>
-        /// Ferme la boîte de message que l'étape en erreur ouvre, pour qu'elle rende la main.
-        /// </summary>
-        private sealed class FermeMessages : IDisposable
-        {
-            private readonly System.Threading.Timer minuterie = new System.Threading.Timer(_ =>
-            {
-                try
-                {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
-                        f.BeginInvoke(new Action(f.Close));
-                }
-                catch (Exception) { }
-            }, null, 200, 200);
-
-            public void Dispose()
-            {
-                minuterie.Dispose();
-            }
         }
     }
 }

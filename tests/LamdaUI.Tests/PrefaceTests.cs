@@ -30,7 +30,7 @@ namespace LamdaUI.Tests
             .ToDictionary(p => p, p => p.GetValue(null));
         private readonly string repBaseAvant = paramSQLite.RepTravail;
         // Les étapes signalent leurs erreurs par des boîtes de message : elles sont refermées.
-        private readonly FermeMessages fermeMessages = new FermeMessages();
+        private readonly DialoguesFermes fermeMessages = new DialoguesFermes();
 
         public PrefaceTests()
         {
@@ -177,27 +177,6 @@ namespace LamdaUI.Tests
             MoteurPreface.FicFactModifVide = true;
             Assert.False(MoteurPreface.RechercherDifferences());
             Assert.False(File.Exists(MoteurPreface.FicFactConcatene));
-        }
-
-        /// <summary>
-        /// Ferme les boîtes de message que le traitement ouvre, pour qu'il aille à son terme.
-        /// </summary>
-        private sealed class FermeMessages : IDisposable
-        {
-            private readonly System.Threading.Timer minuterie = new System.Threading.Timer(_ =>
-            {
-                try
-                {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
-                        f.BeginInvoke(new Action(f.Close));
-                }
-                catch (Exception) { }
-            }, null, 200, 200);
-
-            public void Dispose()
-            {
-                minuterie.Dispose();
-            }
         }
     }
 }
