@@ -61,6 +61,12 @@ namespace Quatevia.Pmsi.Lamda.UI.WinForm
             // file version block each other, so two different versions can run side by side.
             string processName = FileVersionInfo.GetVersionInfo(Environment.GetCommandLineArgs()[0]).FileVersion;
             Mutex appMutex = new Mutex(true, "LAMDA" + processName, out isNew);
+            // Under Mono a named mutex holds only inside its own process: a lock on a file of the
+            // temporary folder, which holds between processes, stands beside it.
+            FileStream verrouInstance = new FileStream(Path.Combine(Path.GetTempPath(), "LAMDA" + processName + ".lock"),
+                FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite);
+            try { verrouInstance.Lock(0, 1); }
+            catch (IOException) { isNew = false; }
             if (isNew)
             {
                 // A single command-line argument is taken as the folder that holds
@@ -84,6 +90,7 @@ namespace Quatevia.Pmsi.Lamda.UI.WinForm
                 // closes, so the garbage collector cannot free it and lift the single-instance
                 // lock early.
                 appMutex.ReleaseMutex();
+                verrouInstance.Close();
             }
             else
             {
