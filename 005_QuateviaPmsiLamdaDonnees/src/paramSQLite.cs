@@ -54,15 +54,15 @@ namespace Quatevia.Pmsi.Lamda.Donnees
         static paramSQLite()
         {
             // Plain concatenation: RepTravail must end with a backslash, otherwise the folder and
-            // "sys" run together. For example "C:\\Travail\\" gives
-            // "C:\\Travail\\sys\\bd\\Lamda.s3db".
+            // "Sys" run together. For example "C:\\Travail\\" gives
+            // "C:\\Travail\\Sys\\bd\\Lamda.s3db".
             baseSQLite = RepTravail + repBaseSQLite + nomBaseSQLite;
             connectionSQLite = BaseSQLite + ";New=False;Compress=True;Version=3;";
             cconnectionSQLiteNew = BaseSQLite + ";New=True;Compress=True;Version=3;";
         }
 
         public const string nomBaseSQLite = "Lamda.s3db";
-        public const string repBaseSQLite = "sys\\bd\\";
+        public const string repBaseSQLite = "Sys\\bd\\";
         public const string actesArchive = "actesArchive";
         public const string actesNouveaux = "actesNouveaux";
         public const string actesModifies = "actesModifies";

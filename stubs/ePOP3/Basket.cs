@@ -64,8 +64,9 @@ namespace Quatevia.ePOP3
         }
 
         /// <summary>
-        /// The folder named by the server URL: a local path or a file:// URL (a page name at its
-        /// end, such as "GetInfoPmsi.asp", is dropped). Any other URL would need the network.
+        /// The folder named by the server URL: a local path (relative to the program folder, or
+        /// absolute) or a file:// URL (a page name at its end, such as "GetInfoPmsi.asp", is
+        /// dropped). Any other URL would need the network.
         /// </summary>
         internal static string Dossier(string url)
         {
@@ -77,6 +78,7 @@ namespace Quatevia.ePOP3
                 throw new InvalidOperationException("Serveur ePMSI injoignable depuis ce poste : " + url);
             if (uri != null && uri.IsFile && url.StartsWith("file:", StringComparison.OrdinalIgnoreCase))
                 chemin = uri.LocalPath;
+            chemin = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, chemin);
             if (!Directory.Exists(chemin) && NomFichier(chemin).Contains("."))
                 chemin = chemin.Substring(0, chemin.Length - NomFichier(chemin).Length);
             if (!Directory.Exists(chemin))

@@ -1,7 +1,8 @@
 // Stand-in for the maker's ePOP archive builder (GestionArchivePop.ePOPArchive, not available).
 // construitArchive builds the archive for real: in RepertoireTemporaire, a data zip named
 // DatafileName holding the files added with ajoutFichier, and a header "ENTETE.txt" (one line
-// "key=value" per header value); then the archive ArchiveFilePath, a zip of those two.
+// "key=value" per header value, and "Fichiers=" the names of the data files, separated by ";");
+// then the archive ArchiveFilePath, a zip of those two.
 // Quatevia.Common.ePmsiInfo reads that header back from the archives transmitted.
 using System;
 using System.Collections.Generic;
@@ -61,6 +62,7 @@ namespace GestionArchivePop
                 "ChampPMSI=" + ChampPMSI, "Statut=" + Statut, "ArchiveID=" + ArchiveID, "TypeArchive=" + TypeArchive,
                 "ApplicationGeneratrice=" + ApplicationGeneratrice, "SignatureApplicationGeneratrice=" + SignatureApplicationGeneratrice,
                 "NbPartiesArchive=" + NbPartiesArchive, "NumeroArchive=" + NumeroArchive, "DatafileName=" + DatafileName,
+                "Fichiers=" + string.Join(";", fichiers.ConvertAll(ServeurLocal.NomFichier)),
             });
             if (File.Exists(ArchiveFilePath))
                 File.Delete(ArchiveFilePath);

@@ -3,6 +3,9 @@
 // from the local folder that stands for it (ParamInfoPMSI.UrlAdressEpmsi, or else the setting
 // EpmsiURL of ePOP3.ini), that is from the archives that Quatevia.ePOP3.UI.ClientTransmitter put
 // there, read back through their header (see GestionArchivePop.ePOPArchive). No network.
+// Only the archives of the kind asked (ParamInfoPMSI.TypeFichier) count: an archive is of the
+// kind of the signature file among its data files, as its header lists them: "_Signature.txt"
+// for Preface, "_Signature_DATIM.csv" for Epmsi and TypeEntree (the GENRSA archives).
 // - SignatureArchive: the archive ID of the last archive sent for the FINESS ("" when none).
 // - InfosPMSI: for the last archive sent for the FINESS, year and period, the entry
 //   META_FILE_CONSOLIDATION = "signature,file name" of its consolidated save, read from lines 7
@@ -85,7 +88,7 @@ namespace Quatevia.Common.ePmsiInfo
             foreach (string fichier in Directory.GetFiles(ServeurLocal.Dossier(url)))
             {
                 Dictionary<string, string> entete = LireEntete(fichier);
-                if (entete == null || entete["Finess"] != param.Finess)
+                if (entete == null || entete["Finess"] != param.Finess || !DuTypeDemande(entete))
                     continue;
                 if (periode && (Nombre(entete["Annee"]) != param.Annee || Nombre(entete["Periode"]) != param.Periode))
                     continue;
@@ -97,6 +100,14 @@ namespace Quatevia.Common.ePmsiInfo
                     lireSignature(LireSignature(fichier, entete["DatafileName"]));
             }
             return retenue;
+        }
+
+        private bool DuTypeDemande(Dictionary<string, string> entete)
+        {
+            string fichiers;
+            string signature = param.TypeFichier == EnumParamEpmsi.TypeFichier.Preface ? "_Signature.txt" : "_Signature_DATIM.csv";
+            return entete.TryGetValue("Fichiers", out fichiers)
+                && Array.Exists(fichiers.Split(';'), f => f.EndsWith(signature, StringComparison.OrdinalIgnoreCase));
         }
 
         private static int Nombre(string valeur)

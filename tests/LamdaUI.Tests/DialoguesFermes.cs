@@ -6,13 +6,15 @@ using System.Windows.Forms;
 namespace LamdaUI.Tests
 {
     /// <summary>
-    /// Ferme, le temps d'un test, les fenêtres modales (messages, choix de dossier : Annuler) et
-    /// note leur titre.
+    /// Ferme, le temps d'un test, les fenêtres modales (messages, choix de dossier : Annuler, ou
+    /// OK sur Dossier s'il est donné) et note leur titre.
     /// </summary>
     internal sealed class DialoguesFermes : IDisposable
     {
         private readonly Timer minuterie = new Timer { Interval = 150 };
         public readonly List<string> Titres = new List<string>();
+        /// <summary>Dossier choisi dans la fenêtre de choix de dossier de Mono (sous le dossier personnel).</summary>
+        public string Dossier;
 
         public DialoguesFermes()
         {
@@ -21,7 +23,14 @@ namespace LamdaUI.Tests
                 foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
                 {
                     Titres.Add(f.Text);
-                    f.Close();
+                    TreeView arbre = f.Controls.OfType<TreeView>().FirstOrDefault();
+                    if (Dossier != null && arbre != null)
+                    {
+                        arbre.GetType().GetProperty("SelectedPath").SetValue(arbre, Dossier);
+                        f.AcceptButton.PerformClick();
+                    }
+                    else
+                        f.Close();
                 }
             };
             minuterie.Start();

@@ -76,8 +76,8 @@ namespace LamdaUI.Tests
         [Fact]
         public void La_recherche_des_differences_trouve_l_enregistrement_MED_modifie_jusqu_aux_tables_d_export()
         {
-            // La base SQLite est créée neuve dans sys/bd, comme le fait Moteur.InitialiserMoteur.
-            Directory.CreateDirectory(Path.Combine(t, "sys", "bd"));
+            // La base SQLite est créée neuve dans Sys/bd, comme le fait Moteur.InitialiserMoteur.
+            Directory.CreateDirectory(Path.Combine(t, "Sys", "bd"));
             paramSQLite.RepTravail = t + Path.DirectorySeparatorChar;
             paramSQLite.RecalculeCheminBase();
             Assert.True(GestionBase.CreationBase());
@@ -120,7 +120,7 @@ namespace LamdaUI.Tests
         [Fact]
         public void L_import_en_base_charge_chaque_fichier_de_sejours_dans_la_table_de_sa_source()
         {
-            Directory.CreateDirectory(Path.Combine(t, "sys", "bd"));
+            Directory.CreateDirectory(Path.Combine(t, "Sys", "bd"));
             paramSQLite.RepTravail = t + Path.DirectorySeparatorChar;
             paramSQLite.RecalculeCheminBase();
             Assert.True(GestionBase.CreationBase());

@@ -15,7 +15,7 @@ namespace LamdaUI.Tests
         public DonneesTests()
         {
             // Dossier de la base, créé comme le fait Moteur avant GestionBase.CreationBase.
-            Directory.CreateDirectory(Path.Combine(rep, "sys", "bd"));
+            Directory.CreateDirectory(Path.Combine(rep, "Sys", "bd"));
             paramSQLite.RepTravail = rep + Path.DirectorySeparatorChar;
             paramSQLite.RecalculeCheminBase();
         }

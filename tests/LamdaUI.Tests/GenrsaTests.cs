@@ -126,7 +126,10 @@ namespace LamdaUI.Tests
             string serveur = Path.Combine(t, "epmsi");
             Directory.CreateDirectory(serveur);
             File.WriteAllText(ficEpop3, "EpmsiURL=" + serveur + Environment.NewLine);
-            new ePOPArchive { Finess = Finess, Annee = "2014", Periode = "2", ArchiveID = signature, ArchiveFilePath = Path.Combine(serveur, "envoi.zip"), DatafileName = "EPMSI", RepertoireTemporaire = t }.construitArchive();
+            ePOPArchive envoi = new ePOPArchive { Finess = Finess, Annee = "2014", Periode = "2", ArchiveID = signature, ArchiveFilePath = Path.Combine(serveur, "envoi.zip"), DatafileName = "EPMSI", RepertoireTemporaire = t };
+            File.WriteAllText(Path.Combine(t, "750000010_2014_2__Signature_DATIM.csv"), signature);
+            envoi.ajoutFichier(Path.Combine(t, "750000010_2014_2__Signature_DATIM.csv"));
+            envoi.construitArchive();
 
             // « Consolider » : comme la fenêtre Genrsa.
             Moteur.BooleenTraitementGENRSA = true;
@@ -157,6 +160,36 @@ namespace LamdaUI.Tests
             // Étape d'anonymisation : les sorties anonymisées sont sauvegardées dans OUT.
             Assert.Equal(Rsa('3') + "\n" + Rsa('4') + "\n", File.ReadAllText(RepGenrsa.SauvOut + "750000010_2014_3__rsanonyme.xml"));
             Assert.Equal(Ano('B') + "\n", File.ReadAllText(RepGenrsa.SauvOut + "750000010_2014_3__ano.xml"));
+        }
+
+        [Fact]
+        public void Un_nouveau_dossier_de_travail_passe_deux_fois_le_debut_de_Consolider_sans_le_dossier_efface()
+        {
+            Moteur.FichierConfigLamda = Path.Combine(t, "lamda.config");
+            string sauv = Path.Combine(t, "sauv");
+            Directory.CreateDirectory(sauv);
+            File.WriteAllText(Moteur.FichierConfigLamda, "[lamda]\nfiness=" + Finess + "\nIntitulePeriode=Mars\nAnnee=2014\nPeriode=3\n" +
+                "[GENRSA]\nUtilisationRepDefaut=False\nRepertoireFinalGENRSA=" + sauv + "\n");
+            Directory.CreateDirectory(RepGenrsa.SysGenrsa);
+            File.WriteAllText(RepGenrsa.SysGenrsa + MoteurGenrsa.FichierBaseGenrsa, "base");
+            Moteur.BooleenTraitementGENRSA = true;
+            Moteur.BooleenTraitementPREFACE = false;
+            using (new DialoguesFermes())
+                for (int i = 0; i < 2; i++)
+                {
+                    Assert.True(Moteur.InitialiserMoteur());
+                    Assert.True(Routines.InitialiserMoteurGENRSA());
+                }
+
+            // Le dossier de sauvegarde effacé dans la fenêtre n'est plus celui du moteur.
+            using (Form principale = new Form())
+            using (Quatevia.Pmsi.Lamda.UI.WinForm.Genrsa fenetre = new Quatevia.Pmsi.Lamda.UI.WinForm.Genrsa())
+            {
+                fenetre.Show(principale);
+                Assert.Equal(sauv, MoteurGenrsa.DossSauvGENRSA);
+                ((Button)fenetre.Controls.Find("btEraseDossSauv", true)[0]).PerformClick();
+            }
+            Assert.NotEqual(sauv, MoteurGenrsa.DossSauvGENRSA);
         }
 
         [Fact]

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Quatevia.Pmsi.Lamda.Metier;
 using Quatevia.Pmsi.Lamda.Metier.Versionnalisation;
@@ -46,6 +47,24 @@ namespace LamdaUI.Tests
             File.Delete(fichier);
             using (DialoguesFermes dialogues = new DialoguesFermes())
                 Assert.False(VersionningAppli.VerificationSignature());
+        }
+
+        [Fact]
+        public void Une_signature_refusee_ferme_la_fenetre_principale()
+        {
+            // Aucun fichier de signature dans Sys : le programme doit s'arrêter.
+            Directories.SysDir = t;
+            // Sur son propre fil : si la fenêtre restait ouverte, le test échoue au lieu d'attendre.
+            bool finie = false;
+            Thread fil = new Thread(() =>
+            {
+                using (DialoguesFermes dialogues = new DialoguesFermes())
+                    Application.Run(new MainForm());
+                finie = true;
+            }) { IsBackground = true };
+            fil.SetApartmentState(ApartmentState.STA);
+            fil.Start();
+            Assert.True(fil.Join(20000) && finie);
         }
 
         [Fact]

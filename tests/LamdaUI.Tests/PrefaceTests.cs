@@ -34,9 +34,10 @@ namespace LamdaUI.Tests
 
         public PrefaceTests()
         {
-            Directory.CreateDirectory(rep);
-            Directories.RecalculeRepertoire(rep);
-            Directory.CreateDirectory(Directories.WksPreface);
+            // Nouveau dossier de travail, préparé comme au démarrage.
+            Moteur.RepTravail = rep;
+            Moteur.RepSauvegarde = string.Empty;
+            Assert.True(Moteur.InitialiseRepTravailSvg());
             string p = Directories.Lamda + @"\Preface\";
             RepPreface.RepTravailPreface = p;
             RepPreface.RepLogPreface = p + @"Log\";
@@ -105,6 +106,7 @@ namespace LamdaUI.Tests
             // Le traitement s'arrête à la recherche des différences, dont le SQL est masqué ; les
             // étapes d'avant (dossiers, archive initiale, découpage et import des trois fichiers) passent.
             MoteurPreface.Lancer();
+            Assert.StartsWith("Etape N° ", File.ReadAllText(Path.Combine(Directories.WksPreface, "LogPrefaceQUATEVIA.txt")));
 
             Assert.Equal(archive, MoteurPreface.FicRSFArchiveOriginal);
             Assert.Equal(new[] { Entete, Rsf('C', 132), Rsf('H', 88) }, File.ReadAllLines(MoteurPreface.FicFactArchiveEpure));

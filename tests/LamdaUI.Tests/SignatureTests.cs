@@ -52,11 +52,47 @@ namespace LamdaUI.Tests
                 return sr.ReadToEnd().Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
         }
 
+        /// <summary>Archive envoyée au serveur ePMSI, avec le fichier de signature de sa chaîne.</summary>
+        private string Envoyer(string id, string signature)
+        {
+            string fichier = Path.Combine(t, "750000010_2014_3_" + signature);
+            File.WriteAllText(fichier, id);
+            ePOPArchive archive = new ePOPArchive { Finess = "750000010", Annee = "2014", Periode = "3", ArchiveID = id, ArchiveFilePath = Path.Combine(serveur, id + ".zip"), DatafileName = "EPMSI", RepertoireTemporaire = t };
+            archive.ajoutFichier(fichier);
+            archive.construitArchive();
+            return archive.ArchiveFilePath;
+        }
+
+        [Fact]
+        public void Signature_PREFACE_prend_la_derniere_archive_PREFACE_et_s_enregistre_sous_son_propre_nom()
+        {
+            Envoyer("SIG-PREFACE", "_Signature.txt");
+            File.SetLastWriteTime(Envoyer("SIG-GENRSA", "_Signature_DATIM.csv"), DateTime.Now.AddMinutes(1));
+            Directories.Sign = Path.Combine(t, "Sign");
+            Directories.RepTravail = t;
+            // Le dossier d'enregistrement choisi (la fenêtre de Mono ne montre que le dossier personnel).
+            string choisi = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), Path.GetFileName(t));
+            Directory.CreateDirectory(choisi);
+            try
+            {
+                using (DialoguesFermes dialogues = new DialoguesFermes { Dossier = choisi })
+                    Assert.True(Quatevia.Pmsi.Lamda.Metier.Preface.MoteurPreface.GenererFichierSignature());
+
+                Assert.Equal(new[] { "750000010" + Quatevia.Const.Code.FIC_SIGN_SGN }, Directory.GetFiles(choisi).Select(Path.GetFileName));
+                using (ZipArchive zip = ZipFile.OpenRead(Path.Combine(choisi, "750000010" + Quatevia.Const.Code.FIC_SIGN_SGN)))
+                    Assert.Equal(new[] { "SIG-PREFACE" }, Lignes(zip, Quatevia.Const.Code.FIC_SIGN));
+            }
+            finally
+            {
+                Directory.Delete(choisi, true);
+            }
+        }
+
         [Fact]
         public void Signature_GENRSA_ecrit_le_zip_de_la_signature_ePMSI_et_de_son_manifeste()
         {
-            // Archive envoyée à ePMSI pour ce FINESS : sa signature est celle que le menu récupère.
-            new ePOPArchive { Finess = "750000010", Annee = "2014", Periode = "3", ArchiveID = "SIG-750000010-2014-3", ArchiveFilePath = Path.Combine(serveur, "envoi.zip"), DatafileName = "EPMSI", RepertoireTemporaire = t }.construitArchive();
+            // Archive GENRSA envoyée à ePMSI pour ce FINESS : sa signature est celle que le menu récupère.
+            Envoyer("SIG-750000010-2014-3", "_Signature_DATIM.csv");
             Directories.Sign = Path.Combine(t, "Sign");
             Directories.RepTravail = t;
 

@@ -125,16 +125,17 @@ namespace Quatevia.Pmsi.Lamda.UI.WinForm
         private void btEraseDossSauv_Click(object sender, EventArgs e)
         {
             tbDossierSauv.Text = string.Empty;
-            // Clearing writes an empty value but leaves MoteurGenrsa.DossSauvGENRSA unchanged
-            // until the folder is set again.
+            // Clearing writes an empty value and clears MoteurGenrsa.DossSauvGENRSA, so the next
+            // run falls back on the default folder.
             iniUI.Ecrit("GENRSA", "RepertoireFinalGENRSA", string.Empty);
+            MoteurGenrsa.DossSauvGENRSA = string.Empty;
         }
 
         private void btErsaseFicSgn_Click(object sender, EventArgs e)
         {
             tbFicSig.Text = string.Empty;
-            // MoteurGenrsa.FichierSignatureArchiveEpmsi is not cleared here, so the engine keeps
-            // the previous path for the rest of the session.
+            // MoteurGenrsa.FichierSignatureArchiveEpmsi is not cleared here; Moteur.LireParametrage
+            // reads the emptied key again at the start of each run.
             iniUI.Ecrit("GENRSA", "FichierSignature", string.Empty);
         }
 

@@ -137,7 +137,10 @@ namespace Quatevia.Pmsi.Lamda.UI.WinForm
         {
             Moteur.ChaineSignatureApplication = VersionningAppli.CalculSignature();
             if (VersionningAppli.VerificationSignature() == false)
+            {
                 Application.Exit();
+                return;
+            }
 
             Moteur.InitialiserDoc();
 

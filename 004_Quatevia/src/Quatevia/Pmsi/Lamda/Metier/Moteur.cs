@@ -655,6 +655,7 @@ namespace Quatevia.Pmsi.Lamda.Metier
                 {
                     Directory.CreateDirectory(Directories.Lamda);
                 }
+                Directory.CreateDirectory(Directories.WksDir);
 
 
                 //--------------repertoires  prefaceADC-------------

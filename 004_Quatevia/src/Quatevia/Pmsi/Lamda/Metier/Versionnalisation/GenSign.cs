@@ -116,10 +116,10 @@ namespace Quatevia.Pmsi.Lamda.Metier.Versionnalisation
                 bool ok = false;
                 string ficSignature = string.Empty;
 
-                // Any value other than "epmsi" or "sgn" leaves the suffix empty, so the saved name
-                // is the FINESS string alone.
+                // Any value other than "epmsi" or "preface" leaves the suffix empty, so the saved
+                // name is the FINESS string alone.
                 if (typeFichier == "epmsi") { ficSignature = Quatevia.Const.Code.FIC_SIGN_ZIP;}
-                if (typeFichier == "sgn") { ficSignature =Quatevia.Const.Code.FIC_SIGN_SGN;}
+                if (typeFichier == "preface") { ficSignature =Quatevia.Const.Code.FIC_SIGN_SGN;}
 
                 string nomFichier = Moteur.ChaineNoFiness + ficSignature;
             
