@@ -113,6 +113,19 @@ namespace LamdaUI.Tests
             }
         }
 
+        [Fact]
+        public void Un_clic_sur_l_unique_etablissement_le_recopie_dans_les_champs()
+        {
+            Preparer();
+            File.WriteAllLines(FilePaths.FicFusion, new[] { "750000010;Hôpital A" }, Encoding.Default);
+            using (SaisirFusion fenetre = Ouvrir())
+            {
+                Appel(fenetre, "dgFusion_Click", null, EventArgs.Empty);
+                Assert.Equal("750000010", Champ<TextBox>(fenetre, "tbFiness").Text);
+                Assert.Equal("Hôpital A", Champ<TextBox>(fenetre, "tbNomEtab").Text);
+            }
+        }
+
         private string Enregistrement(string finess, int index)
         {
             // Index sur 10 caractères en colonne 61.

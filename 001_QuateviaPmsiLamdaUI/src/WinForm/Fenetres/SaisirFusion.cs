@@ -342,9 +342,8 @@ namespace Quatevia.Pmsi.Lamda.UI.WinForm.Fenetres
             {
                 // Récupération de la ligne du datagrid.
                 CurrencyManager cm = (CurrencyManager)this.BindingContext[this.dgFusion.DataSource];
-                // With zero or one row the click is ignored, so a single row is never copied into
-                // the text fields.
-                if (cm.Count <= 1)
+                // With no row the click is ignored.
+                if (cm.Count < 1)
                 {
                     return;
                 }
