@@ -326,7 +326,11 @@ namespace Quatevia.Pmsi.Lamda.UI.WinForm
                         }
                         if (File.Exists(CheminExp))
                         {
-                            MessageBox.Show("Attention un fichier du même nom a été sélectionné, il sera écrasé. Pour éviter ce désagrément utiliser un autre répertoire de destination", titre, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                            if (MessageBox.Show("Attention un fichier du même nom a été sélectionné, il sera écrasé. Pour éviter ce désagrément utiliser un autre répertoire de destination", titre, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+                            {
+                                sbInfo.Text = "Export interrompu.";
+                                return;
+                            }
                         }
                         // Export.ExportBasket receives the folder and the source file; the success
                         // message is shown only when it returns true.
