@@ -14,7 +14,7 @@ namespace LamdaUI.Tests
     {
         private readonly string t = Path.Combine(Path.GetTempPath(), "main-" + Guid.NewGuid().ToString("N"));
         private readonly string[] moteur = { Moteur.FichierConfigLamda, Moteur.ChaineNoFiness, Moteur.ChaineIntitulePeriode,
-            Moteur.ChainePeriode, Moteur.ChaineAnnee, Moteur.ChaineSignatureApplication, Directories.SysDir };
+            Moteur.ChainePeriode, Moteur.ChaineAnnee, Moteur.ChaineSignatureApplication, Directories.SysDir, Directories.Lamda };
 
         public MainFormTests()
         {
@@ -25,7 +25,7 @@ namespace LamdaUI.Tests
         {
             Moteur.FichierConfigLamda = moteur[0]; Moteur.ChaineNoFiness = moteur[1]; Moteur.ChaineIntitulePeriode = moteur[2];
             Moteur.ChainePeriode = moteur[3]; Moteur.ChaineAnnee = moteur[4]; Moteur.ChaineSignatureApplication = moteur[5];
-            Directories.SysDir = moteur[6];
+            Directories.SysDir = moteur[6]; Directories.Lamda = moteur[7]; Moteur.ChangementNoFiness = false;
             Directory.Delete(t, true);
         }
 
@@ -65,6 +65,22 @@ namespace LamdaUI.Tests
             fil.SetApartmentState(ApartmentState.STA);
             fil.Start();
             Assert.True(fil.Join(20000) && finie);
+        }
+
+        [Fact]
+        public void Un_fichier_finess_envoi_errone_est_signale_au_demarrage_sans_changer_de_FINESS_d_envoi()
+        {
+            Directories.SysDir = Path.Combine(Path.GetDirectoryName(typeof(VersionningAppli).Assembly.Location), "Sys");
+            Directories.Lamda = t;
+            File.WriteAllText(Path.Combine(t, "finess.envoi"), "12345");
+            Moteur.ChangementNoFiness = true;
+            using (DialoguesFermes dialogues = new DialoguesFermes())
+            using (MainForm f = new MainForm())
+            {
+                f.Show();
+                Assert.Contains("Fichier Finess.envoi", dialogues.Titres);
+            }
+            Assert.False(Moteur.ChangementNoFiness);
         }
 
         [Fact]

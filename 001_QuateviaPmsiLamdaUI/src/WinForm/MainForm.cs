@@ -161,8 +161,8 @@ namespace Quatevia.Pmsi.Lamda.UI.WinForm
                     récupérerSignatureGENRSAToolStripMenuItem.Visible = false;
                 }
 
-            // The presence of finess.envoi decides ChangementNoFiness. When the file exists, its
-            // first line is converted and the flag is set; otherwise the flag is cleared.
+            // The presence of finess.envoi decides ChangementNoFiness. When the file exists and its
+            // first line is valid, that line is converted and the flag is set; otherwise the flag is cleared.
             string fichierFiness = Directories.Lamda + "\\finess.envoi";
             if (File.Exists(fichierFiness))
             {
@@ -170,12 +170,14 @@ namespace Quatevia.Pmsi.Lamda.UI.WinForm
                 StreamReader sr = new StreamReader(fichierFiness, System.Text.Encoding.Default);
 
                 string strlu = sr.ReadLine();
-                if (strlu.Length != 9)
+                if (strlu == null || strlu.Length != 9 || !EstNumerique(strlu))
                 {
                     MessageBox.Show("Fichier Finess erroné"
                                     , "Fichier Finess.envoi"
                                     , MessageBoxButtons.OK, MessageBoxIcon.Error);
-
+                    sr.Close();
+                    Moteur.ChangementNoFiness = false;
+                    return;
                 }
 
                 string chaineFineSsEnvoi = string.Empty;
@@ -203,6 +205,14 @@ namespace Quatevia.Pmsi.Lamda.UI.WinForm
         #endregion
 
         #region méthode
+        private static bool EstNumerique(string s)
+        {
+            foreach (char c in s)
+                if (c < '0' || c > '9')
+                    return false;
+            return true;
+        }
+
         /// <summary>
         /// Builds the title from the LAB, TITR and VER app settings, then adds the FINESS number
         /// and the period with its year when they are set. A missing key returns null, which
