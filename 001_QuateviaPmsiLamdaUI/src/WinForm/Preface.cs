@@ -576,7 +576,8 @@ namespace Quatevia.Pmsi.Lamda.UI.WinForm {
                 MessageBox.Show("Attention, le fichier "
                   + " existe déja !"+
                   @"Le traitement n'a pas été effectué !",
-                  libCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                  libCaption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
               }
 
               // Only the folder and the export file are passed to the basket export; the computed
