@@ -29,7 +29,7 @@ namespace Quatevia.Pmsi.Utils
                 string repApplication=appName.Substring(0,appName.LastIndexOf('\\'));
 
 				/* Affichage du fichier d'erreur */		
-                Process.Start("Iexplore.exe",repApplication+"\\"+fichier);
+                Process.Start("Iexplore.exe","\""+repApplication+"\\"+fichier+"\"");
             }
             catch{}
         }
@@ -42,8 +42,8 @@ namespace Quatevia.Pmsi.Utils
         {
             try
             {
-                // Same behaviour as IEAffiche: failures are silent, and the path is relative to
-                // the executable folder and passed unquoted.
+                // As in IEAffiche, failures are silent and the path is relative to
+                // the executable folder; here it is passed unquoted.
                 if (fichier==string.Empty)
                 {
                     throw new Exception("Pb pour l'affichage du fichier : "+fichier);
