@@ -111,7 +111,7 @@ namespace Quatevia.Pmsi.Utils
                                 // is dropped later. TailleEnr can then exceed the sum of the
                                 // stored field sizes.
                                 TailleEnr+=cFmt.Taille;
-                                xmlFormat.Read();
+                                xmlFormat.MoveToContent();
                                 if (xmlFormat.MoveToContent()==XmlNodeType.Element && xmlFormat.Name=="typectl")
                                 {
                                     string sHelp=xmlFormat.GetAttribute("optionnel");
@@ -126,7 +126,7 @@ namespace Quatevia.Pmsi.Utils
                                         cFmt.Optionnel=false;
                                     }
                                     cFmt.TypeCtl=xmlFormat.ReadElementString();
-                                    xmlFormat.Read();
+                                    xmlFormat.MoveToContent();
                                     if (xmlFormat.MoveToContent()==XmlNodeType.Element && xmlFormat.Name=="refctl")
                                     {
                                         string sTaille=xmlFormat.GetAttribute("taillectl");
@@ -141,7 +141,7 @@ namespace Quatevia.Pmsi.Utils
                                             cFmt.TailleRefCtl=-1;
                                         }
                                         cFmt.RefCtl=xmlFormat.ReadElementString();
-                                        xmlFormat.Read();
+                                        xmlFormat.MoveToContent();
                                         if (xmlFormat.MoveToContent()==XmlNodeType.Element && xmlFormat.Name=="cadrage")
                                         {
                                             cFmt.Cadrage=xmlFormat.ReadElementString();
@@ -647,8 +647,8 @@ namespace Quatevia.Pmsi.Utils
                         if (fmt.TailleRefCtl!=-1)
                         {
                             // Only the first TailleRefCtl characters are looked up; a value
-                            // shorter than that throws out of the check.
-                            bRetCTl=IsValDansRef(sValChamp.Substring(0,fmt.TailleRefCtl), sRepBaseRef+"\\"+fmt.RefCtl);
+                            // shorter than that is rejected.
+                            bRetCTl=sValChamp.Length>=fmt.TailleRefCtl && IsValDansRef(sValChamp.Substring(0,fmt.TailleRefCtl), sRepBaseRef+"\\"+fmt.RefCtl);
                         }
                         else
                         {
