@@ -42,9 +42,9 @@ namespace Quatevia.Pmsi.Utils
 		{
 			try
 			{
-				// This only accepts 8-character strings of the shape [0-1][0-2][0-3]2000, for
+				// This only accepts 8-character strings of the shape DDMMYYYY, for
 				// example 01022000.
-				Regex exp= new Regex("^[0-1][0-2][0-3][2][0]{2}$");
+				Regex exp= new Regex("^(0[1-9]|[12]\\d|3[01])(0[1-9]|1[0-2])\\d{4}$");
 				if (!exp.IsMatch(laDate))
 				{
 					return false;
