@@ -20,9 +20,9 @@ namespace Quatevia.Pmsi.Utils
             {
                 char[] tSeparateurs=new char[]{'/',':'};
                 DateTime dtTime=DateTime.Now;
-                // Depends on the current culture's short date being day/month/year with '/'
-                // separators; other orders or separators give wrong or missing parts.
-                string[] sDate=dtTime.Date.ToString("d").Split(tSeparateurs);
+                // Formats the date as day/month/year with '/' separators, whatever the
+                // current culture, so the parts are always in the same order.
+                string[] sDate=dtTime.Date.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture).Split(tSeparateurs);
                 // Gives DDMMYYYYHHMMSS, for example 05032021 followed by 143009 for 14:30:09.
                 return sDate[0].PadLeft(2,'0')+sDate[1].PadLeft(2,'0')+sDate[2].PadLeft(4,'0')+dtTime.Hour.ToString().PadLeft(2,'0')+dtTime.Minute.ToString().PadLeft(2,'0')+dtTime.Second.ToString().PadLeft(2,'0');
             }

@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using QUATEVIA.API.PP.COMMUN.MAGIC;
 using Quatevia.Pmsi.Lamda.Metier;
@@ -97,11 +99,21 @@ namespace LamdaUI.Tests
             RepPreface.SauvegardePreface = Path.Combine(t, "Svg", "Preface") + Path.DirectorySeparatorChar;
             Moteur.ChaineRacineNomTraitement = "750000010_2014_3_";
 
-            Assert.True(Sauvegarde.CreerSauvegarde("PREFACE", repIn, repOut, false, false));
+            // Sous une culture mois/jour, le nom garde la date jour, mois, année.
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+            try
+            {
+                Assert.True(Sauvegarde.CreerSauvegarde("PREFACE", repIn, repOut, false, false));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
 
             string[] zips = Directory.GetFiles(RepPreface.SauvegardePreface).Select(Path.GetFileName).OrderBy(n => n).ToArray();
             Assert.Equal(2, zips.Length);
-            Assert.StartsWith("750000010_2014_3_", zips[0]);
+            Assert.StartsWith("750000010_2014_3_" + DateTime.Now.ToString("ddMMyyyy"), zips[0]);
             Assert.EndsWith("PREFACE_TEMP_IN.zip", zips[0]);
             Assert.EndsWith("PREFACE_TEMP_OUT.zip", zips[1]);
             using (ZipArchive archive = ZipFile.OpenRead(Path.Combine(RepPreface.SauvegardePreface, zips[1])))
