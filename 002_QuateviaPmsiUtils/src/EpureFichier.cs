@@ -38,11 +38,12 @@ namespace Quatevia.Pmsi.Utils
 					Directory.CreateDirectory(repertoireSortie);
 
 				// Application du filtre sur les enregistrements valides
-				myAny2ansi.any2ansi(fichierAEpurer
+				if (myAny2ansi.any2ansi(fichierAEpurer
 					,cheminFichierFiltreLongueurEnreg
 					,cheminFichierErreurLongueurEnreg
 					,true,longueurMinEnreg,longueurMaxEnreg			// Sur longueurs des enregistrements
-					,out totalEnreg, out totalEnregValides, out totalEnregIgnores);
+					,out totalEnreg, out totalEnregValides, out totalEnregIgnores) != 0)
+					throw new FiltreFichierFormateException(Quatevia.Pmsi.Utils.Erreurs.FormatFichier.FiltrageErreurInconnue);
 			}
 			catch
 			{
