@@ -375,7 +375,7 @@ namespace Bootstrap
                 string StrCom;
                 StrCom = "INSERT INTO TEMP_ANO_HOSP SELECT";
                 StrCom += " RSASejor.NumRss AS NumRss";
-                StrCom += ", RSAArchive.ANoHosp AS ANoHosp";
+                StrCom += ", RSASejor.ANoHosp AS ANoHosp";
                 StrCom += ", RSAInterface.ANoHosp AS ANoNouvelHosp";
                 // The interface table is joined to itself on NumRss and then to the archive. Only
                 // rows where the interface number differs from the archived one are kept.
@@ -403,7 +403,8 @@ namespace Bootstrap
                 // Must run after the count, because it changes the ANoHosp values that the
                 // comparison uses.
                 StrCom = "UPDATE tRssPmsiArchive2012_2013tab SET";
-                StrCom += " ANoHosp=(Select ANoNouvelHosp FROM TEMP_ANO_HOSP WHERE tRssPmsiArchive2012_2013tab.NumRss=TEMP_ANO_HOSP.NumRss);";
+                StrCom += " ANoHosp=(Select ANoNouvelHosp FROM TEMP_ANO_HOSP WHERE tRssPmsiArchive2012_2013tab.NumRss=TEMP_ANO_HOSP.NumRss)";
+                StrCom += " WHERE tRssPmsiArchive2012_2013tab.NumRss IN (SELECT NumRss FROM TEMP_ANO_HOSP);";
                 cmdsql.CommandText = StrCom;
                 cmdsql.ExecuteNonQuery();
 
