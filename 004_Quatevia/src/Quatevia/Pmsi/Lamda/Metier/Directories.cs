@@ -5,7 +5,7 @@ namespace Quatevia.Pmsi.Lamda.Metier
     /// <summary>
     /// Holds every folder location of the tool in static state shared by the whole process. A
     /// RecalculeRepertoire overload must run before the derived folders are used. Only the static
-    /// constructor sets Demarrage, FmtDir, Doc and Exporter, and no overload changes them.
+    /// constructor sets Demarrage, FmtDir and Doc, and no overload changes them.
     /// </summary>
     public class Directories
     {
@@ -213,6 +213,7 @@ namespace Quatevia.Pmsi.Lamda.Metier
             // Must come first, because every following path is built from RepTravail and then
             // Lamda.
             Directories.RepTravail = Directories.AppData;
+            Directories.Exporter = Directories.RepTravail + @"\Export";
             Directories.QUATEVIA = Directories.RepTravail + @"\QUATEVIA";
             Directories.Lamda = Directories.RepTravail + @"\QUATEVIA\Lamda";
 
@@ -254,6 +255,7 @@ namespace Quatevia.Pmsi.Lamda.Metier
             #region inits répertoires
 
             Directories.RepTravail = monRepTravail;
+            Directories.Exporter = Directories.RepTravail + @"\Export";
             Directories.Lamda = Directories.RepTravail + @"\Lamda";
             Directories.SysDir = Directories.Lamda + @"\Sys";
             Directories.SvgLamda = Directories.Lamda + @"\Svg";
@@ -292,6 +294,7 @@ namespace Quatevia.Pmsi.Lamda.Metier
             // RepSauvegarde gets the \Lamda suffix here. The backup folders below must build on it
             // rather than on monRepSauvegarde, or they would lose that level.
             Directories.RepSauvegarde = monRepSauvegarde + @"\Lamda";
+            Directories.Exporter = Directories.RepTravail + @"\Export";
             Directories.Lamda = Directories.RepTravail + @"\Lamda";
             Directories.SysDir = Directories.Lamda + @"\Sys";
             Directories.SvgLamda = Directories.RepSauvegarde + @"\Svg";
@@ -351,8 +354,8 @@ namespace Quatevia.Pmsi.Lamda.Metier
             Directories.wks = Directories.lamda + @"\Wks";
             Directories.sign = Directories.lamda + @"\Sign";
             Directories.wksTemp = Directories.wks + @"\Temp";
-            // No overload recomputes this value, so it keeps the null-based @"\Export" for the
-            // life of the process.
+            // Holds the null-based @"\Export" as a placeholder until an overload recomputes it
+            // under the work folder.
             Directories.exporter = RepTravail + @"\Export";
             // Genrsa and Préface share the Wks folder with WksDir, so their tracking files sit
             // side by side.
