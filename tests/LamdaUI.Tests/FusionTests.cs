@@ -133,14 +133,14 @@ namespace LamdaUI.Tests
         }
 
         [Fact]
-        public void Fusion_GENRSA_desarchive_les_sauvegardes_et_decale_les_index_du_second_etablissement()
+        public void Fusion_GENRSA_desarchive_les_sauvegardes_et_decale_les_index_des_etablissements_suivants()
         {
             string wks = Path.Combine(t, "wks") + "/", exporter = Path.Combine(t, "exporter") + "/";
             Directory.CreateDirectory(wks); Directory.CreateDirectory(exporter);
             RepGenrsa.WksTemp = wks; RepGenrsa.ExporterGenrsa = exporter;
             Moteur.ChaineNoFiness = "750000099";
             ArrayList archives = new ArrayList();
-            foreach (string finess in new[] { "750000010", "750000020" })
+            foreach (string finess in new[] { "750000010", "750000020", "750000030" })
             {
                 string sauv = Path.Combine(t, finess);
                 Directory.CreateDirectory(sauv);
@@ -151,13 +151,16 @@ namespace LamdaUI.Tests
 
             Appel(typeof(Fusion), "PreparerEspaceGenrsa", archives);
             string[] fichiers = Directory.GetFiles(wks).OrderBy(f => f, StringComparer.Ordinal).ToArray();
-            Assert.Equal(new[] { "750000010.RSA", "750000020.RSA" }, fichiers.Select(Path.GetFileName));
+            Assert.Equal(new[] { "750000010.RSA", "750000020.RSA", "750000030.RSA" }, fichiers.Select(Path.GetFileName));
             Assert.Equal(UtilPOP.ControlIntegrite.CalculVersion(fichiers), typeof(Fusion).GetField("signatureDonnees", Prive).GetValue(null));
 
             Appel(typeof(Fusion), "FusionnerFichierIndexColonne61", fichiers[0], 0, ".RSA");
             Appel(typeof(Fusion), "FusionnerFichierIndexColonne61", fichiers[1], 1, ".RSA");
+            Appel(typeof(Fusion), "FusionnerFichierIndexColonne61", fichiers[2], 2, ".RSA");
 
-            Assert.Equal(new[] { Enregistrement("750000099", 1), Enregistrement("750000099", 7), Enregistrement("750000099", 8), Enregistrement("750000099", 14) },
+            // Chaque établissement est décalé du dernier index écrit par le précédent.
+            Assert.Equal(new[] { Enregistrement("750000099", 1), Enregistrement("750000099", 7), Enregistrement("750000099", 8), Enregistrement("750000099", 14),
+                Enregistrement("750000099", 15), Enregistrement("750000099", 21) },
                 File.ReadAllLines(Directory.GetFiles(exporter).Single()));
         }
     }

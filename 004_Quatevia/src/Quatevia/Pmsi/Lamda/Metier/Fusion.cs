@@ -518,9 +518,9 @@ namespace Quatevia.Pmsi.Lamda.Metier
 					while ((ligne = streamReader.ReadLine()) != null)
 					{
 						ligne = Moteur.ChaineNoFiness + ligne.Substring(9);
-						// The value recorded is taken before the shift is added. It is therefore
-						// the establishment's own last index, not a running total.
-						dernierIndex = Convert.ToDouble(ligne.Substring(61, 10));
+						// The value recorded includes the shift. It is therefore a running total
+						// across establishments, not the establishment's own last index.
+						dernierIndex = Convert.ToDouble(ligne.Substring(61, 10)) + decalage;
 						if (decaler)
 						{
 							double index = Convert.ToInt32(ligne.Substring(61, 10));
