@@ -177,8 +177,11 @@ namespace LamdaUI.Tests
             using (new DialoguesFermes())
                 for (int i = 0; i < 2; i++)
                 {
+                    // Compteurs laissés par un traitement précédent de la session.
+                    Compteurs.NbRssDifferents = Compteurs.NbDiapNouveaux = Compteurs.NbEnqSupprimes = 5;
                     Assert.True(Moteur.InitialiserMoteur());
                     Assert.True(Routines.InitialiserMoteurGENRSA());
+                    Assert.Equal(new double[] { 0, 0, 0 }, new[] { Compteurs.NbRssDifferents, Compteurs.NbDiapNouveaux, Compteurs.NbEnqSupprimes });
                 }
 
             // Le dossier de sauvegarde effacé dans la fenêtre n'est plus celui du moteur.

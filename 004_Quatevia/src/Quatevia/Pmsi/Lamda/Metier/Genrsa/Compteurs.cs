@@ -459,11 +459,15 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa
             _nbRssNouveaux = 0;
             _nbRssModifies = 0;
             _nbRssSupprimes = 0;
+            _nbRssModifiesFichierRss = 0;
+            _nbRssDifferents = 0;
             _nbRSSAnnuleRemplace = 0;
 
             _nbAnoHospArchive = 0;
             _nbAnoHospInterface = 0;
             _nbAnoHospModifies = 0;
+
+            _nbAnoModifies = 0;
 
             _nbMedNouveaux = 0;
             _nbMedSupprimes = 0;
@@ -473,6 +477,18 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa
             _nbPOSupprimes = 0;
             _nbPIENouveaux = 0;
             _nbPIESupprimes = 0;
+            _nbDiapNouveaux = 0;
+            _nbDiapSupprimes = 0;
+            _nbMedAtuNouveaux = 0;
+            _nbMedAtuSupprimes = 0;
+            _nbMedThromboNouveaux = 0;
+            _nbMedThromboSupprimes = 0;
+            _nbProthesePIPNouveaux = 0;
+            _nbProthesePIPSupprimes = 0;
+            _nbOrpNouveaux = 0;
+            _nbOrpSupprimes = 0;
+            _nbEnqNouveaux = 0;
+            _nbEnqSupprimes = 0;
         }
         #endregion
     }
