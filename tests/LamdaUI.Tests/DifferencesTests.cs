@@ -100,7 +100,18 @@ namespace LamdaUI.Tests
                 Assert.True((bool)Appel("Differences.FichComp.FichiersComparaisonFichComp", "Generer"));
                 Assert.True((bool)Appel("Differences.FichComp.ImportFichiersFichComp", "Importer"));
                 Assert.True((bool)Appel("Consolidation.CreerTablesConsolidees", "CreationTablesConsolidees"));
+                // Séjour S1 connu du fichier anonyme dans une version antérieure, séjour S2 inconnu.
+                using (SQLiteConnection cn = new SQLiteConnection(ParametrageComp.serveurSQLite + paramSQLite.ConnectionSQLite))
+                using (SQLiteCommand cmd = cn.CreateCommand())
+                {
+                    cn.Open();
+                    cmd.CommandText = "INSERT INTO TablesInterRssFichier (PMI_NUM, RSS_N, RSSN_Num) VALUES ('AAAAAAAAAAAA0000000000002', 'AAAAAAAAAAAA', 'S1'), ('BBBBBBBBBBBB0000000000001', 'BBBBBBBBBBBB', 'S2');" +
+                        "INSERT INTO TablesInterAnoFichier (PMI_NUM, RSSN_Num) VALUES ('AAAAAAAAAAAA0000000000001', 'S1')";
+                    cmd.ExecuteNonQuery();
+                }
                 Assert.True((bool)Appel("Differences.CreerTablesIntermediaires", "CreationTablesIntermedaires"));
+                Assert.Equal(new[] { "S2" }, Lire("SELECT RSSN_Num FROM TablesInterRssNouveaux").ToArray());
+                Assert.Equal(new[] { "S1" }, Lire("SELECT RSSN_Num FROM TablesInterRssModifies").ToArray());
                 Assert.True((bool)Appel("Differences.FichComp.CreerTablesIntermediairesFichComp", "CreationTablesIntermedairesFichComp"));
                 Assert.True(MoteurGenrsa.BooleenTableMedComparaisonExiste);
                 Assert.True((bool)Appel("Differences.CreerTablesExport", "GenererTableExportAfter", true, false, false, false, false, false, false, false));

@@ -87,8 +87,8 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa.Differences
         }
 
         /// <summary>
-        /// New stays are rows of the RSS file whose full PMI_NUM is absent from the anonymised
-        /// file. RSSN holds the first 12 characters of PMI_NUM and ANOP holds the literal '#'.
+        /// New stays are rows of the RSS file whose full PMI_NUM and whose RSSN_Num are both absent
+        /// from the anonymised file. RSSN holds the first 12 characters of PMI_NUM and ANOP holds the literal '#'.
         /// </summary>
         public static bool RenseignerTableRssNouveaux()
         {
@@ -118,6 +118,8 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa.Differences
                 // for every row, so no row is kept.
                 sSQLRssN += " * FROM " + Etapes.Genrsa.TablesInterRssFichier + " WHERE " + PmiNum + " NOT IN";
                 sSQLRssN += "(SELECT " + PmiNum + " FROM " + Etapes.Genrsa.TablesInterAnoFichier + ")";
+                sSQLRssN += " AND NOT EXISTS (SELECT 1 FROM " + Etapes.Genrsa.TablesInterAnoFichier + " Z";
+                sSQLRssN += " WHERE Z.RSSN_Num = " + Etapes.Genrsa.TablesInterRssFichier + ".RSSN_Num)";
 
                 cmd.CommandText = sSQLRssN;
 
