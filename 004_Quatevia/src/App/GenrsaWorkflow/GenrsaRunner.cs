@@ -46,10 +46,16 @@ namespace App.GenrsaWorkflow
                     }
 
                     //chainage
-                    RunChaining();
+                    if (!RunChaining())
+                    {
+                        return false;
+                    }
 
                     // Maj hospi_int
-                    Chainer.CreaFicRsa();
+                    if (!Chainer.CreaFicRsa())
+                    {
+                        return false;
+                    }
 
                     if (!Export.FileCompiler.BuildOutputs())
                     {

@@ -54,10 +54,12 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa
                     }
 
                     // crée le fichier de correspondance 
-                    EtapeTraitement.CreaAnoPmsi();
+                    if (EtapeTraitement.CreaAnoPmsi() == false)
+                        return false;
 
                     // On chaine le dermier pget de tri
-                    Chainer.CreaFicRsa();
+                    if (Chainer.CreaFicRsa() == false)
+                        return false;
 
                     // gérer le fichier complémentaire
                     if (GestionFicComp.TraitFicComp() == false)
@@ -143,6 +145,7 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa
 
                     // The delete comes after the reader is closed. It runs even when the file held
                     // no line, so no stale error file is left for the next run.
+                    srFicIn.Close();
                     File.Delete(MoteurGenrsa.FichierLignesErreurRSSInterface);
                 }
 
@@ -187,8 +190,8 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa
             if (Trier.TriHospPmsi() == false)
                 return false;
 
-            // A non-zero return from the merge means failure. The return value of this method is
-            // ignored by Traitement.
+            // A non-zero return from the merge means failure. Traitement stops when this method
+            // returns false.
             if (Chainer.FusionAnoHospHospPmsi() != 0)
                 return false;
 
