@@ -372,9 +372,9 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa.Export
                 Commande.CommandText += "RSS_A.NO_ETA, RSS_B.rss_seq||RSS_A.NO_ANO, RSS_A.LIG1 ";
                 Commande.CommandText += "FROM RSS_A ";
                 Commande.CommandText += "INNER JOIN RSS_B ";
-                // In this query the join matches NO_SEQ. In the reference query it matches
-                // rss_seq. Any change to either join alters which rows are exported.
-                Commande.CommandText += "ON RSS_A.NO_ETA = RSS_B.NO_ETA AND RSS_A.NO_UM = RSS_B.NO_UM AND RSS_A.NO_SEQ = RSS_B.NO_SEQ ";
+                // This join matches rss_seq, as the reference query does. Any change to either
+                // join alters which rows are exported.
+                Commande.CommandText += "ON RSS_A.NO_ETA = RSS_B.NO_ETA AND RSS_A.NO_UM = RSS_B.NO_UM AND RSS_A.rss_seq = RSS_B.rss_seq ";
                 Commande.CommandText += "WHERE RSS_A.LIG1 LIKE '" + Requete + "%' ";
                 Lecteur = Commande.ExecuteReader();
 
