@@ -795,7 +795,7 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa
                 if (Compteurs.NbDiapSupprimes > 0.0)
                 {
                     cmdText = "select DAS.CODE,(COUNT(DAS.CODE)*20) AS NB ";
-                    cmdText = (((cmdText + "FROM DAS7 INNER JOIN RSA ON ((DAS7.CHRONO_ACTE=RSA.CHRONO_RSA)  and (RSA.FINESS = DAS7.FINESS)) ") + "WHERE (RSA.COHORTE_DI_SUPPRIMEE=1) ") + "GROUP BY DAS.CODE ") + "ORDER BY NB DESC";
+                    cmdText = (((cmdText + "FROM DAS7 INNER JOIN RSA ON ((DAS7.CHRONO_ACTE=RSA.CHRONO_RSA)  and (RSA.FINESS = DAS7.FINESS)) ") + "WHERE (RSA.COHORTE_DP_SUPPRIMEE=1) ") + "GROUP BY DAS.CODE ") + "ORDER BY NB DESC";
                     command.CommandText = cmdText;
                     dr = command.ExecuteReader();
                     writer = new StreamWriter(Rapports.FicRapportDiapSupprimes, false, Encoding.Default);
@@ -863,8 +863,8 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa
                 if (Compteurs.NbMedAtuNouveaux > 0.0)
                 {
                     string cmdText = "select DISTINCT CODE FROM (SELECT MED_ATU.CODE,(COUNT(CODE)*20) AS NB ";
-                    cmdText = (cmdText + "FROM MED_ATU INNER JOIN RSA ON ((MED_ATU.CHRONO_ACTE=RSA.CHRONO_RSA) AND (MED_ATU.COHORTE_ATU_NOUVELLE=1) and (RSA.FINESS = MED.FINESS)) ") + "GROUP BY MED_ATU.CODE UNION ALL ";
-                    cmdText = ((cmdText + "SELECT MED_ATU.CODE,(COUNT(CODE)*24) AS NB ") + "FROM MED_ATU INNER JOIN RSA ON ((MED_ATU.CHRONO_ACTE=RSA.CHRONO_RSA_UM) AND (MED_ATU.COHORTE_ATU_NOUVELLE=1) and (RSA.FINESS = MED.FINESS)) ") + "GROUP BY MED_ATU.CODE) ORDER BY NB DESC";
+                    cmdText = (cmdText + "FROM MED_ATU INNER JOIN RSA ON ((MED_ATU.CHRONO_ACTE=RSA.CHRONO_RSA) AND (MED_ATU.COHORTE_ATU_NOUVELLE=1) and (RSA.FINESS = MED_ATU.FINESS)) ") + "GROUP BY MED_ATU.CODE UNION ALL ";
+                    cmdText = ((cmdText + "SELECT MED_ATU.CODE,(COUNT(CODE)*24) AS NB ") + "FROM MED_ATU INNER JOIN RSA ON ((MED_ATU.CHRONO_ACTE=RSA.CHRONO_RSA_UM) AND (MED_ATU.COHORTE_ATU_NOUVELLE=1) and (RSA.FINESS = MED_ATU.FINESS)) ") + "GROUP BY MED_ATU.CODE) ORDER BY NB DESC";
                     command.CommandText = cmdText;
                     dr = command.ExecuteReader();
                     writer = new StreamWriter(Rapports.FicRapportMedAtuNouveaux, false, Encoding.Default);
