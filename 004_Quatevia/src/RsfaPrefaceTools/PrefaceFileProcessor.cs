@@ -404,9 +404,11 @@ namespace RsfaPrefaceTools
                 GenereShellTri(FicPreface.FicSspTriRsfaPreface,
                     nomFicEnt, nomTriPreface, FicPreface.FicErrTriRsfaPreface);
 
-                // The native return code is not checked; only the warning value decides the
-                // outcome.
-                RunTrificCheck(FicPreface.FicSspTriRsfaPreface, out returnCode, out returnWarning);
+                // A sort error code (2 to 29) is raised as an exception; otherwise the warning
+                // value decides the outcome.
+                int codeRetour = RunTrificCheck(FicPreface.FicSspTriRsfaPreface, out returnCode, out returnWarning);
+                if (codeRetour >= 2 && codeRetour <= 29)
+                    throw new Exception(string.Format("Erreur du tri, code de retour {0}", codeRetour));
 
                 // Any sort warning stops the chain. A warning box is shown and false is returned,
                 // even though its text says processing can continue.

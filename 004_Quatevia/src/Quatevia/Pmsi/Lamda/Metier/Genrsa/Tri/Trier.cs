@@ -45,9 +45,11 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa.Tri
         RoutinesLogEtapeTraitement.EcriDoubParf(MoteurGenrsa.FichierErrChainage);
 
         ulong nbLigTT, nbLigDbl;
-        // The return code of the native sort is discarded here, so a failing sort is not detected;
-        // only the two counters are used, and only the duplicate count is checked.
-        LanceTri(RepGenrsa.RepTravailGenrsa+"fich1.ssp", out nbLigTT, out nbLigDbl);
+        // A sort error code (2 to 29) is raised as an exception and reported by the catch below;
+        // of the two counters, only the duplicate count is checked.
+        int codeRetour = LanceTri(RepGenrsa.RepTravailGenrsa+"fich1.ssp", out nbLigTT, out nbLigDbl);
+        if (codeRetour >= 2 && codeRetour <= 29)
+          throw new Exception(string.Format("Erreur du tri, code de retour {0}", codeRetour));
 
         // Controle d'erreur lors du tri
         if (nbLigDbl == 0)
@@ -64,7 +66,9 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa.Tri
         ulong nbLigTT2, nbLigDbl2;
         // Second pass on the same key as the first, but filtering by KEYS rather than RECORD, so
         // records sharing the 20-character key are dropped even when the rest of the line differs.
-        LanceTri(RepGenrsa.RepTravailGenrsa+"fich1.ssp", out nbLigTT2, out nbLigDbl2);
+        int codeRetour2 = LanceTri(RepGenrsa.RepTravailGenrsa+"fich1.ssp", out nbLigTT2, out nbLigDbl2);
+        if (codeRetour2 >= 2 && codeRetour2 <= 29)
+          throw new Exception(string.Format("Erreur du tri, code de retour {0}", codeRetour2));
 
         // Controle d'erreur lors du tri
         if (nbLigDbl2 == 0)
@@ -120,7 +124,9 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa.Tri
         ulong nbLigTT, nbLigDbl;
         // Single pass with exact-record filtering only, so records sharing an N° hosp but
         // differing elsewhere all stay in the sorted file.
-        LanceTri(RepGenrsa.RepTravailGenrsa+"hosppmsi.ssp", out nbLigTT, out nbLigDbl);
+        int codeRetour = LanceTri(RepGenrsa.RepTravailGenrsa+"hosppmsi.ssp", out nbLigTT, out nbLigDbl);
+        if (codeRetour >= 2 && codeRetour <= 29)
+          throw new Exception(string.Format("Erreur du tri, code de retour {0}", codeRetour));
 
         // Controle d'erreur lors du tri
         if (nbLigDbl == 0)
@@ -161,7 +167,9 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa.Tri
         RoutinesLogEtapeTraitement.EcriDoubParf(MoteurGenrsa.FichierErrChainage);
 
         ulong nbLigTT, nbLigDbl;
-        LanceTri(FicGenrsa.RsaFiles.FicSspTriRsab, out nbLigTT, out nbLigDbl);
+        int codeRetour = LanceTri(FicGenrsa.RsaFiles.FicSspTriRsab, out nbLigTT, out nbLigDbl);
+        if (codeRetour >= 2 && codeRetour <= 29)
+          throw new Exception(string.Format("Erreur du tri, code de retour {0}", codeRetour));
 
         // Controle d'erreur lors du tri
         if (nbLigDbl == 0)
@@ -196,13 +204,16 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa.Tri
       {
         // Key of 20 characters starting at offset 25, the same key CreaSspAno1 and CreaSspAno2
         // use; the sort log goes to a dedicated file rather than the chaining error file.
-        Utilitaires.CreaSsp(25, 20, FicGenrsa.AnoHosp.FicSspTriAnoHosp, MoteurGenrsa.FichierAnoHospFiltre,
-          FicGenrsa.AnoHosp.Trie, FicGenrsa.AnonymisationFiles.AnoHospLogTri);
+        if (!Utilitaires.CreaSsp(25, 20, FicGenrsa.AnoHosp.FicSspTriAnoHosp, MoteurGenrsa.FichierAnoHospFiltre,
+          FicGenrsa.AnoHosp.Trie, FicGenrsa.AnonymisationFiles.AnoHospLogTri))
+          return false;
 
         ulong nbLigLues, nbLigDblonnees;
-        // Return code and both counters are ignored; this method returns true whenever no
-        // exception is thrown.
-        LanceTri(FicGenrsa.AnoHosp.FicSspTriAnoHosp, out nbLigLues, out nbLigDblonnees);
+        // Both counters are ignored; a sort error code is raised as an exception, so this method
+        // returns true only when the sort succeeded.
+        int codeRetour = LanceTri(FicGenrsa.AnoHosp.FicSspTriAnoHosp, out nbLigLues, out nbLigDblonnees);
+        if (codeRetour >= 2 && codeRetour <= 29)
+          throw new Exception(string.Format("Erreur du tri, code de retour {0}", codeRetour));
 
         return true;
       }
@@ -238,7 +249,9 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa.Tri
 
         ulong nbLigLue;
         ulong nbLigDoub;
-        LanceTri(FicGenrsa.AnoHosp.FicSspTriAnoHosp, out nbLigLue, out nbLigDoub);
+        int codeRetour = LanceTri(FicGenrsa.AnoHosp.FicSspTriAnoHosp, out nbLigLue, out nbLigDoub);
+        if (codeRetour >= 2 && codeRetour <= 29)
+          throw new Exception(string.Format("Erreur du tri, code de retour {0}", codeRetour));
 
         // Controle d'erreur lors du tri
         if (nbLigDoub == 0)
@@ -257,7 +270,9 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa.Tri
         ulong nbLigDoub2;
         // The second pass reads AnoPmsiSrt1, the output of the first pass, so the two sorts must
         // stay in this order.
-        LanceTri(fichierSsp, out nbLigLue2, out nbLigDoub2);
+        int codeRetour2 = LanceTri(fichierSsp, out nbLigLue2, out nbLigDoub2);
+        if (codeRetour2 >= 2 && codeRetour2 <= 29)
+          throw new Exception(string.Format("Erreur du tri, code de retour {0}", codeRetour2));
 
         // Controle d'erreur lors du tri
         if (nbLigDoub2 == 0)
@@ -291,8 +306,8 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa.Tri
       FileStream fs = new FileStream(fichierSsp, FileMode.Create, FileAccess.ReadWrite);
       StreamWriter sw = new StreamWriter(fs, Encoding.Default);
 
-			// A failure is reported only by a message box and is not rethrown, so the caller still
-			// starts the sort on whatever script exists.
+			// A failure is reported by a message box and then rethrown, so the caller does not
+			// start the sort on an incomplete script.
 			try
 			{
 				// Effacement du fichier trie
@@ -315,6 +330,7 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa.Tri
 			{
 				MessageBox.Show("Erreur dans la création d'un fichier temporaire", "Avertissement",
 					MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				throw;
 			}
       finally
       {
@@ -354,6 +370,7 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa.Tri
 			{
 				MessageBox.Show("Erreur dans la création d'un fichier temporaire", "Avertissement",
 					MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				throw;
 			}
       finally
       {
@@ -406,6 +423,7 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa.Tri
       {
         MessageBox.Show("Erreur dans la création d'un fichier temporaire", "Avertissement",
           MessageBoxButtons.OK, MessageBoxIcon.Warning);
+        throw;
       }
       finally
       {
@@ -445,6 +463,7 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa.Tri
       {
         MessageBox.Show("Erreur dans la création d'un fichier temporaire", "Avertissement",
           MessageBoxButtons.OK, MessageBoxIcon.Warning);
+        throw;
       }
       finally
       {
@@ -484,6 +503,7 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa.Tri
       {
         MessageBox.Show("Erreur dans la création d'un fichier temporaire", "Avertissement",
           MessageBoxButtons.OK, MessageBoxIcon.Warning);
+        throw;
       }
       finally
       {
@@ -522,6 +542,7 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa.Tri
       {
         MessageBox.Show("Erreur dans la création d'un fichier temporaire", "Avertissement",
           MessageBoxButtons.OK, MessageBoxIcon.Warning);
+        throw;
       }
       finally
       {
@@ -561,6 +582,7 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa.Tri
       {
         MessageBox.Show("Erreur dans la création d'un fichier temporaire", "Avertissement",
           MessageBoxButtons.OK, MessageBoxIcon.Warning);
+        throw;
       }
       finally
       {
@@ -594,6 +616,7 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa.Tri
       {
         MessageBox.Show("Erreur dans la création d'un fichier temporaire", "Avertissement",
           MessageBoxButtons.OK, MessageBoxIcon.Warning);
+        throw;
       }
       finally
       {

@@ -381,7 +381,9 @@ namespace Quatevia.Pmsi.Lamda.Metier.Preface.Traitement
 				CreaSspRsfa( FicPreface.FicSspTriRsfaPreface, ficRSFApreTemp, ficRSFApreTriTemp, FicPreface.FicErrTriRsfaPreface );
 
 				// Lancement du tri et recupération du Nbr total de lignes traitees et le nbr de lignes filtrees 
-				LanceTri( FicPreface.FicSspTriRsfaPreface, out nbLigTT, out nbLigFilt );
+				int codeRetour = LanceTri( FicPreface.FicSspTriRsfaPreface, out nbLigTT, out nbLigFilt );
+				if ( codeRetour >= 2 && codeRetour <= 29 )
+					throw new Exception( string.Format( "Erreur du tri, code de retour {0}", codeRetour ) );
 
 				// Si le nombre de lignes filtrees est à 0 => Tri OK
 				if ( nbLigFilt == 0 )

@@ -42,10 +42,12 @@ namespace Quatevia.Pmsi.Lamda.Metier.Preface.Tri
                            RepPreface.WksPreface + "factArchiveModifiesTrie.txt",
                            RepPreface.RepTravailPreface + "triRsfArchiveModif.err.txt");
 
-                // The native return code and both line counts are discarded, so this method
-                // returns true whenever no exception is raised.
-                LanceTri(RepPreface.WksPreface + "fichrsf.ssp", 
+                // A sort error code (2 to 29) is raised as an exception; both line counts are
+                // discarded.
+                int codeRetour = LanceTri(RepPreface.WksPreface + "fichrsf.ssp", 
                         out nbLigTT, out nbLigFilt);
+                if (codeRetour >= 2 && codeRetour <= 29)
+                    throw new Exception(string.Format("Erreur du tri, code de retour {0}", codeRetour));
 
                 return true;
             }
