@@ -98,11 +98,10 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa.UM
  
                 //Sélection des données de la table FichierUM
                 requSql = "SELECT UM, LIBTYP, DATEDEBUT, NBLITS from FichierUM ";
-                // The date part is built from SUBSTR positions that assume a DD?MM?YYYY layout. In
-                // SQLite, + is numeric addition, not concatenation, so this key is a sum of the
-                // three parts rather than a YYYYMMDD string.
+                // The date part is built from SUBSTR positions of a DDMMYYYY value, joined with the
+                // SQLite || operator into a YYYYMMDD string.
                 requSql += "ORDER BY UM, LIBTYP, ";
-                requSql += "SUBSTR(DATEDEBUT,7,4) + SUBSTR (DATEDEBUT,4,2) + SUBSTR (DATEDEBUT,1,2)";
+                requSql += "SUBSTR(DATEDEBUT,5,4) || SUBSTR (DATEDEBUT,3,2) || SUBSTR (DATEDEBUT,1,2)";
                 SQLiteCmd.CommandText = requSql;
 
                 //Pour chaque UM,
@@ -148,10 +147,10 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa.UM
                     }
                     if (SQLiteDr["NBLITS"].ToString().Trim() != "")
                     {
-                        // The bed count is written as is, without padding. A value shorter than 3
-                        // characters shortens the line, and one longer than 3 lengthens it.
+                        // The bed count is left-padded with zeros to 3 characters. A value longer
+                        // than 3 lengthens the line.
                         uneLignePfrArchiver.Replace("   ", 
-                                                    SQLiteDr["NBLITS"].ToString(), 
+                                                    SQLiteDr["NBLITS"].ToString().PadLeft(3, '0'), 
                                                     14, 
                                                     3);         //UM.NBLITS
                     }
@@ -190,10 +189,13 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa.UM
                     swTri.Close();
                 if (swRecreer != null)
                     swRecreer.Close();
-                // The connection is never closed here; only the reader and the three streams are
-                // released.
+                // The reader, the command, the connection and the three streams are released.
                 if (SQLiteDr != null)
                     SQLiteDr.Close();
+                if (SQLiteCmd != null)
+                    SQLiteCmd.Dispose();
+                if (connexion != null)
+                    connexion.Close();
             }
         }
     }   
