@@ -139,7 +139,7 @@ namespace Quatevia.Pmsi.Lamda.Metier.Preface
                 File.Copy(MoteurPreface.FicAnoAce, RepPreface.SauvOut + Moteur.ChaineRacineNomTraitement + "_FicAnoAce.txt");
                 // The matches are copied with overwrite, unlike the copies above, so re-running
                 // the method does not fail on these files.
-                string[] Fichiers = Directory.GetFiles(RepPreface.RepLogPreface, "*\\Fic*.txt");
+                string[] Fichiers = Directory.GetFiles(RepPreface.RepLogPreface, "Fic*.txt");
                 foreach (string nomFic in Fichiers)
                 {
                     AjoutSauvegarde(RepPreface.SauvOut, nomFic);
