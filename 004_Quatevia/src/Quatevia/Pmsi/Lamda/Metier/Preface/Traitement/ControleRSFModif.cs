@@ -155,7 +155,7 @@ namespace Quatevia.Pmsi.Lamda.Metier.Preface.Traitement
 
                 // intro des libellés de résultats de tests
                 req = "INSERT OR REPLACE INTO temp.ControleFact006 ";
-                req += "VALUES (11,1,0,0,0,'Contrôle de l'individu',0)";
+                req += "VALUES (11,1,0,0,0,'Contrôle de l''individu',0)";
                 cmmt.CommandText = req;
                 cmmt.ExecuteNonQuery();
 
@@ -250,7 +250,7 @@ namespace Quatevia.Pmsi.Lamda.Metier.Preface.Traitement
                 Suivi.RenseigneInit(Convert.ToInt32(Etapes.Preface.TraitementControleRSFModif02),
                     Ressources.LibellesAffichage.TITRE_TRAITEMENT_CONTROLE_RSF_CREA_PREFACE,
                     Ressources.LibellesAffichage.DEBUT);
-                req = "insert into temp.RSFPreface ";
+                req = "insert into temp.RSFPreface(Finess, AnneeMois, FINESS_AGREG, FINESS_BUD_ANNEXE, Segment, Etape, CodeContr, IDRSFAvant) ";
                 req += "select distinct cf.Finess,cf.AnneeMois,cf.FINESS_AGREG,cf.FINESS_BUD_ANNEXE,cf.Segment,cf.Etape, cf.CodeContr, cf.IdentifiantRSFAvant ";
                 // This pass joins back on rows inserted by the previous statement, so it must run
                 // after it; with an empty temp.RSFPreface it inserts nothing.
@@ -285,7 +285,7 @@ namespace Quatevia.Pmsi.Lamda.Metier.Preface.Traitement
                 cmmt.CommandText = req;
                 cmmt.ExecuteNonQuery();
                 // creation index
-                req = "create index if not exists temp.Indrsf02 on RSFPreface(Finess, AnnéeMois)";
+                req = "create index if not exists temp.Indrsf02 on RSFPreface(Finess, AnneeMois)";
                 cmmt.CommandText = req;
                 cmmt.ExecuteNonQuery();
 
@@ -579,7 +579,7 @@ namespace Quatevia.Pmsi.Lamda.Metier.Preface.Traitement
                 while (rdr.Read())
                 {
                     SWUn.WriteLine("- {0}\t\t : {1}", rdr[0].ToString(), rdr[1].ToString());
-                    SWUn.WriteLine("\t\t     Il va être réajusté", rdr[2].ToString());
+                    SWUn.WriteLine("\t\t     Il va être réajusté", rdr[1].ToString());
                     SWUn.WriteLine();
                 }
                 rdr.Close();
