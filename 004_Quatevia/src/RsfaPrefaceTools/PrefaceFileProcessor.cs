@@ -214,8 +214,7 @@ namespace RsfaPrefaceTools
 
         /// <summary>
         /// Works from a copy of the input, with the suffix RSFAPREFACE1ER, and writes to a second
-        /// file with the suffix RSFAPREFACE2EME. File.Copy throws if the copy already exists, and
-        /// that ends up in the catch below.
+        /// file with the suffix RSFAPREFACE2EME. A copy left over from an earlier run is overwritten.
         /// </summary>
         public static bool RenumberLines(string RSFAPreface)
         {
@@ -228,7 +227,7 @@ namespace RsfaPrefaceTools
                 string rsfaPreface1er = RSFAPreface.Substring(0, indexExtension) + Nomenclature.RSFAPREFACE1ER;
                 string rsfaPreface2eme = RSFAPreface.Substring(0, indexExtension) + Nomenclature.RSFAPREFACE2EME;
 
-                File.Copy(RSFAPreface, rsfaPreface1er);
+                File.Copy(RSFAPreface, rsfaPreface1er, true);
 
                 sr = new StreamReader(rsfaPreface1er, Encoding.Default);
                 sw = new StreamWriter(rsfaPreface2eme, false, Encoding.Default);

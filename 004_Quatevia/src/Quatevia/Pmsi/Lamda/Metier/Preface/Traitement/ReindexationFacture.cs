@@ -215,9 +215,8 @@ namespace Quatevia.Pmsi.Lamda.Metier.Preface.Traitement
 				string ficRSFApreTemp = ficRSFApreface.Substring( 0, lastPos_RSF ) + "_RSFATEMP.txt";
 				string ficRSFApre = ficRSFApreface.Substring( 0, lastPos_RSF ) + "_RSFA.txt";
 
-				// File.Copy does not overwrite, so if a _RSFATEMP.txt file is left over from an
-				// earlier run, this throws and the method returns false.
-				System.IO.File.Copy( ficRSFApreface, ficRSFApreTemp );
+				// A _RSFATEMP.txt file left over from an earlier run is overwritten.
+				System.IO.File.Copy( ficRSFApreface, ficRSFApreTemp, true );
 
 				leFicRSFA = new System.IO.StreamReader( ficRSFApreTemp, System.Text.Encoding.Default );
 
@@ -341,9 +340,9 @@ namespace Quatevia.Pmsi.Lamda.Metier.Preface.Traitement
 					{
 						reindexation.Remove( 0, reindexation.Length );
 						reindexation.Append( ligneOriginale.Substring( 0, 9 ) );
-						// This removes characters 9 to 17, the 8-digit record number added before
+						// This removes characters 9 to 16, the 8-digit record number added before
 						// the sort, so each line returns to its layout from before that step.
-						reindexation.Append( ligneOriginale.Substring( 18 ) );
+						reindexation.Append( ligneOriginale.Substring( 17 ) );
 
 						ligneOriginale = reindexation.ToString();
 						leFicRSFATrie.WriteLine( ligneOriginale );
