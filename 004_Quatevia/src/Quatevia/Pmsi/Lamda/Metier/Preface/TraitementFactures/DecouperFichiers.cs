@@ -404,12 +404,12 @@ namespace Quatevia.Pmsi.Lamda.Metier.Preface.TraitementFactures
                 // least 12 characters.
                 s = enreg.Substring(10, 1);
                 s1 = enreg.Substring(11, 1);
-                // U and Q are kept. C and F, in either case, become Z. Any other character is
-                // replaced by the one at position 11.
+                // U and Q are kept. C and F, in either case, become Z, and V becomes F. Any other
+                // character is replaced by the one at position 11.
                 if ((s != "U") && (s != "Q"))
                 {
                     System.Console.WriteLine("Le caractère avt correctn : " + s);
-                    if ((s.ToUpper() != "C") && (s.ToUpper() != "F")) 
+                    if ((s.ToUpper() != "C") && (s.ToUpper() != "F") && (s.ToUpper() != "V"))
                     {
                         s = s1;
                         System.Console.WriteLine("Le caractère après correctn : " + s);
