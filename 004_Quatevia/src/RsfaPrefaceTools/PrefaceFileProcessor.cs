@@ -473,6 +473,7 @@ namespace RsfaPrefaceTools
             catch
             {
                 MessageBox.Show(Messages.ErrGenerationShellTri, "Lamda", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                throw;
             }
             finally
             {

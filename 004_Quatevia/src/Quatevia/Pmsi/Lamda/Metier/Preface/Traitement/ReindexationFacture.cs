@@ -441,6 +441,7 @@ namespace Quatevia.Pmsi.Lamda.Metier.Preface.Traitement
 			catch
 			{
 				System.Windows.Forms.MessageBox.Show( "Une erreur inattendue est survenue lors du tri du RSFA via CreaSspRsfa", "Quatevia.Pmsi.Lamda.Preface", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning );
+				throw;
 			}
 			finally
 			{

@@ -36,7 +36,7 @@ namespace Quatevia.Pmsi.Lamda.Metier.Preface.Tri
             try
             {
                 // The SSP script must exist before the sort runs. CreaSspRsf shows its own message
-                // instead of throwing, so a failed script still leads to the sort call.
+                // and then rethrows, so a failed script stops before the sort call.
                 CreaSspRsf(RepPreface.WksPreface + "fichrsf.ssp", 
                            RepPreface.WksPreface + "factArchiveModifies.txt",
                            RepPreface.WksPreface + "factArchiveModifiesTrie.txt",
@@ -103,6 +103,7 @@ namespace Quatevia.Pmsi.Lamda.Metier.Preface.Tri
                     , "Avertissement",
                            System.Windows.Forms.MessageBoxButtons.OK,
                            System.Windows.Forms.MessageBoxIcon.Exclamation);
+                throw;
             }
             finally
             {
