@@ -386,8 +386,8 @@ namespace RsfaPrefaceTools
         }
 
         /// <summary>
-        /// The sort reads the file with the suffix ENTREE_FACT, not the file passed in. Only the
-        /// sorted output is compacted into the given target.
+        /// The sort reads the renumbered file with the suffix RSFAPREFACE2EME, not the file passed
+        /// in. Only the sorted output is compacted into the given target.
         /// </summary>
         public static bool ValidateAndCompact(string rsfaPreface, string rsfaPrefaceTrie)
         {
@@ -397,7 +397,7 @@ namespace RsfaPrefaceTools
             try
             {
                 int indexExtension = rsfaPreface.LastIndexOf(Nomenclature.RESULTAT_ANALYSE_EXTENSION);
-                string nomFicEnt = rsfaPreface.Substring(0, indexExtension) + Nomenclature.ENTREE_FACT;
+                string nomFicEnt = rsfaPreface.Substring(0, indexExtension) + Nomenclature.RSFAPREFACE2EME;
                 string nomTriPreface = rsfaPreface.Substring(0, indexExtension) + Nomenclature.TRI_RSFAPREFACE_EXTENSION;
 
                 GenereShellTri(FicPreface.FicSspTriRsfaPreface,
