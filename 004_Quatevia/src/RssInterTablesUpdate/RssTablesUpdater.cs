@@ -124,7 +124,9 @@ namespace RssInterTablesUpdate
                 SQL = SQL + "" + "(interrss2.exit_date<=interrss1.entry_date))) ";
                 com.CommandText = SQL + ";";
                 com.ExecuteNonQuery();
-                com.CommandText = "CREATE  INDEX \"main\".\"tmp_interrssnouveaux\" ON \"tableinterrssnouveaux\" (\"NoRSS1\" ASC, \"NoRSS2\" ASC);";
+                com.CommandText = "drop index if exists tmp_interrssnouveaux;";
+                com.ExecuteNonQuery();
+                com.CommandText = "CREATE  INDEX \"main\".\"tmp_interrssnouveaux\" ON " + TableRssNouveaux + " (\"NoRSS1\" ASC, \"NoRSS2\" ASC);";
                 com.ExecuteNonQuery();
                 return true;
             }
@@ -190,6 +192,8 @@ namespace RssInterTablesUpdate
                 SQL = SQL + "and (((interrss1.exit_date > interrss2.entry_date) and (interrss1.exit_date<interrss2.exit_date)) or ";
                 SQL = SQL + "" + "((interrss2.exit_date > interrss1.entry_date) and (interrss2.exit_date<interrss1.exit_date)))))";
                 com.CommandText = SQL + ";";
+                com.ExecuteNonQuery();
+                com.CommandText = "drop index if exists tmp_interrssmodifies;";
                 com.ExecuteNonQuery();
                 com.CommandText = "CREATE  INDEX \"main\".\"tmp_interrssmodifies\" ON " + TableRssModifies + " (\"NoRSS1\" ASC, \"NoRSS2\" ASC);";
                 com.ExecuteNonQuery();
@@ -280,6 +284,8 @@ namespace RssInterTablesUpdate
                 SQL = SQL + "where interrss1.new_ano_fg = 'Y';";
                 com.CommandText = SQL;
                 com.ExecuteNonQuery();
+                com.CommandText = "drop index if exists tmp_interrsssupprimes;";
+                com.ExecuteNonQuery();
                 com.CommandText = "CREATE  INDEX \"main\".\"tmp_interrsssupprimes\" ON " + TableRssSupprimes + " (\"NoRSS1\" ASC);";
                 com.ExecuteNonQuery();
                 return true;
@@ -346,6 +352,8 @@ namespace RssInterTablesUpdate
                 SQL = SQL + "and (((interrss1.exit_date <= interrss2.entry_date) and (interrss2.entry_date<interrss1.exit_date+1.0)) or ";
                 SQL = SQL + "" + "((interrss2.exit_date <= interrss1.entry_date) and (interrss1.entry_date<interrss2.exit_date +1.0)))))";
                 com.CommandText = SQL + ";";
+                com.ExecuteNonQuery();
+                com.CommandText = "drop index if exists tmp_interanomodifies;";
                 com.ExecuteNonQuery();
                 com.CommandText = "CREATE  INDEX \"main\".\"tmp_interanomodifies\" ON " + TableAnoModifies + " (\"NoRSS1\" ASC, \"NoRSS2\" ASC);";
                 com.ExecuteNonQuery();
