@@ -141,8 +141,8 @@ namespace Quatevia.Pmsi.Lamda.Donnees
         /// <returns></returns>
         [MethodImpl(MethodImplOptions.NoInlining)] public static bool CreationIndexCompletTemp(SQLiteConnection maConnexion)
         {
-            // Same four indexes as the archive method, on tmpComplet, with the same unsuffixed
-            // names.
+            // Same four indexes as the archive method, on tmpComplet, with names suffixed by the
+            // table name.
             SQLiteCommand maCommande = null;
             //  Actes complets avec Actes Anesthésiques
             try
@@ -151,16 +151,16 @@ namespace Quatevia.Pmsi.Lamda.Donnees
 
                 // Mettre des indexes
                 // NUMPMSI     corrigé
-                maCommande.CommandText = "CREATE INDEX IF NOT EXISTS IndexNumPmsi ON tmpComplet(NumPmsi ASC)";
+                maCommande.CommandText = "CREATE INDEX IF NOT EXISTS IndexNumPmsi_tmpComplet ON tmpComplet(NumPmsi ASC)";
                 maCommande.ExecuteNonQuery();
 
-                maCommande.CommandText = "CREATE INDEX IF NOT Exists IndexIdRss ON tmpComplet(IdRss ASC)";
+                maCommande.CommandText = "CREATE INDEX IF NOT Exists IndexIdRss_tmpComplet ON tmpComplet(IdRss ASC)";
                 maCommande.ExecuteNonQuery();
 
-                maCommande.CommandText = "CREATE INDEX IF NOT EXISTS IndexNoLigne ON tmpComplet(NoLigne ASC)";
+                maCommande.CommandText = "CREATE INDEX IF NOT EXISTS IndexNoLigne_tmpComplet ON tmpComplet(NoLigne ASC)";
                 maCommande.ExecuteNonQuery();
 
-                maCommande.CommandText = "CREATE INDEX IF NOT EXISTS IndexTypeSeg ON tmpComplet(TypeSegment ASC)";
+                maCommande.CommandText = "CREATE INDEX IF NOT EXISTS IndexTypeSeg_tmpComplet ON tmpComplet(TypeSegment ASC)";
                 maCommande.ExecuteNonQuery();
 
                 return true;
@@ -191,8 +191,8 @@ namespace Quatevia.Pmsi.Lamda.Donnees
         /// <returns></returns>
         [MethodImpl(MethodImplOptions.NoInlining)] public static bool CreationIndexTempCtl(SQLiteConnection maConnexion)
         {
-            // Indexes tmpModifies with the same unsuffixed names, so it shares the name clash
-            // described for the archive method.
+            // Indexes tmpModifies with names suffixed by the table name, so they stay distinct
+            // from the other tables' indexes.
             SQLiteCommand maCommande = null;
 
             try
@@ -201,16 +201,16 @@ namespace Quatevia.Pmsi.Lamda.Donnees
 
                 // Mettre des indexes
                 // NUMPMSI     corrigé
-                maCommande.CommandText = "CREATE INDEX IF NOT EXISTS IndexNumPmsi ON tmpModifies(NumPmsi ASC)";
+                maCommande.CommandText = "CREATE INDEX IF NOT EXISTS IndexNumPmsi_tmpModifies ON tmpModifies(NumPmsi ASC)";
                 maCommande.ExecuteNonQuery();
 
-                maCommande.CommandText = "CREATE INDEX IF NOT Exists IndexIdRss ON tmpModifies(IdRss ASC)";
+                maCommande.CommandText = "CREATE INDEX IF NOT Exists IndexIdRss_tmpModifies ON tmpModifies(IdRss ASC)";
                 maCommande.ExecuteNonQuery();
 
-                maCommande.CommandText = "CREATE INDEX IF NOT EXISTS IndexNoLigne ON tmpModifies(NoLigne ASC)";
+                maCommande.CommandText = "CREATE INDEX IF NOT EXISTS IndexNoLigne_tmpModifies ON tmpModifies(NoLigne ASC)";
                 maCommande.ExecuteNonQuery();
 
-                maCommande.CommandText = "CREATE INDEX IF NOT EXISTS IndexTypeSeg ON tmpModifies(TypeSegment ASC)";
+                maCommande.CommandText = "CREATE INDEX IF NOT EXISTS IndexTypeSeg_tmpModifies ON tmpModifies(TypeSegment ASC)";
                 maCommande.ExecuteNonQuery();
 
                 return true;
