@@ -345,10 +345,10 @@ namespace Quatevia.Pmsi.Lamda.Metier.Utilite
         {
             char[] cSep = { '/', ':' };
             DateTime dtVal = DateTime.Now;
-            // Splits the current culture's short date on '/' and ':', so the parts follow that
-            // culture's order. The result is 14 digits: day or month, then year, then hour, minute
-            // and second, each padded.
-            string[] sRetVal = dtVal.Date.ToString("d").Split(cSep);
+            // Formats the date as day/month/year with '/' separators, whatever the current
+            // culture. The result is 14 digits: day, month, year, hour, minute and second, each
+            // padded.
+            string[] sRetVal = dtVal.Date.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture).Split(cSep);
             return sRetVal[0].PadLeft(2, '0') + sRetVal[1].PadLeft(2, '0') + sRetVal[2].PadLeft(4, '0') +
               dtVal.Hour.ToString().PadLeft(2, '0') + dtVal.Minute.ToString().PadLeft(2, '0') + dtVal.Second.ToString().PadLeft(2, '0');
         }

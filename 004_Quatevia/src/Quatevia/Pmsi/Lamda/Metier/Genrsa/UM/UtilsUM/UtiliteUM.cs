@@ -398,7 +398,7 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa.UM.UtilsUM
             cSepar[1] = ':';
 
             dtDate = dt.Date;
-            sDate = dtDate.ToString("d").Split(cSepar);
+            sDate = dtDate.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture).Split(cSepar);
 
             return sDate[0].PadLeft(2, '0') +
                     sDate[1].PadLeft(2, '0') +
