@@ -163,7 +163,12 @@ namespace Quatevia.Lets.Fusion2.UI
                         while (i < Items.Count)
                         {
                             if (sel < 0 || sel >= Items.Count)
+                            {
+                                // No visible item is left in this direction, so the previous
+                                // selection is restored.
+                                sel = this.SelectedIndex = miPrev;
                                 break;
+                            }
                             else
                             {
                                 if (mHidenItem.IndexOf(sel) < 0)
