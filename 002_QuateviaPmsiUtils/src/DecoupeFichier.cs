@@ -25,8 +25,8 @@ namespace Quatevia.Pmsi.Utils
 			string cheminFichierErreurLongueurEnreg = repertoireSortie + fichierErreurLongueurEnreg;
 			int retour = 0;
 			long totalEnreg = 0;
-			long totalEnregValides = 0;
-			long totalEnregIgnores = totalEnreg;
+			long totalEnregVides = 0;
+			long totalEnregErreurs = totalEnreg;
 
 			Any2ansi myAny2ansi = new Any2ansi();
 			try
@@ -40,7 +40,7 @@ namespace Quatevia.Pmsi.Utils
 					, cheminFichierFiltreLongueurEnreg
 					, cheminFichierErreurLongueurEnreg
 					, true, longueurMinEnreg, longueurMaxEnreg
-					, out totalEnreg, out totalEnregValides, out totalEnregIgnores);
+					, out totalEnreg, out totalEnregVides, out totalEnregErreurs);
 			}
 			catch
 			{
@@ -54,7 +54,7 @@ namespace Quatevia.Pmsi.Utils
 				if (retour == 0)
 				{
 					//1) s'il n'y a pas de bons enregistrements, fin de traitement
-					if (totalEnregValides + totalEnregIgnores == totalEnreg)
+					if (totalEnregVides + totalEnregErreurs == totalEnreg)
 					{
 						throw new FiltreSelonFormatException(Quatevia.Pmsi.Utils.Erreurs.FormatFichier.EnregsFaux);
 					}

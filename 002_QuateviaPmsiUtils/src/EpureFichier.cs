@@ -27,8 +27,8 @@ namespace Quatevia.Pmsi.Utils
 			// leading separator.
 			string cheminFichierErreurLongueurEnreg = repertoireSortie + nomFichierErreurs;
 			long totalEnreg = 0;
-			long totalEnregValides = 0;
-			long totalEnregIgnores = totalEnreg;
+			long totalEnregVides = 0;
+			long totalEnregErreurs = totalEnreg;
 
 			Any2ansi myAny2ansi = new Any2ansi();
 			try
@@ -42,7 +42,7 @@ namespace Quatevia.Pmsi.Utils
 					,cheminFichierFiltreLongueurEnreg
 					,cheminFichierErreurLongueurEnreg
 					,true,longueurMinEnreg,longueurMaxEnreg			// Sur longueurs des enregistrements
-					,out totalEnreg, out totalEnregValides, out totalEnregIgnores) != 0)
+					,out totalEnreg, out totalEnregVides, out totalEnregErreurs) != 0)
 					throw new FiltreFichierFormateException(Quatevia.Pmsi.Utils.Erreurs.FormatFichier.FiltrageErreurInconnue);
 			}
 			catch

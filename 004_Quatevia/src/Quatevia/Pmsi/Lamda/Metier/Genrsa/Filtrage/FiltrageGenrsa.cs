@@ -9,9 +9,9 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa.Filtrage
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static bool CreerFichierRSSFiltre()
         {
-            long NbLignesLues;
             long NbErreurs;
-            long NbCarOver;
+            long NbVides;
+            long NbLignesLues;
 
             int bl_IdMoucheOn, bl_IdLgMax;
 
@@ -19,16 +19,16 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa.Filtrage
 
             bl_IdMoucheOn = 165;
             bl_IdLgMax = 28000;
-            NbLignesLues = NbErreurs = NbCarOver = 0;
+            NbErreurs = NbVides = NbLignesLues = 0;
 
             try
             {
                 System.IO.FileInfo rssFileInfo = new System.IO.FileInfo(MoteurGenrsa.FichierRSS);
 
-                Any2ansiLo.any2ansi(rssFileInfo.FullName, MoteurGenrsa.FichierRSSFiltre, MoteurGenrsa.FichierLignesErreurRSSInterface, true, bl_IdMoucheOn, bl_IdLgMax, out NbCarOver, out NbErreurs, out NbLignesLues);
+                Any2ansiLo.any2ansi(rssFileInfo.FullName, MoteurGenrsa.FichierRSSFiltre, MoteurGenrsa.FichierLignesErreurRSSInterface, true, bl_IdMoucheOn, bl_IdLgMax, out NbLignesLues, out NbVides, out NbErreurs);
 
                 //Filtre sur FMT 116 et 117
-                NbLignesLues += FiltreFmt116117(MoteurGenrsa.FichierRSSFiltre, MoteurGenrsa.FichierLignesErreurRSSInterface);
+                NbErreurs += FiltreFmt116117(MoteurGenrsa.FichierRSSFiltre, MoteurGenrsa.FichierLignesErreurRSSInterface);
             }
             catch (Exception ex)
             {
@@ -41,7 +41,7 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa.Filtrage
             }
 
 
-            if (NbCarOver == 0 || NbCarOver == NbLignesLues)
+            if (NbLignesLues == 0 || NbLignesLues == NbErreurs)
                 return false;
 
             return true;
@@ -49,7 +49,7 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa.Filtrage
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static long FiltreFmt116117(string fichierRSS , string fichierLog)
         {
-            long NbEgal116 = 0;
+            long NbAutresFormats = 0;
             // Localisation du fichier de sortie
             string FiltreOut = fichierRSS + ".fou";
 
@@ -76,7 +76,7 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa.Filtrage
                     // Ecrire la ligne inchangée dans fichier de Log FI si le FMT n'est ni 116 ni 117
                     if ((nomAction != "116") && (nomAction != "117"))
                     {
-                        NbEgal116 += 1;
+                        NbAutresFormats += 1;
                         swLog.WriteLine(ligneRSSLue);
                     }
 
@@ -139,7 +139,7 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa.Filtrage
                 if (sw != null) sw.Close();
                 if (file != null) file.Close();
             }
-            return NbEgal116;
+            return NbAutresFormats;
         }
     }
 }
