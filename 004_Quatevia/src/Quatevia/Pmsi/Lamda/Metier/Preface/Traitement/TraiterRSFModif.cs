@@ -186,11 +186,9 @@ namespace Quatevia.Pmsi.Lamda.Metier.Preface.Traitement
                     MaRequete = PRyNfW6mjuaTGj2S0j.x2e4SAFyXo7xT4t2H1.x18ZyIKtY(49072);
                     cmd.CommandText = MaRequete;
                     leBase = cmd.ExecuteReader();
-                    int JesuisUnIdiot2 = 0;
                     while (leBase.Read())
                     {
                         fichierListeFactModif.WriteLine(leBase[0].ToString());
-                        JesuisUnIdiot2 = JesuisUnIdiot2 + 1;
                     }
                     // The counts come from a separate connection. A failure there has already been
                     // shown to the user, so false is simply passed up.
