@@ -12,7 +12,7 @@ using Quatevia.Pmsi.Utils;
 using Quatevia.Pmsi.AlgoCommun;
 using Quatevia.Pmsi.Exceptions;
 
-namespace kIpWE3aK0561Nw1i3a
+namespace RecordFileHashing
 {
     class RecordFileConverter
     {
