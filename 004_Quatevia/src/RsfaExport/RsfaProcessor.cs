@@ -8,7 +8,7 @@ namespace RsfaExport
     using App.Resources;
     using Quatevia.Pmsi.Lamda.Metier;
     using Quatevia.Pmsi.Lamda.Metier.Preface;
-    using Settings2;
+    using PrefaceSettings;
     using Preface = Quatevia.Pmsi.Lamda.Metier.Preface;
     using ProcessingStep = MedicalDataProcessing.ProcessingEngine.ProcessingStep;
 

@@ -1,4 +1,4 @@
-namespace Export2
+namespace EpopExport
 {
     
     using System;

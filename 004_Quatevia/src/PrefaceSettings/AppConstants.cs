@@ -1,4 +1,4 @@
-namespace Settings2
+namespace PrefaceSettings
 {
     internal class AppConstants
     {
