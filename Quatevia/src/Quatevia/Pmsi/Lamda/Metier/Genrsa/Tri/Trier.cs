@@ -47,9 +47,7 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa.Tri
         ulong nbLigTT, nbLigDbl;
         // A sort error code (2 to 29) is raised as an exception and reported by the catch below;
         // of the two counters, only the duplicate count is checked.
-        int codeRetour = LanceTri(RepGenrsa.RepTravailGenrsa+"fich1.ssp", out nbLigTT, out nbLigDbl);
-        if (codeRetour >= 2 && codeRetour <= 29)
-          throw new Exception(string.Format("Erreur du tri, code de retour {0}", codeRetour));
+        LanceTri(RepGenrsa.RepTravailGenrsa+"fich1.ssp", out nbLigTT, out nbLigDbl);
 
         // Controle d'erreur lors du tri
         if (nbLigDbl == 0)
@@ -66,9 +64,7 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa.Tri
         ulong nbLigTT2, nbLigDbl2;
         // Second pass on the same key as the first, but filtering by KEYS rather than RECORD, so
         // records sharing the 20-character key are dropped even when the rest of the line differs.
-        int codeRetour2 = LanceTri(RepGenrsa.RepTravailGenrsa+"fich1.ssp", out nbLigTT2, out nbLigDbl2);
-        if (codeRetour2 >= 2 && codeRetour2 <= 29)
-          throw new Exception(string.Format("Erreur du tri, code de retour {0}", codeRetour2));
+        LanceTri(RepGenrsa.RepTravailGenrsa+"fich1.ssp", out nbLigTT2, out nbLigDbl2);
 
         // Controle d'erreur lors du tri
         if (nbLigDbl2 == 0)
@@ -124,9 +120,7 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa.Tri
         ulong nbLigTT, nbLigDbl;
         // Single pass with exact-record filtering only, so records sharing an N° hosp but
         // differing elsewhere all stay in the sorted file.
-        int codeRetour = LanceTri(RepGenrsa.RepTravailGenrsa+"hosppmsi.ssp", out nbLigTT, out nbLigDbl);
-        if (codeRetour >= 2 && codeRetour <= 29)
-          throw new Exception(string.Format("Erreur du tri, code de retour {0}", codeRetour));
+        LanceTri(RepGenrsa.RepTravailGenrsa+"hosppmsi.ssp", out nbLigTT, out nbLigDbl);
 
         // Controle d'erreur lors du tri
         if (nbLigDbl == 0)
@@ -167,9 +161,7 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa.Tri
         RoutinesLogEtapeTraitement.EcriDoubParf(MoteurGenrsa.FichierErrChainage);
 
         ulong nbLigTT, nbLigDbl;
-        int codeRetour = LanceTri(FicGenrsa.RsaFiles.FicSspTriRsab, out nbLigTT, out nbLigDbl);
-        if (codeRetour >= 2 && codeRetour <= 29)
-          throw new Exception(string.Format("Erreur du tri, code de retour {0}", codeRetour));
+        LanceTri(FicGenrsa.RsaFiles.FicSspTriRsab, out nbLigTT, out nbLigDbl);
 
         // Controle d'erreur lors du tri
         if (nbLigDbl == 0)
@@ -211,9 +203,7 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa.Tri
         ulong nbLigLues, nbLigDblonnees;
         // Both counters are ignored; a sort error code is raised as an exception, so this method
         // returns true only when the sort succeeded.
-        int codeRetour = LanceTri(FicGenrsa.AnoHosp.FicSspTriAnoHosp, out nbLigLues, out nbLigDblonnees);
-        if (codeRetour >= 2 && codeRetour <= 29)
-          throw new Exception(string.Format("Erreur du tri, code de retour {0}", codeRetour));
+        LanceTri(FicGenrsa.AnoHosp.FicSspTriAnoHosp, out nbLigLues, out nbLigDblonnees);
 
         return true;
       }
@@ -249,9 +239,7 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa.Tri
 
         ulong nbLigLue;
         ulong nbLigDoub;
-        int codeRetour = LanceTri(FicGenrsa.AnoHosp.FicSspTriAnoHosp, out nbLigLue, out nbLigDoub);
-        if (codeRetour >= 2 && codeRetour <= 29)
-          throw new Exception(string.Format("Erreur du tri, code de retour {0}", codeRetour));
+        LanceTri(FicGenrsa.AnoHosp.FicSspTriAnoHosp, out nbLigLue, out nbLigDoub);
 
         // Controle d'erreur lors du tri
         if (nbLigDoub == 0)
@@ -270,9 +258,7 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa.Tri
         ulong nbLigDoub2;
         // The second pass reads AnoPmsiSrt1, the output of the first pass, so the two sorts must
         // stay in this order.
-        int codeRetour2 = LanceTri(fichierSsp, out nbLigLue2, out nbLigDoub2);
-        if (codeRetour2 >= 2 && codeRetour2 <= 29)
-          throw new Exception(string.Format("Erreur du tri, code de retour {0}", codeRetour2));
+        LanceTri(fichierSsp, out nbLigLue2, out nbLigDoub2);
 
         // Controle d'erreur lors du tri
         if (nbLigDoub2 == 0)
@@ -390,8 +376,11 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa.Tri
 		static public int LanceTri(string nomFicSSP, out ulong nbLigTT, out ulong nbLigFilt)
 		{
       // The native sort library must be found by the normal DLL search at call time; the return
-      // code is 0 on success, 2 to 29 on a sort error.
-      return trific(nomFicSSP, out nbLigTT, out nbLigFilt);
+      // code is 0 on success, 2 to 29 on a sort error, which is raised as an exception.
+      int codeRetour = trific(nomFicSSP, out nbLigTT, out nbLigFilt);
+      if (codeRetour >= 2 && codeRetour <= 29)
+        throw new Exception(string.Format("Erreur du tri, code de retour {0}", codeRetour));
+      return codeRetour;
 		} // LanceTri
 
     /// <summary>
