@@ -218,5 +218,31 @@ namespace LamdaUI.Tests
             }
             Assert.Empty(File.ReadAllLines(sortie));
         }
+
+        [Fact]
+        public void Le_fichier_LEG_de_reference_numerote_les_sejours_recodes_apres_les_autres()
+        {
+            Directory.CreateDirectory(Path.Combine(t, "Sys", "bd"));
+            paramSQLite.RepTravail = t + Path.DirectorySeparatorChar;
+            paramSQLite.RecalculeCheminBase();
+            Assert.True(GestionBase.CreationBase());
+            using (SQLiteConnection cn = new SQLiteConnection(ParametrageComp.serveurSQLite + paramSQLite.ConnectionSQLite))
+            using (SQLiteCommand cmd = cn.CreateCommand())
+            {
+                cn.Open();
+                cmd.CommandText = "CREATE TABLE RSS_B (NO_ETA, rss_seq, NO_ANO, NO_VERSION_GROUPAGE, VERSION_GROUPEUR, DEPASSEMENT, NO_UM, VERSION_GROUPAGE);" +
+                    "CREATE TABLE RSS_COD (NO_ETA, NO_SEQ, NO_VERSION_GROUPAGE, VERSION_GROUPEUR, DEPASSEMENT, NO_UM, VERSION_GROUPAGE);" +
+                    "INSERT INTO RSS_B VALUES ('E', '0000000001', 'A', '1', '11', 'D', 'U1', '1111');" +
+                    "INSERT INTO RSS_COD VALUES ('E', '7', '1', '11', 'D', 'U2', '1111')";
+                cmd.ExecuteNonQuery();
+            }
+            Moteur.ChaineNoFiness = "750000010";
+            MoteurGenrsa.CompteurReindexationRsa = 500;
+            MoteurGenrsa.FichierLEGBefore = Path.Combine(t, "before.leg");
+
+            Assert.True((bool)typeof(MoteurGenrsa).Assembly.GetType(Ns + "Export.CreerFichiersExport", true)
+                .GetMethod("GenererLEGBefore", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null));
+            Assert.Equal(new[] { "750000010|E|0000000001A|1|0000000011|D|U1", "750000010|E|0000000507|1|0000000011|D|U2" }, File.ReadAllLines(MoteurGenrsa.FichierLEGBefore));
+        }
     }
 }

@@ -2386,10 +2386,9 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa.Export
                 while (Lecteur.Read())
                 {
                     seq = MoteurGenrsa.CompteurReindexationRsa + Convert.ToInt32(Lecteur[1].ToString());
-                	// In these RSS_COD rows the raw NO_SEQ stays in the second field, and the
-                	// shifted sequence takes the place of the fourth field. This keeps the same
-                	// six-field layout as the first loop.
-                	LigneEnCours = Moteur.ChaineNoFiness + "|" + Lecteur[0].ToString() + "|" + Lecteur[1].ToString() + "|" + Lecteur[2].ToString() + "|" + seq.ToString().PadLeft(10, '0') + "|" + Lecteur[4].ToString() + "|" + Lecteur[5].ToString();
+                	// In these RSS_COD rows the shifted sequence takes the place of the key in the
+                	// second field. This keeps the same six-field layout as the first loop.
+                	LigneEnCours = Moteur.ChaineNoFiness + "|" + Lecteur[0].ToString() + "|" + seq.ToString().PadLeft(10, '0') + "|" + Lecteur[2].ToString() + "|" + Lecteur[3].ToString().PadLeft(10, '0') + "|" + Lecteur[4].ToString() + "|" + Lecteur[5].ToString();
                     Ecrivain.WriteLine(LigneEnCours);
                 }
 
