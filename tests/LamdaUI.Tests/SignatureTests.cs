@@ -137,6 +137,11 @@ namespace LamdaUI.Tests
                 Assert.Equal("750000010_2014_3_.RETLPMSIPMA", panier.Entries.Single().Name);
                 Assert.Equal(new[] { "750000010_2014_3_.rsa", "750000010_2014_3__Signature_DATIM.csv" }, donnees.Entries.Select(e => e.Name).OrderBy(n => n, StringComparer.Ordinal));
             }
+
+            // Une préparation en erreur (dossier à exporter absent) arrête l'export.
+            Directory.Delete(exporter, true);
+            using (new DialoguesFermes())
+                Assert.False(new Export().Creer("GENRSA"));
         }
 
         [Fact]

@@ -34,14 +34,19 @@ namespace Quatevia.Pmsi.Lamda.Metier.Epop
                 // empty.
                 if (type == "GENRSA")
                 {
-                    // The result of the preparation is ignored, so a failed preparation, already
-                    // shown to the user, does not stop the archive from being built.
-                    PrepareExportGenrsa();
+                    // A failed preparation, already shown to the user, stops the archive.
+                    if (!PrepareExportGenrsa())
+                    {
+                        return false;
+                    }
                 }
 
                 if (type == "PREFACE")
                 {
-                    PrepareExportPreface();
+                    if (!PrepareExportPreface())
+                    {
+                        return false;
+                    }
                 }
 
                 if (!GenererFichierExport(type))
