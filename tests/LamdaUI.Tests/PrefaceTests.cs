@@ -119,6 +119,15 @@ namespace LamdaUI.Tests
         }
 
         [Fact]
+        public void Le_changement_de_FINESS_d_envoi_recopie_une_ligne_vide_sans_perdre_le_fichier()
+        {
+            Moteur.ChaineNoFinessEnvoi = "750000099";
+            MoteurPreface.FicRSFAFinal = Fichier("final.rsfa", Entete, Rsf('C', 132), "");
+            Assert.True((bool)typeof(MoteurPreface).Assembly.GetType("Quatevia.Pmsi.Lamda.Metier.Preface.Export.GestionExport", true).GetMethod("ChangerFINESS").Invoke(null, null));
+            Assert.Equal(new[] { Entete, Rsf('C', 132).Substring(0, 28) + "750000099" + Rsf('C', 132).Substring(37), "" }, File.ReadAllLines(MoteurPreface.FicRSFAFinal));
+        }
+
+        [Fact]
         public void GenerationAuto_decoupe_le_fichier_complet()
         {
             Parametrer(Fichier("archive.rsf", Entete, Rsf('C', 132)));

@@ -80,9 +80,9 @@ namespace Quatevia.Pmsi.Lamda.Metier.Preface.Export
                 sw = new StreamWriter(MoteurPreface.FicRSFAFinal,false, Encoding.Default);
                 while ((ligne = sr.ReadLine()) != null)
                 {
-                    if (ligne.Length != 59) {
+                    if (ligne.Length != 59 && ligne.Length >= 37) {
                     // The replacement value must be 9 characters long to keep the record length. A
-                    // line shorter than 37 characters throws.
+                    // line too short to hold the FINESS, such as a blank line, is copied as it is.
                     chmenv = ligne.Substring(0, 28) + Moteur.ChaineNoFinessEnvoi + ligne.Substring(37); 
                         sw.WriteLine(chmenv);
                     }
