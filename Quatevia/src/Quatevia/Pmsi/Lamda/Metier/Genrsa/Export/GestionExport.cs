@@ -150,7 +150,8 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa.Export
                         while ((ligne = fileWithLignes.ReadLine()) != null)
                         {
                             // ReSharper disable once PossibleNullReferenceException
-                            ligneSQOOP = Moteur.ChaineNoFinessEnvoi + ligne.Substring(9);
+                            // A line too short to hold the FINESS, such as a blank line, is copied as it is.
+                            ligneSQOOP = ligne.Length < 9 ? ligne : Moteur.ChaineNoFinessEnvoi + ligne.Substring(9);
                             fileWithLignesSQOOP.WriteLine(ligneSQOOP);
                         }
 
