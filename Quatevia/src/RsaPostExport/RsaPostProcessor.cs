@@ -138,10 +138,10 @@ namespace RsaPostExport
 
                         while ((ligneLue = srLo.ReadLine()) != null)
                         {
-                            // Example: "123456789ABC" becomes ChaineNoFinessEnvoi + "ABC".
-                            // Substring(9) throws on a line shorter than 9 characters. Reading and
-                            // writing both use Encoding.Default, so the code page is kept.
-                            ligneEcrite = Quatevia.Pmsi.Lamda.Metier.Moteur.ChaineNoFinessEnvoi + ligneLue.Substring(9);
+                            // Example: "123456789ABC" becomes ChaineNoFinessEnvoi + "ABC". A line
+                            // shorter than 9 characters, such as a blank line, is copied as it is.
+                            // Reading and writing both use Encoding.Default, so the code page is kept.
+                            ligneEcrite = ligneLue.Length < 9 ? ligneLue : Quatevia.Pmsi.Lamda.Metier.Moteur.ChaineNoFinessEnvoi + ligneLue.Substring(9);
                             swLo.WriteLine(ligneEcrite);
                         }
 
