@@ -80,9 +80,9 @@ namespace RsfaExport
             //Calcul des délais
             Suivi.DateHeureDebut = DateTime.Now;
             Suivi.RenseigneInit(Convert.ToInt32(ProcessingStep.TraitementCalculDelais), Preface.Constantes.NomFenetreTraitementCalculDelais, Preface.Constantes.NomTraitementEnCoursCalculDelais);
-            // gestionDelais reports its own errors and returns nothing, so the final file is still
-            // built even if the delay computation failed.
-            gestionDelais();
+            // gestionDelais reports its own errors; a failed delay computation stops the processing.
+            if (!gestionDelais())
+                return false;
             Suivi.Renseigne(Convert.ToInt32(ProcessingStep.TraitementCalculDelais), Preface.Constantes.NomFenetreTraitementCalculDelais, Preface.Constantes.NomTraitementTermineCalculDelais);
 
             //Création du FICRSFAFINAL
@@ -200,7 +200,7 @@ namespace RsfaExport
         /// Calculee les délais de mise à disposition corrigés des délais supplementaires
         /// Créer le fichier fichierDelaisSup
         /// </summary>
-        private static void gestionDelais()
+        private static bool gestionDelais()
         {
             commun.facture.ORSFType2009 RSFACe = new commun.facture.ORSFType2009();
 
@@ -281,12 +281,14 @@ namespace RsfaExport
                         }
                     }
                 }
+                return true;
             }
             catch (Exception ex)
             {
                 string message = "Une erreur est apparue pendant la gestion des délais supplémentaires\n\n";
                 message = message + Environment.NewLine + Environment.NewLine + ex.Message;
                 MessageBox.Show(message, Quatevia.Pmsi.Lamda.Lamda.NOM_APPLICATION, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return false;
             }
             finally
             {

@@ -52,9 +52,9 @@ namespace Quatevia.Pmsi.Lamda.Metier.Preface
 
             Suivi.DateHeureDebut = DateTime.Now;
             Suivi.RenseigneInit(Convert.ToInt32(Etapes.Preface.TraitementCalculDelais), "{0}", CstCommun.Suivi.etapeExecutee);
-            // CalculDelais reports errors by message box only, so this step is always logged as
-            // executed and processing continues.
-            CalculDelais();
+            // CalculDelais shows its own error message; a partial delays file stops the processing.
+            if (!CalculDelais())
+                return false;
             Suivi.Renseigne(Convert.ToInt32(Etapes.Preface.TraitementCalculDelais), "{0}", CstCommun.Suivi.etapeExecutee);
 
             if (!Anonymisation.CreerFichierRSFAFinal())
@@ -170,7 +170,7 @@ namespace Quatevia.Pmsi.Lamda.Metier.Preface
         /// <summary>
         /// Calcul du délai entre 2 dates
         /// </summary>
-        private static void CalculDelais()
+        private static bool CalculDelais()
         {
             // Dat1 deliberately persists across lines. Format 01 lines set the reference date, and
             // the following 02–06 and 10 lines measure their delays from it. A delay line read
@@ -232,12 +232,14 @@ namespace Quatevia.Pmsi.Lamda.Metier.Preface
                         }
                     }
                 }
+                return true;
             }
             catch (Exception ex)
             {
                 // After an error the output is left partial, and the streams are still closed in
                 // finally.
                 MessageBox.Show("Erreur de traitement." + Environment.NewLine + Environment.NewLine + ex.Message, "Message d'erreur", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return false;
             }
             finally
             {
