@@ -13,6 +13,7 @@ using Quatevia.Pmsi.Lamda.Metier;
 using Quatevia.Pmsi.Lamda.Metier.Archive;
 using Quatevia.Pmsi.Lamda.Metier.Genrsa;
 using Quatevia.Pmsi.Lamda.Metier.Genrsa.Filtrage;
+using Quatevia.Pmsi.Lamda.Metier.Genrsa.Log;
 using Xunit;
 
 namespace LamdaUI.Tests
@@ -160,6 +161,23 @@ namespace LamdaUI.Tests
             // Étape d'anonymisation : les sorties anonymisées sont sauvegardées dans OUT.
             Assert.Equal(Rsa('3') + "\n" + Rsa('4') + "\n", File.ReadAllText(RepGenrsa.SauvOut + "750000010_2014_3__rsanonyme.xml"));
             Assert.Equal(Ano('B') + "\n", File.ReadAllText(RepGenrsa.SauvOut + "750000010_2014_3__ano.xml"));
+        }
+
+        [Fact]
+        public void Les_fichiers_PO_et_PIE_sont_sauvegardes_sous_leur_propre_extension()
+        {
+            Directory.CreateDirectory(RepGenrsa.SauvIn);
+            Directory.CreateDirectory(RepGenrsa.SauvOut);
+            Moteur.ChaineRacineNomTraitement = "R1";
+            File.WriteAllText(MoteurGenrsa.FichierPOInterface = Path.Combine(t, "po.txt"), "PO");
+            File.WriteAllText(MoteurGenrsa.FichierPIEInterface = Path.Combine(t, "pie.txt"), "PIE");
+            File.WriteAllText(MoteurGenrsa.FichierPOInterfaceAnonymise = Path.Combine(t, "x.po_anonymise"), "PO anonyme");
+            File.WriteAllText(MoteurGenrsa.FichierPIEInterfaceAnonymise = Path.Combine(t, "x.pie_anonymise"), "PIE anonyme");
+
+            GestionLogFicComp.RenomFicComp();
+
+            Assert.Equal(new[] { "PO", "PIE" }, new[] { File.ReadAllText(RepGenrsa.SauvIn + "R1.rdfpos"), File.ReadAllText(RepGenrsa.SauvIn + "R1.rdfpie") });
+            Assert.Equal(new[] { "PO anonyme", "PIE anonyme" }, new[] { File.ReadAllText(RepGenrsa.SauvOut + "R1.rdfpos"), File.ReadAllText(RepGenrsa.SauvOut + "R1.rdfpie") });
         }
 
         [Fact]

@@ -21,8 +21,8 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa.Log
             // therefore shares one root name and differs only by extension.
             Fichier.CopieFic(MoteurGenrsa.FichierMedInterfaceAnonymise, RepGenrsa.SauvOut + Moteur.ChaineRacineNomTraitement + ".rdfmed");
             Fichier.CopieFic(MoteurGenrsa.FichierDmiInterfaceAnonymise, RepGenrsa.SauvOut + Moteur.ChaineRacineNomTraitement + ".rdfdmi");
-            Fichier.CopieFic(MoteurGenrsa.FichierPOInterfaceAnonymise, RepGenrsa.SauvOut + Moteur.ChaineRacineNomTraitement + ".rdfpie");
-            Fichier.CopieFic(MoteurGenrsa.FichierPIEInterfaceAnonymise, RepGenrsa.SauvOut + Moteur.ChaineRacineNomTraitement + ".rdfpos");
+            Fichier.CopieFic(MoteurGenrsa.FichierPOInterfaceAnonymise, RepGenrsa.SauvOut + Moteur.ChaineRacineNomTraitement + ".rdfpos");
+            Fichier.CopieFic(MoteurGenrsa.FichierPIEInterfaceAnonymise, RepGenrsa.SauvOut + Moteur.ChaineRacineNomTraitement + ".rdfpie");
             Fichier.CopieFic(MoteurGenrsa.FichierDiapInterfaceAnonymise, RepGenrsa.SauvOut + Moteur.ChaineRacineNomTraitement + ".rdfdiap");
             Fichier.CopieFic(MoteurGenrsa.FichierMedAtuInterfaceAnonymise, RepGenrsa.SauvOut + Moteur.ChaineRacineNomTraitement + ".rdfatu");
             Fichier.CopieFic(MoteurGenrsa.FichierMedThromboInterfaceAnonymise, RepGenrsa.SauvOut + Moteur.ChaineRacineNomTraitement + ".rdfthrombo");
@@ -45,8 +45,8 @@ namespace Quatevia.Pmsi.Lamda.Metier.Genrsa.Log
             // distinct.
             Fichier.CopieFic(MoteurGenrsa.FichierMedInterface, RepGenrsa.SauvIn + Moteur.ChaineRacineNomTraitement + ".rdfmed");
             Fichier.CopieFic(MoteurGenrsa.FichierDmiInterface, RepGenrsa.SauvIn + Moteur.ChaineRacineNomTraitement + ".rdfdmi");
-            Fichier.CopieFic(MoteurGenrsa.FichierPOInterface, RepGenrsa.SauvIn + Moteur.ChaineRacineNomTraitement + ".rdfpie");
-            Fichier.CopieFic(MoteurGenrsa.FichierPIEInterface, RepGenrsa.SauvIn + Moteur.ChaineRacineNomTraitement + ".rdfpos");
+            Fichier.CopieFic(MoteurGenrsa.FichierPOInterface, RepGenrsa.SauvIn + Moteur.ChaineRacineNomTraitement + ".rdfpos");
+            Fichier.CopieFic(MoteurGenrsa.FichierPIEInterface, RepGenrsa.SauvIn + Moteur.ChaineRacineNomTraitement + ".rdfpie");
             Fichier.CopieFic(MoteurGenrsa.FichierDiapInterface, RepGenrsa.SauvIn + Moteur.ChaineRacineNomTraitement + ".rdfdiap");
             Fichier.CopieFic(MoteurGenrsa.FichierMedAtuInterface, RepGenrsa.SauvIn + Moteur.ChaineRacineNomTraitement + ".rdfatu");
             Fichier.CopieFic(MoteurGenrsa.FichierMedThromboInterface, RepGenrsa.SauvIn + Moteur.ChaineRacineNomTraitement + ".rdfthrombo");
