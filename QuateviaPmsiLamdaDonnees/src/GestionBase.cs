@@ -60,9 +60,9 @@ namespace Quatevia.Pmsi.Lamda.Donnees
                 {
                     using (SQLiteCommand myCmd = sql_con.CreateCommand())
                     {
-                        SQLiteParameter param = new SQLiteParameter();
+                        SQLiteParameter param = new SQLiteParameter("@param");
 
-                        myCmd.CommandText = "insert into " + nomTable + " (Nom, Valeur) values ('ChaineRechCMA' ,'@param')";
+                        myCmd.CommandText = "insert into " + nomTable + " (Nom, Valeur) values ('ChaineRechCMA' ,@param)";
                         myCmd.Parameters.Add(param);
                         param.Value = 0;
                         myCmd.ExecuteNonQuery();
@@ -558,7 +558,7 @@ namespace Quatevia.Pmsi.Lamda.Donnees
                     // outside the transaction, after the commit.
                     myTrx.Commit();
                 }
-                myCmd1.CommandText = "update " + nomTable + " set libelle=replace(libelle, char(13)||char(10), length(char(13)||char(10)))";
+                myCmd1.CommandText = "update " + nomTable + " set libelle=replace(libelle, char(13)||char(10), '  ')";
 
                 myCmd1.ExecuteNonQuery();
             }

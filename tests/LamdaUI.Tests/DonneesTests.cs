@@ -71,7 +71,7 @@ namespace LamdaUI.Tests
 
             GestionBase.ImporterFichierTra(Ecrire(Tra("0000000001", "SEJOURS", "12"), Tra("0000000002", "RUM", "-3")), paramSQLite.Tables.TraArchive);
 
-            Assert.Equal(new[] { "ChaineRechCMA" }, Lire("select Nom from parametrage").ToArray());
+            Assert.Equal(new[] { "ChaineRechCMA|0" }, Lire("select Nom, Valeur from parametrage").ToArray());
             // valeur : points en virgules, puis tirets en points.
             Assert.Equal(new[] { "0000000001|SEJOURS|12,0", "0000000002|RUM|.3,0" },
                 Lire("select numero, libelle, valeur from TraArchive order by numero").ToArray());
