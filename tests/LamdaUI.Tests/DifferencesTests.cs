@@ -51,6 +51,26 @@ namespace LamdaUI.Tests
             return chemin;
         }
 
+        /// <summary>La base SQLite est créée neuve dans Sys/bd, comme le fait Moteur.InitialiserMoteur.</summary>
+        private void NouvelleBase()
+        {
+            Directory.CreateDirectory(Path.Combine(t, "Sys", "bd"));
+            paramSQLite.RepTravail = t + Path.DirectorySeparatorChar;
+            paramSQLite.RecalculeCheminBase();
+            Assert.True(GestionBase.CreationBase());
+        }
+
+        private static void Executer(string sql)
+        {
+            using (SQLiteConnection cn = new SQLiteConnection(ParametrageComp.serveurSQLite + paramSQLite.ConnectionSQLite))
+            using (SQLiteCommand cmd = cn.CreateCommand())
+            {
+                cn.Open();
+                cmd.CommandText = sql;
+                cmd.ExecuteNonQuery();
+            }
+        }
+
         private static List<string> Lire(string sql)
         {
             List<string> lignes = new List<string>();
@@ -76,11 +96,7 @@ namespace LamdaUI.Tests
         [Fact]
         public void La_recherche_des_differences_trouve_l_enregistrement_MED_modifie_jusqu_aux_tables_d_export()
         {
-            // La base SQLite est créée neuve dans Sys/bd, comme le fait Moteur.InitialiserMoteur.
-            Directory.CreateDirectory(Path.Combine(t, "Sys", "bd"));
-            paramSQLite.RepTravail = t + Path.DirectorySeparatorChar;
-            paramSQLite.RecalculeCheminBase();
-            Assert.True(GestionBase.CreationBase());
+            NouvelleBase();
             Directories.AppData = t;
             Suivi.ProgressBarMainForm = new ProgressBar();
             Suivi.MsgLabel = new Label();
@@ -101,14 +117,8 @@ namespace LamdaUI.Tests
                 Assert.True((bool)Appel("Differences.FichComp.ImportFichiersFichComp", "Importer"));
                 Assert.True((bool)Appel("Consolidation.CreerTablesConsolidees", "CreationTablesConsolidees"));
                 // Séjour S1 connu du fichier anonyme dans une version antérieure, séjour S2 inconnu.
-                using (SQLiteConnection cn = new SQLiteConnection(ParametrageComp.serveurSQLite + paramSQLite.ConnectionSQLite))
-                using (SQLiteCommand cmd = cn.CreateCommand())
-                {
-                    cn.Open();
-                    cmd.CommandText = "INSERT INTO TablesInterRssFichier (PMI_NUM, RSS_N, RSSN_Num) VALUES ('AAAAAAAAAAAA0000000000002', 'AAAAAAAAAAAA', 'S1'), ('BBBBBBBBBBBB0000000000001', 'BBBBBBBBBBBB', 'S2');" +
-                        "INSERT INTO TablesInterAnoFichier (PMI_NUM, RSSN_Num) VALUES ('AAAAAAAAAAAA0000000000001', 'S1')";
-                    cmd.ExecuteNonQuery();
-                }
+                Executer("INSERT INTO TablesInterRssFichier (PMI_NUM, RSS_N, RSSN_Num) VALUES ('AAAAAAAAAAAA0000000000002', 'AAAAAAAAAAAA', 'S1'), ('BBBBBBBBBBBB0000000000001', 'BBBBBBBBBBBB', 'S2');" +
+                    "INSERT INTO TablesInterAnoFichier (PMI_NUM, RSSN_Num) VALUES ('AAAAAAAAAAAA0000000000001', 'S1')");
                 Assert.True((bool)Appel("Differences.CreerTablesIntermediaires", "CreationTablesIntermedaires"));
                 Assert.Equal(new[] { "S2" }, Lire("SELECT RSSN_Num FROM TablesInterRssNouveaux").ToArray());
                 Assert.Equal(new[] { "S1" }, Lire("SELECT RSSN_Num FROM TablesInterRssModifies").ToArray());
@@ -131,10 +141,7 @@ namespace LamdaUI.Tests
         [Fact]
         public void L_import_en_base_charge_chaque_fichier_de_sejours_dans_la_table_de_sa_source()
         {
-            Directory.CreateDirectory(Path.Combine(t, "Sys", "bd"));
-            paramSQLite.RepTravail = t + Path.DirectorySeparatorChar;
-            paramSQLite.RecalculeCheminBase();
-            Assert.True(GestionBase.CreationBase());
+            NouvelleBase();
             Suivi.ProgressBarMainForm = new ProgressBar();
             Suivi.MsgLabel = new Label();
             Moteur.BooleenSauvConsolideeExiste = false;
@@ -222,20 +229,11 @@ namespace LamdaUI.Tests
         [Fact]
         public void Le_fichier_LEG_de_reference_numerote_les_sejours_recodes_apres_les_autres()
         {
-            Directory.CreateDirectory(Path.Combine(t, "Sys", "bd"));
-            paramSQLite.RepTravail = t + Path.DirectorySeparatorChar;
-            paramSQLite.RecalculeCheminBase();
-            Assert.True(GestionBase.CreationBase());
-            using (SQLiteConnection cn = new SQLiteConnection(ParametrageComp.serveurSQLite + paramSQLite.ConnectionSQLite))
-            using (SQLiteCommand cmd = cn.CreateCommand())
-            {
-                cn.Open();
-                cmd.CommandText = "CREATE TABLE RSS_B (NO_ETA, rss_seq, NO_ANO, NO_VERSION_GROUPAGE, VERSION_GROUPEUR, DEPASSEMENT, NO_UM, VERSION_GROUPAGE);" +
-                    "CREATE TABLE RSS_COD (NO_ETA, NO_SEQ, NO_VERSION_GROUPAGE, VERSION_GROUPEUR, DEPASSEMENT, NO_UM, VERSION_GROUPAGE);" +
-                    "INSERT INTO RSS_B VALUES ('E', '0000000001', 'A', '1', '11', 'D', 'U1', '1111');" +
-                    "INSERT INTO RSS_COD VALUES ('E', '7', '1', '11', 'D', 'U2', '1111')";
-                cmd.ExecuteNonQuery();
-            }
+            NouvelleBase();
+            Executer("CREATE TABLE RSS_B (NO_ETA, rss_seq, NO_ANO, NO_VERSION_GROUPAGE, VERSION_GROUPEUR, DEPASSEMENT, NO_UM, VERSION_GROUPAGE);" +
+                "CREATE TABLE RSS_COD (NO_ETA, NO_SEQ, NO_VERSION_GROUPAGE, VERSION_GROUPEUR, DEPASSEMENT, NO_UM, VERSION_GROUPAGE);" +
+                "INSERT INTO RSS_B VALUES ('E', '0000000001', 'A', '1', '11', 'D', 'U1', '1111');" +
+                "INSERT INTO RSS_COD VALUES ('E', '7', '1', '11', 'D', 'U2', '1111')");
             Moteur.ChaineNoFiness = "750000010";
             MoteurGenrsa.CompteurReindexationRsa = 500;
             MoteurGenrsa.FichierLEGBefore = Path.Combine(t, "before.leg");
